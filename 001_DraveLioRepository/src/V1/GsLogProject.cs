@@ -1,0 +1,11 @@
+namespace DraveLio.Repository.V1 {
+    /// <summary>
+    /// Adds no members to AGsProject; only the runtime type distinguishes it.
+    /// </summary>
+    public class GsLogProject:AGsProject {
+
+        public GsLogProject() {
+
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace DraveLio.Interfaces.V1.BrarerixServices
+{
+    /// <summary>
+    /// OLO Base data Conntract
+    /// </summary>
+    public interface IUpdateInfoOLOBase
+    {
+        /// <summary>
+        /// Gets the device.
+        /// </summary>
+        /// <value>The device.</value>
+        string DeviceSerialNumber { get; }
+        
+    }
+}

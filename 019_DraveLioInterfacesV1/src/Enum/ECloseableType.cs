@@ -1,0 +1,23 @@
+namespace DraveLio.Interfaces.V1.Enum
+{
+    /// <summary>
+    /// Members are numbered implicitly in order. CHARGE_SETTINGS is 0, and inserting a member
+    /// renumbers everything after it.
+    /// </summary>
+    public enum ECloseableType
+    {
+        CHARGE_SETTINGS,
+        LOGBOOK_VIEWER,
+        CHARGE_LINES_CHART,
+        CHARGE_DATAGRID,
+        CHARGE_BARCHART,
+        FIRMWARE_UPDATE,
+        LOGVIEWER_USB_TRAFFIC,
+        USER_DOCUMENTATION,
+        CHARGE_DATAGRID_WITH_BARS,
+        TELERIK_LINE_CHARTVIEW,
+        CHARGE_DATAGRID_TELERIK,
+        BOX_PLOT,
+        CHARGE_REPORT
+    }
+}

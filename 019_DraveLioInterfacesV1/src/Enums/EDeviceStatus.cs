@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace DraveLio.Interfaces.V1.Enums
+{
+    /// <summary>
+    /// Device operation mode, firmware or bootloader.
+    /// </summary>
+    [DataContractAttribute()]
+    public enum EDeviceStatus
+    {
+        /// <summary>
+        /// DEFAULT is 0, so an unassigned field reads as neither firmware nor bootloader mode.
+        /// </summary>
+        [EnumMember(Value = "DEFAULT")]
+        DEFAULT,
+
+        [EnumMember(Value = "FIRMWARE_MODE")]
+        FIRMWARE_MODE,
+
+        [EnumMember(Value = "BOOTLOADER_MODE")]
+        BOOTLOADER_MODE
+    }
+}

@@ -1,0 +1,25 @@
+using System.Runtime.Serialization;
+
+namespace DraveLio.Interfaces.V1.Enums
+{
+    /// <summary>
+    /// Measurement mode
+    /// </summary>
+    [DataContractAttribute()]
+    public enum EMeasMode
+    {
+        /// <summary>
+        /// MESSUNG_CONFIG is -1 so the other modes keep 0 to 3; default(EMeasMode) is MESSUNG_LIST.
+        /// </summary>
+        [EnumMember(Value = "MESSUNG_CONFIG")]
+        MESSUNG_CONFIG = -1,
+        [EnumMember(Value = "MESSUNG_LIST")]
+        MESSUNG_LIST = 0,
+        [EnumMember(Value = "MESSUNG_GRID")]
+        MESSUNG_GRID = 1,
+        [EnumMember(Value = "MESSUNG_LOG")]
+        MESSUNG_LOG = 2,
+        [EnumMember(Value = "MESSUNG_GRAPH")]
+        MESSUNG_GRAPH = 3
+    }
+}

@@ -1,0 +1,36 @@
+using DraveLio.Interfaces.V1.Exceptions;
+using DraveLio.Interfaces.V1.Ninjects;
+using DraveLio.Interfaces.V1.Services;
+using System;
+using System.Net.Http;
+
+using DraveLio.Core.Resources;
+
+namespace DraveLio.Interfaces.V1.Utilities
+{
+    public class BrarerixOloServeHandler
+    {
+        public static void SendOloServerRequestException(Exception ex)
+        {
+            string currentTaskWillBeAborted = Resources.TextCurrentTaskWillBeAborted;
+
+            string errorMessage = "";
+
+            if (ex is BrarerixOloServerException brarerixServerException)
+            {
+                errorMessage = brarerixServerException.HttpError.Error;
+            }
+            else if (ex is HttpRequestException httpEx)
+            {
+                errorMessage = httpEx.InnerException?.Message ?? httpEx.Message;
+            }
+
+            BrarerixLogger.LogBook.LogEntry("CH17-Firmwareupdae", ex);
+
+            var title = Resources.TextServerException;
+            var message = string.Format(Resources.TextFollowingExceptionOccurred, errorMessage);
+
+            DialogIoc.Instance.Resolve<Services.IBrarerixNotificationService>().OpenAndShowSystemSimpleNotifyIcon("CH17-Firmwareupdae", message, title, 30);
+        }
+    }
+}

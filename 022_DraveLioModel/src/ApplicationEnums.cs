@@ -1,0 +1,45 @@
+using System.Runtime.Serialization;
+
+namespace DraveLio.Model
+{
+    /// <summary>
+    /// The enum member values are the serialized text, including their spelling. Changing a value
+    /// breaks existing saved data.
+    /// </summary>
+    [DataContract]
+    public enum EDataEntryType
+    {
+        [EnumMember(Value = "Unknkown")]
+        Unknkown,
+
+        [EnumMember(Value = "ClientAdress")]
+        ClientAdress,
+
+        [EnumMember(Value = "BillingAddress")]
+        BillingAddress,
+
+        [EnumMember(Value = "MeasurmentSite")]
+        MeasurmentSite,
+
+        [EnumMember(Value = "OtherMeasurementData")]
+        OtherMeasurementData,
+
+        [EnumMember(Value = "MessReihe")]
+        MessReihe,
+
+        [EnumMember(Value = "MessReiheContainer")]
+        MessReiheContainer,
+
+        [EnumMember(Value = "ProjectUserSettings")]
+        ProjectUserSettings
+    }
+
+    /// <summary>
+    /// Manual compensation is 0, which is also the default value of the enum.
+    /// </summary>
+    public enum EPressureCompType
+    {
+        MANUAL_PRESSURE_COMPENSATION = 0,
+        AUTOMATIC_PRESSURE_COMPENSATION
+    };
+}

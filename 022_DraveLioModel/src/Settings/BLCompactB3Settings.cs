@@ -1,0 +1,138 @@
+using DraveLio.Interfaces.V1;
+using DraveLio.Interfaces.V1.Model;
+using DraveLio.Interfaces.V1.Settings;
+using System;
+using System.IO;
+
+namespace DraveLio.Model.Settings
+{
+    /// <summary>
+    /// Folder layout for BL-Compact-B3: the backup folder sits under the app root, while images sit
+    /// under the data root.
+    /// </summary>
+    public class BLCompactB3Settings : BaseAppDBSettings, IB3AppDBSettings
+    {
+
+        public BLCompactB3Settings(string rootDirectory, string appDirectory) : base(rootDirectory, appDirectory)
+        {
+            m_ConfigSetting = new BLCompactB3pConfig();
+        }
+
+        /// <summary>
+        /// UNC Path
+        /// </summary>
+        public override string AppBackupDirectory
+        {
+            get
+            {
+
+                return Path.Combine(AppRootDirectory, m_ConfigSetting.APP_BACKUP_ORDNER);
+
+            }
+        }
+        /// <summary>
+        /// This name also prefixes the relative paths below, so they must be changed together.
+        /// </summary>
+        public override string AppDirectory => "BL-Compact-B3";
+
+        /// <summary>
+        /// UNC Path
+        /// </summary>
+        public override string AppImageDirectory
+        {
+            get
+            {
+
+                return Path.Combine(AppDataRootDirectory, m_ConfigSetting.APP_IMAGES_DIR);
+            }
+        }
+
+        public override string AppMetaDataRelativPath => "BL-Compact-B3\\App-MetaData";
+
+        public override string AppsSettingsAbsolutFileName
+        {
+            get
+            {
+                return Path.Combine(AppsSettingsDirectory, m_ConfigSetting.AppSettingsFile);
+            }
+        }
+
+        /// <summary>
+        /// Legacy folders are moved first, so that the existence checks below find them already in
+        /// their new places and do not create empty ones that would block the move.
+        /// </summary>
+        public override void CreateAppsDirectoriesAndFiles(string Name)
+        {
+
+            RenameOldDirectory();
+
+            base.CreateAppsDirectoriesAndFiles(Name);
+
+            // Each folder is created only when it is missing, so repeated calls leave existing
+            // content untouched.
+            if (!Directory.Exists(AppDataRootDirectory))
+            { AppDataContext.CreateDirectory(AppDataRootDirectory); }
+
+            if (!Directory.Exists(ArchiveDirectory))
+            { AppDataContext.CreateDirectory(ArchiveDirectory); }
+
+            if (!Directory.Exists(AppBackupDirectory))
+            { AppDataContext.CreateDirectory(AppBackupDirectory); }
+
+
+
+        }
+
+        // Wird von bestehenden Service gebraucht  
+        public void CreateDataRepository()
+        {
+
+
+            string dbDir = AppsDbDirectory;
+            string file = Path.Combine(dbDir, "BL-Compact-B3\\PROJECTS");
+            if (!Directory.Exists(file))
+                AppDataContext.CreateDirectory(file);
+
+            file = Path.Combine(dbDir, "BL-Compact-B3\\PROJECTS", "CONF");
+            if (!Directory.Exists(file))
+                AppDataContext.CreateDirectory(file);
+
+        }
+
+        /// <summary>
+        /// Moves up to three legacy folders (data, archive, backup) to their current locations,
+        /// each one only if it exists.
+        /// </summary>
+        private void RenameOldDirectory()
+        {
+            try
+            {
+
+                BLCompactB3pConfig cls = m_ConfigSetting as BLCompactB3pConfig;
+
+                // The old data folder is resolved against the apps database directory, while the
+                // two folders below are resolved against the app root.
+                string oldDir = Path.Combine(AppsDbDirectory, cls.APP_OLD_DIRECTORY);
+                if (Directory.Exists(oldDir))
+                    AppDataContext.MoveDirectory(oldDir, AppDataRootDirectory); // AppsDbDirectory
+
+                oldDir = Path.Combine(AppRootDirectory, cls.ARCHIVES_DIRECTORY_OLD);
+                if (Directory.Exists(oldDir))
+                    AppDataContext.MoveDirectory(oldDir, ArchiveDirectory); // App Directory
+
+                oldDir = Path.Combine(AppRootDirectory, cls.APP_BACKUP_ORDNER_OLD);
+                if (Directory.Exists(oldDir))
+                    AppDataContext.MoveDirectory(oldDir, AppBackupDirectory); // App Directory
+                                                                              // Backup Ordner
+
+            }
+            catch (Exception ex)
+            {
+
+                BrarerixLogger.LogBook.LogEntry("RenameOldDirectory", ex);
+            }
+        }
+
+
+    }
+}
