@@ -712,15 +712,6 @@ namespace DraveLio.Core.Resources {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die 2 x humidity measurment sensor ähnelt.
-        /// </summary>
-        public static string strSensorResistiveWood {
-            get {
-                return ResourceManager.GetString("strSensorResistiveWood", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Sucht eine lokalisierte Zeichenfolge, die Measurement position varies according to four-way temperature sensor, moisture and infrared sensor ähnelt.
         /// </summary>
         public static string strSensorRFT28BL {

@@ -1961,5 +1961,14 @@ namespace DraveLio.Core.Resources {
                 return ResourceManager.GetString("TextAplusProjectHeader", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die 2 x humidity measurment sensor ähnelt.
+        /// </summary>
+        public static string strSensorResistiveWood {
+            get {
+                return ResourceManager.GetString("strSensorResistiveWood", resourceCulture);
+            }
+        }
     }
 }

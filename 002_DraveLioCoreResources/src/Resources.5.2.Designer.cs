@@ -542,12 +542,6 @@ namespace DraveLio.Core.Resources {
             }
         }
 
-        public static string TextProjectH42Description {
-            get {
-                return ResourceManager.GetString("TextProjectH42Description", resourceCulture);
-            }
-        }
-
         public static string TextProjectH42Title {
             get {
                 return ResourceManager.GetString("TextProjectH42Title", resourceCulture);

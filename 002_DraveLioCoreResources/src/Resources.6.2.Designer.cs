@@ -1,48 +1,6 @@
 namespace DraveLio.Core.Resources {
     public partial class Resources {
         
-        public static string TextUseSystemDefaultProxyToolTip {
-            get {
-                return ResourceManager.GetString("TextUseSystemDefaultProxyToolTip", resourceCulture);
-            }
-        }
-        
-        public static string TextValidFileName {
-            get {
-                return ResourceManager.GetString("TextValidFileName", resourceCulture);
-            }
-        }
-        
-        public static string TextValueHeader {
-            get {
-                return ResourceManager.GetString("TextValueHeader", resourceCulture);
-            }
-        }
-        
-        public static string TextVerschiebenMessdatenYAxis {
-            get {
-                return ResourceManager.GetString("TextVerschiebenMessdatenYAxis", resourceCulture);
-            }
-        }
-        
-        public static string TextVolumenStromBreiteUndHoehe {
-            get {
-                return ResourceManager.GetString("TextVolumenStromBreiteUndHoehe", resourceCulture);
-            }
-        }
-        
-        public static string TextVolumenStromEinheitCm {
-            get {
-                return ResourceManager.GetString("TextVolumenStromEinheitCm", resourceCulture);
-            }
-        }
-        
-        public static string TextVolumenStromEinheitFeet {
-            get {
-                return ResourceManager.GetString("TextVolumenStromEinheitFeet", resourceCulture);
-            }
-        }
-        
         public static string TextVolumenStromRadius {
             get {
                 return ResourceManager.GetString("TextVolumenStromRadius", resourceCulture);
@@ -479,6 +437,16 @@ namespace DraveLio.Core.Resources {
         public static System.Drawing.Bitmap zoom_48 {
             get {
                 object obj = ResourceManager.GetObject("zoom_48", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht nach einer lokalisierten Ressource vom Typ System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap usb_comm_link_broken_48x48 {
+            get {
+                object obj = ResourceManager.GetObject("usb_comm_link_broken_48x48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -1255,5 +1255,11 @@ namespace DraveLio.Core.Resources
                 return ResourceManager.GetString("TextSelectProjectTypeHeader", resourceCulture);
             }
         }
+        
+        public static string TextProjectH42Description {
+            get {
+                return ResourceManager.GetString("TextProjectH42Description", resourceCulture);
+            }
+        }
     }
 }

@@ -1561,5 +1561,135 @@ namespace DraveLio.Core.Resources {
                 return ResourceManager.GetString("strDeleteMeasurment", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap auto_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("auto_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap billing_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("billing_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap billing_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("billing_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap client_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("client_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap Client_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("Client_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap data_2_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("data_2_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap data_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("data_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap GAN_MI__Aplus_BL {
+            get {
+                object obj = ResourceManager.GetObject("GAN_MI__Aplus_BL", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap messungen1_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("messungen1_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap messungen_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("messungen_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap otherdata_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("otherdata_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap otherdata_24x24 {
+            get {
+                object obj = ResourceManager.GetObject("otherdata_24x24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Ressource des Typs System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap site_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("site_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -51,46 +51,6 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap help_32x32 {
-            get {
-                object obj = ResourceManager.GetObject("help_32x32", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap help_orange_48 {
-            get {
-                object obj = ResourceManager.GetObject("help_orange_48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap Holz_601 {
-            get {
-                object obj = ResourceManager.GetObject("Holz_601", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap hydro_dialog_faq_32_32 {
-            get {
-                object obj = ResourceManager.GetObject("hydro_dialog_faq_32_32", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap icons8_ueber_48 {
             get {
                 object obj = ResourceManager.GetObject("icons8_ueber_48", resourceCulture);
@@ -104,16 +64,6 @@ namespace DraveLio.Core.Resources {
         public static System.Drawing.Bitmap Íffnen {
             get {
                 object obj = ResourceManager.GetObject("Íffnen", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap image_full_mode {
-            get {
-                object obj = ResourceManager.GetObject("image_full_mode", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -221,16 +171,6 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap info_24x24 {
-            get {
-                object obj = ResourceManager.GetObject("info_24x24", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap Insert {
             get {
                 object obj = ResourceManager.GetObject("Insert", resourceCulture);
@@ -269,108 +209,11 @@ namespace DraveLio.Core.Resources {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string LabelTextActualFirmware {
-            get {
-                return ResourceManager.GetString("LabelTextActualFirmware", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string LabelTextFirmwareVersion {
-            get {
-                return ResourceManager.GetString("LabelTextFirmwareVersion", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string LabelTextUpdateFirmwareGroup {
-            get {
-                return ResourceManager.GetString("LabelTextUpdateFirmwareGroup", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap left_arrow_48 {
-            get {
-                object obj = ResourceManager.GetObject("left_arrow_48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap letter_r_24 {
-            get {
-                object obj = ResourceManager.GetObject("letter_r_24", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap letter_r_blue_16 {
-            get {
-                object obj = ResourceManager.GetObject("letter_r_blue_16", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap link_broken {
-            get {
-                object obj = ResourceManager.GetObject("link_broken", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap link_icon {
-            get {
-                object obj = ResourceManager.GetObject("link_icon", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap list_32x32 {
-            get {
-                object obj = ResourceManager.GetObject("list_32x32", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap load_24x24 {
             get {
                 object obj = ResourceManager.GetObject("load_24x24", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap load_64x64 {
-            get {
-                object obj = ResourceManager.GetObject("load_64x64", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -428,16 +271,6 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap Luft_Temp_601 {
-            get {
-                object obj = ResourceManager.GetObject("Luft_Temp_601", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap luftdruck_in_mbar {
             get {
                 object obj = ResourceManager.GetObject("luftdruck_in_mbar", resourceCulture);
@@ -456,50 +289,11 @@ namespace DraveLio.Core.Resources {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string ManualMarkerLabel {
-            get {
-                return ResourceManager.GetString("ManualMarkerLabel", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap Messung_80 {
-            get {
-                object obj = ResourceManager.GetObject("Messung_80", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap module_24x24 {
             get {
                 object obj = ResourceManager.GetObject("module_24x24", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap module_icon {
-            get {
-                object obj = ResourceManager.GetObject("module_icon", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap new_32x32 {
-            get {
-                object obj = ResourceManager.GetObject("new_32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -557,36 +351,6 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap no_sd_card_16x16 {
-            get {
-                object obj = ResourceManager.GetObject("no_sd_card_16x16", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap none_24x24 {
-            get {
-                object obj = ResourceManager.GetObject("none_24x24", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap none_32x32 {
-            get {
-                object obj = ResourceManager.GetObject("none_32x32", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap ok_32x32 {
             get {
                 object obj = ResourceManager.GetObject("ok_32x32", resourceCulture);
@@ -620,26 +384,6 @@ namespace DraveLio.Core.Resources {
         public static System.Drawing.Bitmap on_import_32x32 {
             get {
                 object obj = ResourceManager.GetObject("on_import_32x32", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap OneDrive_icon_48x48 {
-            get {
-                object obj = ResourceManager.GetObject("OneDrive_icon_48x48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap open_chart_icon {
-            get {
-                object obj = ResourceManager.GetObject("open_chart_icon", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -707,16 +451,6 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap polnischFlag {
-            get {
-                object obj = ResourceManager.GetObject("polnischFlag", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap portugal_Flag_icon_32x32 {
             get {
                 object obj = ResourceManager.GetObject("portugal_Flag_icon_32x32", resourceCulture);
@@ -727,29 +461,9 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap portugalFlag {
-            get {
-                object obj = ResourceManager.GetObject("portugalFlag", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap print_48x48 {
             get {
                 object obj = ResourceManager.GetObject("print_48x48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap print_64x64 {
-            get {
-                object obj = ResourceManager.GetObject("print_64x64", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -770,16 +484,6 @@ namespace DraveLio.Core.Resources {
         public static System.Drawing.Bitmap prject_16x16 {
             get {
                 object obj = ResourceManager.GetObject("prject_16x16", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap prject_24x24 {
-            get {
-                object obj = ResourceManager.GetObject("prject_24x24", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -830,26 +534,6 @@ namespace DraveLio.Core.Resources {
         public static System.Drawing.Bitmap project_16x16 {
             get {
                 object obj = ResourceManager.GetObject("project_16x16", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap project_Delete_Cmd_24x24 {
-            get {
-                object obj = ResourceManager.GetObject("project_Delete_Cmd_24x24", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap project_icon2_24x24 {
-            get {
-                object obj = ResourceManager.GetObject("project_icon2_24x24", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -917,59 +601,9 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap remove_image_24 {
-            get {
-                object obj = ResourceManager.GetObject("remove_image_24", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap report {
             get {
                 object obj = ResourceManager.GetObject("report", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap report_2_48_48 {
-            get {
-                object obj = ResourceManager.GetObject("report_2_48_48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap report_2_64_64 {
-            get {
-                object obj = ResourceManager.GetObject("report_2_64_64", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap report_48x48 {
-            get {
-                object obj = ResourceManager.GetObject("report_48x48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap report_64x64 {
-            get {
-                object obj = ResourceManager.GetObject("report_64x64", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -990,46 +624,6 @@ namespace DraveLio.Core.Resources {
         public static System.Drawing.Bitmap restart_app {
             get {
                 object obj = ResourceManager.GetObject("restart_app", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap right_arrow_48 {
-            get {
-                object obj = ResourceManager.GetObject("right_arrow_48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap run_48 {
-            get {
-                object obj = ResourceManager.GetObject("run_48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap russiaFlag {
-            get {
-                object obj = ResourceManager.GetObject("russiaFlag", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap s_48x48_icon {
-            get {
-                object obj = ResourceManager.GetObject("s_48x48_icon", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1107,16 +701,6 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap sd_card_48x48 {
-            get {
-                object obj = ResourceManager.GetObject("sd_card_48x48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap sdcard_32x32 {
             get {
                 object obj = ResourceManager.GetObject("sdcard_32x32", resourceCulture);
@@ -1130,16 +714,6 @@ namespace DraveLio.Core.Resources {
         public static System.Drawing.Bitmap select_24x24 {
             get {
                 object obj = ResourceManager.GetObject("select_24x24", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap select_all {
-            get {
-                object obj = ResourceManager.GetObject("select_all", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1175,25 +749,6 @@ namespace DraveLio.Core.Resources {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string SeriesLineType {
-            get {
-                return ResourceManager.GetString("SeriesLineType", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap server_32x32 {
-            get {
-                object obj = ResourceManager.GetObject("server_32x32", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap setting {
@@ -1219,16 +774,6 @@ namespace DraveLio.Core.Resources {
         public static System.Drawing.Bitmap setting2 {
             get {
                 object obj = ResourceManager.GetObject("setting2", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap settings_24x24 {
-            get {
-                object obj = ResourceManager.GetObject("settings_24x24", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1296,273 +841,10 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap software_update_48x48 {
-            get {
-                object obj = ResourceManager.GetObject("software_update_48x48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
-        public static System.Drawing.Bitmap spanishFlag {
-            get {
-                object obj = ResourceManager.GetObject("spanishFlag", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht ein lokalisiertes System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap statistics {
             get {
                 object obj = ResourceManager.GetObject("statistics", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strActualSelectedCharge {
-            get {
-                return ResourceManager.GetString("strActualSelectedCharge", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strAddGridColumnToCharge {
-            get {
-                return ResourceManager.GetString("strAddGridColumnToCharge", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strAddMeasurementSettings {
-            get {
-                return ResourceManager.GetString("strAddMeasurementSettings", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strAddNewMeasurement {
-            get {
-                return ResourceManager.GetString("strAddNewMeasurement", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strAddNewProject {
-            get {
-                return ResourceManager.GetString("strAddNewProject", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strApplyCurrentSetting {
-            get {
-                return ResourceManager.GetString("strApplyCurrentSetting", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strB55Sensor {
-            get {
-                return ResourceManager.GetString("strB55Sensor", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strB55SensorFullSensorDescription {
-            get {
-                return ResourceManager.GetString("strB55SensorFullSensorDescription", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCAN_SUCCESSFULLY_WRITE_ALL_DATA {
-            get {
-                return ResourceManager.GetString("strCAN_SUCCESSFULLY_WRITE_ALL_DATA", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCanNotBeFound {
-            get {
-                return ResourceManager.GetString("strCanNotBeFound", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCANT_CLOSE_FILE {
-            get {
-                return ResourceManager.GetString("strCANT_CLOSE_FILE", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCANT_CREATE_FILE {
-            get {
-                return ResourceManager.GetString("strCANT_CREATE_FILE", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCANT_DELETE_FILE {
-            get {
-                return ResourceManager.GetString("strCANT_DELETE_FILE", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCANT_INIT_SDCARD {
-            get {
-                return ResourceManager.GetString("strCANT_INIT_SDCARD", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCANT_MOUNTED_LOGICAL_DRIVE {
-            get {
-                return ResourceManager.GetString("strCANT_MOUNTED_LOGICAL_DRIVE", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCANT_NOT_WRITE_ALL_SENT_DATA {
-            get {
-                return ResourceManager.GetString("strCANT_NOT_WRITE_ALL_SENT_DATA", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCANT_WRITE_TOFILE {
-            get {
-                return ResourceManager.GetString("strCANT_WRITE_TOFILE", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCaptionProjectUserSettings {
-            get {
-                return ResourceManager.GetString("strCaptionProjectUserSettings", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strChargeName {
-            get {
-                return ResourceManager.GetString("strChargeName", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strChargePicture {
-            get {
-                return ResourceManager.GetString("strChargePicture", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strChargePictureToolTip {
-            get {
-                return ResourceManager.GetString("strChargePictureToolTip", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCloseTheApplication {
-            get {
-                return ResourceManager.GetString("strCloseTheApplication", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCONFIG_CANT_BE_READ {
-            get {
-                return ResourceManager.GetString("strCONFIG_CANT_BE_READ", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strCRC_INVALID {
-            get {
-                return ResourceManager.GetString("strCRC_INVALID", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strDeleteChargeImage {
-            get {
-                return ResourceManager.GetString("strDeleteChargeImage", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strDeleteMeasurement {
-            get {
-                return ResourceManager.GetString("strDeleteMeasurement", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge.
-        /// </summary>
-        public static string strDeleteMeasurment {
-            get {
-                return ResourceManager.GetString("strDeleteMeasurment", resourceCulture);
             }
         }
         

@@ -410,16 +410,6 @@ namespace DraveLio.Core.Resources {
         /// <summary>
         ///   Sucht nach einer lokalisierten Ressource vom Typ System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap usb_comm_link_broken_48x48 {
-            get {
-                object obj = ResourceManager.GetObject("usb_comm_link_broken_48x48", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   Sucht nach einer lokalisierten Ressource vom Typ System.Drawing.Bitmap.
-        /// </summary>
         public static System.Drawing.Bitmap usb_icon_48x48 {
             get {
                 object obj = ResourceManager.GetObject("usb_icon_48x48", resourceCulture);

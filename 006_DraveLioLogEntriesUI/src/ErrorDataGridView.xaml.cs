@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.UIs.Interfaces;
 using System;
 using Telerik.Windows.Controls;

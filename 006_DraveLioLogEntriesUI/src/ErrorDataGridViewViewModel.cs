@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using System.Windows;
 using DraveLio.Aws.Core;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.LogBook;
 using DraveLio.Interfaces.V1.LogActions;
 using DraveLio.Interfaces.V1.Ninjects;
@@ -27,7 +27,7 @@ namespace DraveLio.LogEntriesUI
     {
         private readonly IAmazonS3ClientService _awsService;
         private readonly IExportMessdatenService _exportServer;
-        private LogEntries m_entries;
+        private LogEntries m_entries = new LogEntries();
         private readonly IEqualityComparer<LogAction> appVersionComparer;
         private readonly IEqualityComparer<LogAction> comparerWorkspace;
 

@@ -9,7 +9,7 @@ using Telerik.Windows.Controls;
 using System.Windows.Media;
 using DraveLio.UIs.Interfaces.NotificationUI.ToastNotification;
 using Telerik.WinControls.UI;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.UIControls;
 using System.Windows.Threading;
 using System.Windows.Interop;

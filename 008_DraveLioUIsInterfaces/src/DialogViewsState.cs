@@ -1,9 +1,7 @@
 using DraveLio.Core;
 using DraveLio.Core.Resources;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Extension;
 using DraveLio.Interfaces.V1.Model;
-using DraveLio.Interfaces.V1.Model.Tables;
 using DraveLio.Interfaces.V1.UIControls;
 using DraveLio.UIs.Interfaces.NotificationUI.ToastNotification;
 using DraveLio.UIs.Interfaces.Views;
@@ -112,7 +110,7 @@ namespace DraveLio.UIs.Interfaces
 
         public static ProgressDialog MainProgressDialog = new ProgressDialog(null);
 
-        private static Menu _ribbonApplicationMenu;
+        private static System.Windows.Controls.Primitives.MenuBase _ribbonApplicationMenu;
 
         private static Border _borderChargeAddActions;
         private static Border _borderGridMeasurementDataGridUI;
@@ -175,7 +173,7 @@ namespace DraveLio.UIs.Interfaces
 
         public static FrameworkElement RasterMessungZwischenAblage { get; set; }
 
-        public static Menu RibbonApplicationMenu { get => _ribbonApplicationMenu; }
+        public static System.Windows.Controls.Primitives.MenuBase RibbonApplicationMenu { get => _ribbonApplicationMenu; }
 
         public static UserControl TelerikMeasurementDataGridView { get; private set; }
 
@@ -532,7 +530,7 @@ namespace DraveLio.UIs.Interfaces
             InitializeLinearBrushes();
         }
 
-        public static void SetRibbonApplicationMenu(Menu ribbonApplicationMenu)
+        public static void SetRibbonApplicationMenu(System.Windows.Controls.Primitives.MenuBase ribbonApplicationMenu)
         {
             _ribbonApplicationMenu = ribbonApplicationMenu;
         }

@@ -668,7 +668,7 @@ namespace DraveLio.Extension.ServiceAccess
                 }
                 // With an empty firmware list currentVersion is still null. That throws here and
                 // the method returns null.
-                string payloadData = await HttpClientUtils.QueryContentAsync(currentVersion.FileNameURL);
+                string payloadData = (await HttpClientUtils.QueryContentAsync(currentVersion.FileNameURL)).Content;
                 List<string> listeloadContent = HttpClientUtils.GetListeSRecords(payloadData);
                 srecordData = new BrarerixSRecordData(payloadData, listeloadContent);
             }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.AppDataContext;
+using static DraveLio.Interfaces.V1.AppDataContext;
 using DraveLio.Interfaces.V1.BrarerixServices;
 using DraveLio.Interfaces.V1.Utilities;
 
@@ -98,7 +98,7 @@ namespace DraveLio.Extension.ServiceAccess
 			BrarerixSRecordData thisRecordData = null;
 			try
 			{
-				var payloadData = await HttpClientUtils.QueryContentAsync(UpdateURL);
+				var payloadData = (await HttpClientUtils.QueryContentAsync(UpdateURL)).Content;
 				var stringRecords = HttpClientUtils.GetListeSRecords(payloadData);
 				thisRecordData = new BrarerixSRecordData(payloadData, stringRecords);
 			}

@@ -4,14 +4,12 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
-using DraveLio.Interfaces.V1.AppDataContext;
-using DraveLio.Interfaces.V1.EntityServices;
+using static DraveLio.Interfaces.V1.AppDataContext;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Exceptions;
 using DraveLio.Interfaces.V1.BrarerixDevice;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using LogBook = DraveLio.Interfaces.V1.BrarerixLogger.LogBook;
 using DraveLio.Interfaces.V1.BrarerixServices;
-using DraveLio.Interfaces.V1.BrarerixSwVersion;
 using DraveLio.Interfaces.V1.OLO;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.Utilities;
@@ -132,14 +130,12 @@ namespace DraveLio.Extension.ServiceAccess
 
             if (artikelDto?.InterneVersions != null)
             {
-                var maxVersion = -1;
                 var latestVersion = "";
 
                 for (int k = 0; k < artikelDto.InterneVersions.Count; k++)
                 {
-                    if (int.Parse(artikelDto.InterneVersions[k].Version.Replace(".", "")) > maxVersion)
+                    if (latestVersion == "" || artikelDto.InterneVersions[k].Version.IsVersionLater(latestVersion))
                     {
-                        maxVersion = int.Parse(artikelDto.InterneVersions[k].Version.Replace(".", ""));
                         latestVersion = artikelDto.InterneVersions[k].Version;
                     }
                 }
@@ -330,6 +326,7 @@ namespace DraveLio.Extension.ServiceAccess
                     if (SoftwareExtensionUtilities.IsVersionLater(currentInternalVersion, lastVersion))
                     {
                         deviceInternalVersion = i;
+                        lastVersion = currentInternalVersion;
                     }
                 }
             }

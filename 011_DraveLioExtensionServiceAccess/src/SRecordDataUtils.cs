@@ -1,5 +1,5 @@
 using System;
-using DraveLio.Interfaces.V1.AppDataContext;
+using static DraveLio.Interfaces.V1.AppDataContext;
 using DraveLio.Interfaces.V1.BrarerixServices;
 using DraveLio.Interfaces.V1.Utilities;
 using Newtonsoft.Json;

@@ -32,7 +32,7 @@ namespace DraveLio.H42.Modul
             try
             {
                 // Resolving inside the try also logs a missing registration instead of throwing.
-                var serviceSerializer = DialogIocContainer.Instance.Resolve<IBrarerixApplicationServices>();
+                var serviceSerializer = DialogIoc.Instance.Resolve<IBrarerixApplicationServices>();
                 await serviceSerializer.DeserializeCurrentAppStatesAsync();
             }
             catch (System.Exception exc)
@@ -50,7 +50,7 @@ namespace DraveLio.H42.Modul
         {
             try
             {
-                var serviceSerializer = DialogIocContainer.Instance.Resolve<IBrarerixApplicationServices>();
+                var serviceSerializer = DialogIoc.Instance.Resolve<IBrarerixApplicationServices>();
                 await serviceSerializer.SerializeCurrentBrarerixAppsAsync();
             }
             catch (System.Exception exc)

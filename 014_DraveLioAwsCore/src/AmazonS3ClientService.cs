@@ -15,7 +15,7 @@ using DraveLio.Interfaces.V1.Model;
 namespace DraveLio.Aws.Core;
 
 /// <summary>
-/// Wraps one S3 bucket in the EU West 1 region; every call builds its own client from the stored
+/// Wraps one S3 bucket in the EU West 1 region (or on the S3 service of the settings); every call builds its own client from the stored
 /// key pair, so no client outlives a single operation.
 /// </summary>
 public class AmazonS3ClientService : IAmazonS3ClientService
@@ -60,7 +60,7 @@ public class AmazonS3ClientService : IAmazonS3ClientService
 
         try
         {
-            using (var s3Client = new AmazonS3Client(mAwsAccessKeyId, mAwsSecretAccessKey, RegionEndpoint.EUWest1))
+            using (var s3Client = CreateS3Client())
             {
                 var getObjectRequest = new GetObjectRequest
                 {
@@ -117,7 +117,7 @@ public class AmazonS3ClientService : IAmazonS3ClientService
 
         try
         {
-            var s3Client = new AmazonS3Client(mAwsAccessKeyId, mAwsSecretAccessKey, RegionEndpoint.EUWest1);
+            var s3Client = CreateS3Client();
             var listObjectsRequest = new ListObjectsRequest
             {
                 BucketName = mBucketName,
@@ -301,7 +301,7 @@ public class AmazonS3ClientService : IAmazonS3ClientService
     private List<string> GetFolderList()
     {
         var currentObjects = new List<string>();
-        using (IAmazonS3 client = new AmazonS3Client(mAwsAccessKeyId, mAwsSecretAccessKey, RegionEndpoint.EUWest1))
+        using (IAmazonS3 client = CreateS3Client())
         {
             var request = new ListObjectsRequest
             {
@@ -345,7 +345,7 @@ public class AmazonS3ClientService : IAmazonS3ClientService
 
         try
         {
-            var s3Client = new AmazonS3Client(mAwsAccessKeyId, mAwsSecretAccessKey, RegionEndpoint.EUWest1);
+            var s3Client = CreateS3Client();
             var listObjectsRequest = new ListObjectsRequest
             {
                 BucketName = mBucketName
@@ -373,6 +373,18 @@ public class AmazonS3ClientService : IAmazonS3ClientService
         }
 
         return resultFiles;
+    }
+
+    /// <summary>
+    ///     a client of AWS in EU West 1, or of the S3 service the settings name (path-style, as
+    ///     S3-compatible servers take it)
+    /// </summary>
+    private AmazonS3Client CreateS3Client()
+    {
+        if (string.IsNullOrEmpty(ErrorReporting.ServiceUrl))
+            return new AmazonS3Client(mAwsAccessKeyId, mAwsSecretAccessKey, RegionEndpoint.EUWest1);
+        return new AmazonS3Client(mAwsAccessKeyId, mAwsSecretAccessKey,
+            new AmazonS3Config { ServiceURL = ErrorReporting.ServiceUrl, ForcePathStyle = true });
     }
 
     /// <summary>
@@ -435,7 +447,7 @@ public class AmazonS3ClientService : IAmazonS3ClientService
         var remoteFileName = Path.GetFileName(awsFile.FileNameAbsolut);
         try
         {
-            using (var client = new AmazonS3Client(mAwsAccessKeyId, mAwsSecretAccessKey, RegionEndpoint.EUWest1))
+            using (var client = CreateS3Client())
             {
                 // The month folder comes from the web server's Date header, not the local clock.
                 // If no time is returned, the key becomes "Folder//name".
@@ -478,7 +490,7 @@ public class AmazonS3ClientService : IAmazonS3ClientService
     /// </summary>
     public class InternetTime
     {
-        private static List<string> m_listUrls = new() { "https://google.com" };
+        private static List<string> m_listUrls => new() { ErrorReporting.TimeServerUrl };
 
         public static async Task<string> GetCurrentTimeAsync()
         {

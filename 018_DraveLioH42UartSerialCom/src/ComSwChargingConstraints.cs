@@ -4,6 +4,12 @@ namespace DraveLio.H42UartSerialCom
 {
     public class FirmwareProperties
     {
+        public FirmwareProperties(bool isFirmwareChecked, string deviceShortName)
+        {
+            IsFirmwareChecked = isFirmwareChecked;
+            DeviceShortName = deviceShortName;
+        }
+
         public bool IsFirmwareChecked { get; set; }
         public string DeviceShortName { get; set; }
     }

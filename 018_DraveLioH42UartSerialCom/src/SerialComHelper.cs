@@ -14,7 +14,7 @@ using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.Interfaces.V1.H42Device;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.ComUSB;
-using DraveLio.Interfaces.V1.AppDataContext;
+using static DraveLio.Interfaces.V1.AppDataContext;
 using FTD2XX_NET;
 
 namespace DraveLio.H42UartSerialCom;

@@ -25,6 +25,11 @@ namespace DraveLio.H42UartSerialCom
         public int FirmwareVersion { get; set; }
 
         public int NewFirmwareVersion { get; set; }
+
+        /// <summary>
+        /// When the device's firmware was last updated, if known.
+        /// </summary>
+        public DateTime? LastUpdate { get; set; }
     }
 
     public class H42Firmware

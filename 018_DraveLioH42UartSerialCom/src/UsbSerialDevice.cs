@@ -1,6 +1,7 @@
 using FTD2XX_NET;
 using DraveLio.H42UartSerialCom.Models;
-using DraveLio.Interfaces.V1.AppDataContext;
+using DraveLio.H42UartSerialCom.MeasuremntParser;
+using static DraveLio.Interfaces.V1.AppDataContext;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.SerialPorts;
 using DraveLio.Interfaces.V1.UsbCom;
@@ -51,7 +52,7 @@ namespace DraveLio.H42UartSerialCom
             // stays null and the members that use it fail.
             if (MainViewModel.IsH42FeaturesReleased)
             {
-                deviceHandler = new FtdiDeviceHandler();
+                deviceHandler = new FtdiDeviceHandler(SerialPort);
             }
         }
 
@@ -341,7 +342,7 @@ namespace DraveLio.H42UartSerialCom
                 foreach (string splited in SplittedReceivedCommand.ToList())
                 {
                     ReceivedCommandHandler receivedCommandHandler = new ReceivedCommandHandler(splited, CommandsList, DeviceHandler);
-                    receivedCommandHandler.HandleIncomnigCommand();
+                    receivedCommandHandler.HandleIncomningCommand();
                     if (receivedCommandHandler.SentActualCommand.IsCmdACKReceived)
                     {
                         SplittedReceivedCommand.Remove(splited);

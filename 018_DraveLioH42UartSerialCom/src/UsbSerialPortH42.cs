@@ -6,7 +6,11 @@ namespace DraveLio.H42UartSerialCom
 	using DraveLio.Interfaces.V1.SerialPorts;
 	using DraveLio.Interfaces.V1.UsbCom;
 	using System;
+	using DraveLio.H42UartSerialCom.MeasuremntParser;
+	using DraveLio.Interfaces.V1.H42;
+	using DraveLio.Interfaces.V1.H42.Events;
 	using System.Collections.Generic;
+	using System.ComponentModel;
 	using System.IO;
 	using System.IO.Ports;
 	using System.Linq;
@@ -21,7 +25,7 @@ namespace DraveLio.H42UartSerialCom
 	public class UsbSerialPortH42 : IComponentH42SerialPort
 	{
 		 
-		private FtdiDeviceHandler deviceHandler = new FtdiDeviceHandler();
+		private FtdiDeviceHandler deviceHandler = new FtdiDeviceHandler(m_serialPort);
 		protected const int MAX_SENT_COMMAND = 50;
 		protected StringBuilder incomingData = new StringBuilder();
 		protected List<string> SplittedReceivedCommand { get; private set; } = new List<string>();
@@ -181,10 +185,75 @@ namespace DraveLio.H42UartSerialCom
         /// <summary>
         /// Returns this instance cast to T, or null when it does not implement T.
         /// </summary>
-        T IBrarerixSerialPort.GetAPI<T>()
+        public T GetAPI<T>() where T : class
         {
 			return this as T;
         }
+
+		#region IBrarerixSerialPort: the shared port's state, events and calls
+		public ISerialDeviceHandler FdtiSerialDeviceHandler => DeviceHandler;
+		public ISerialDeviceHandler MicroChipSerialDeviceHandler => SerialPort.MicroChipSerialDeviceHandler;
+		public EBrarerixDeviceType DeviceType => SerialPort.DeviceType;
+		public bool IsDeviceTypeKnown => SerialPort.IsDeviceTypeKnown;
+		public string DisplayMessage => SerialPort.DisplayMessage;
+		public string DisplayTitle => SerialPort.DisplayTitle;
+		public int FirmwareVersion => SerialPort.FirmwareVersion;
+		public string FirmwareVersionAsString => SerialPort.FirmwareVersionAsString;
+		public bool IsFdtiUsbSerialConnected => DeviceHandler.IsDeviceConnected;
+		public bool IsMicroChipSerialConnected => SerialPort.IsMicroChipSerialConnected;
+		public bool IsAnySerialDeviceConnected => IsFdtiUsbSerialConnected || IsMicroChipSerialConnected;
+		public bool IsReadingSerialUsbProperties => SerialPort.IsReadingSerialUsbProperties;
+		public DateTime LastUpdateDatetime => SerialPort.LastUpdateDatetime;
+		public bool IsOpen => SerialPort.IsOpen;
+		public string StatusBarMessage
+		{
+			get { return SerialPort.StatusBarMessage; }
+			set { SerialPort.StatusBarMessage = value; }
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged
+		{
+			add { SerialPort.PropertyChanged += value; }
+			remove { SerialPort.PropertyChanged -= value; }
+		}
+		public event EventHandler<BrarerixUsbDataReceivedEventArgs> SerialDataReceived
+		{
+			add { SerialPort.SerialDataReceived += value; }
+			remove { SerialPort.SerialDataReceived -= value; }
+		}
+		public event SerialErrorReceivedEventHandler ErrorReceived
+		{
+			add { SerialPort.ErrorReceived += value; }
+			remove { SerialPort.ErrorReceived -= value; }
+		}
+		public event SerialPinChangedEventHandler PinChanged
+		{
+			add { SerialPort.PinChanged += value; }
+			remove { SerialPort.PinChanged -= value; }
+		}
+		public event SerialDataReceivedEventHandler DataReceived
+		{
+			add { SerialPort.DataReceived += value; }
+			remove { SerialPort.DataReceived -= value; }
+		}
+
+		public void Write(string text) { SerialPort.Write(text); }
+		public string ReadExisting() { return SerialPort.ReadExisting(); }
+		public void DiscardOutBuffer() { SerialPort.DiscardOutBuffer(); }
+		public void DiscardInBuffer() { SerialPort.DiscardInBuffer(); }
+		public void DiscardDataBuffer()
+		{
+			SerialPort.DiscardDataBuffer();
+			incomingData.Clear();
+			SplittedReceivedCommand.Clear();
+		}
+		public void PublishDataReceived(string message) { SerialPort.PublishDataReceived(message); }
+		public void Dispose() { SerialPort.Dispose(); }
+		public void Close(bool isClosingBuffer) { SerialPort.Close(isClosingBuffer); }
+		public Task ScanAllSerialComportUsbDevicesAsync() { return SerialPort.ScanAllSerialComportUsbDevicesAsync(); }
+		public void SetDeviceSerialNumber(string serialNumber) { DeviceSerialNumber = serialNumber; }
+		public void SetFirmwareVersion(int version) { SerialPort.SetFirmwareVersion(version); }
+		#endregion
         
         private void SendCommandToH42(List<IRecordCmd> commandsList)
 		{
@@ -256,7 +325,7 @@ namespace DraveLio.H42UartSerialCom
 				foreach (string command in SplittedReceivedCommand.ToList())
 				{
 					ReceivedCommandHandler receivedCommandHandler = new ReceivedCommandHandler(command, CommandsList, DeviceHandler);
-					receivedCommandHandler.HandleIncomnigCommand();
+					receivedCommandHandler.HandleIncomningCommand();
 					if (receivedCommandHandler.SentActualCommand.IsCmdACKReceived)
 					{
 						SplittedReceivedCommand.Remove(command);

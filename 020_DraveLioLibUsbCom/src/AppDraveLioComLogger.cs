@@ -34,6 +34,10 @@ namespace DraveLio.LibUsbCom
         {
         }
 
+        public static void LogDebugMode(string errorType, string errorMessage)
+        {
+        }
+
     }
 
 }

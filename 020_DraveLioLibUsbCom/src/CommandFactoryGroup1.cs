@@ -1,7 +1,7 @@
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.LibUsbCom.CommandHandlers;

@@ -2,7 +2,7 @@ using DraveLio.Core.Resources;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.LibUsbCom.CommandHandlers;
@@ -160,7 +160,7 @@ namespace DraveLio.LibUsbCom
                 var content = File.ReadAllText((string)filePath);
                 // The cast throws if the file does not deserialize to a JSONSDCardProject. The
                 // loop has no catch, so one bad project file aborts the whole list.
-                var data = (AJSONProject)content.GetJsonDataFromStartAndClosingTag().DeserializeJsonData<JSONSDCardProject>();
+                var data = (AJSONProject)SerializerUtils.DeserializeJsonData<JSONSDCardProject>(SerializerUtils.GetJsonDataFromStartAndClosingTag(content));
 
                 // The payload is the bare project GUID, not JSON.
                 var dataContent = data.GUID;

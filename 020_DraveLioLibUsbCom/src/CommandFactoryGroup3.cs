@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Resources;
 using DraveLio.Interfaces.V1.Resources.Enums;
+using DraveLio.Interfaces.V1.Utilities;
 
 namespace DraveLio.LibUsbCom
 {
@@ -35,7 +36,7 @@ namespace DraveLio.LibUsbCom
                 second = now.Second
             };
             
-            var serializedCommand = JSonSerializerHelper.JsonSerialize<Ch17DatTime>(ch17DatTimeCommandList);
+            var serializedCommand = SerializerUtils.JsonSerializer<Ch17DatTime>(ch17DatTimeCommandList);
            
             // The clock sync is always a single packet, so it starts at packet id 0.
             var packetId = 0; 

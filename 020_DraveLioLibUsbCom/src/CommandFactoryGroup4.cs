@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using ComAndroid;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.BrarerixDevice;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
@@ -14,7 +13,6 @@ using DraveLio.Interfaces.V1.Resources;
 using DraveLio.Interfaces.V1.Resources.Enums;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.Interfaces.V1.ViewModels;
-using UsbLibrary;
 
 namespace DraveLio.LibUsbCom
 {
@@ -52,6 +50,10 @@ namespace DraveLio.LibUsbCom
             {
                 ListOfExportedEEPROMProjects.Clear();
             }
+            // The import starts here: the replies write the projects below the import folder as the
+            // device keeps them, APP\EEPROM\CONF\*.PRJ and APP\EEPROM\<project>\CONF and CSV.
+            CommandHandlers.ResponseGroup4.MainDirectoryEEPROMImport = Path.Combine(CommandFactoryGroup2.ImportDirectoryPath ?? "", CH17Directories.EEPROM_PROJECTS_RELATIV_PATH);
+            CommandHandlers.ResponseGroup4.EEPROMDirectoryProjectConfig = Path.Combine(CommandFactoryGroup2.ImportDirectoryPath ?? "", CH17Directories.EXPORT_EEPROM_PROJECTS_CONF);
             var liste = new List<IRecordCmd>();
             var packetId = 0;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.BrarerixDevice;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Resources;
 using DraveLio.Interfaces.V1.Resources.Enums;
 

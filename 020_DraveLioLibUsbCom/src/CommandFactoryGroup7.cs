@@ -1,7 +1,7 @@
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.LibUsbCom.CommandHandlers;
 using DraveLio.LibUsbCom.Utils;
@@ -239,7 +239,7 @@ namespace DraveLio.LibUsbCom
                         {
                             // For .mes files the device serial number is written into the
                             // $.devSerNum field before sending, when a device is connected.
-                            dataContent = dataContent.ReplacePath("$.devSerNum", (string)testData);
+                            dataContent = JsonExtensions.ReplacePath(dataContent, "$.devSerNum", (string)testData);
                         }
                     }
 

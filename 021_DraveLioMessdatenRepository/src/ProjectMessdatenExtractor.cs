@@ -30,7 +30,7 @@ namespace DraveLio.Messdaten.Repository
     /// </summary>
     public class ProjectMessdatenExtractor : IProjectMessdatenExtractor
     {
-        private IChargeMessdatenExtractorService service => DialogIocContainer.Instance.Resolve<IChargeMessdatenExtractorService>();
+        private IChargeMessdatenExtractorService service => DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>();
 
         public Task ExtractAllStandardProjectsChargeCsvMessDataAsync(IBrarerixApplication brarerixApp)
         {
@@ -58,7 +58,7 @@ namespace DraveLio.Messdaten.Repository
 
             await service.ExtractGraphProjectsChargeConfMetadataAsync(brarerixApp);
 
-            var repository = DialogIocContainer.Instance.Resolve<IProjectMetaRepository>();
+            var repository = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
             await repository?.LoadAllProjectXmlMetaDataAsync(brarerixApp as ABrarerixApplication);
             brarerixApp?.ProgressBar?.SetProgressValue(0);
         }
@@ -88,7 +88,7 @@ namespace DraveLio.Messdaten.Repository
         /// </summary>
         public async Task ExtractAllH42ChargenOnlyConfigsAsync(IBlueSeriesApplication app)
         {
-            var extractor = DialogIocContainer.Instance.Resolve<IChargeMessdatenExtractorService>();
+            var extractor = DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>();
             var brarerixApp = app as ABrarerixApplication;
             var rootDirectory = brarerixApp.BrarerixAppConfigData.AppDataRootDirectory;
             rootDirectory = Path.Combine(rootDirectory, "PROJECTS", "CONF");
@@ -106,7 +106,7 @@ namespace DraveLio.Messdaten.Repository
         public async Task ReadAllBrarerixProjectsAndChargeMetaDataAsync(IBrarerixApplication brarerixApp)
         {
             if (brarerixApp == null) { throw new ArgumentNullException($"The parameter \"{brarerixApp}\" must not be null!"); }
-            var repository = DialogIocContainer.Instance.Resolve<IProjectMetaRepository>();
+            var repository = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
             await repository?.LoadAllProjectXmlMetaDataAsync(brarerixApp as ABrarerixApplication);
 
             await repository?.SetDefaultSelectedProjectAndChargeAsync(brarerixApp as ABrarerixApplication);
@@ -160,7 +160,7 @@ namespace DraveLio.Messdaten.Repository
                         var measFile = andTheStarOs[i];
                         var fileExist = File.Exists(measFile);
                         if (fileExist)
-                            DialogIocContainer.Instance.Resolve<IChargeMessdatenExtractorService>()
+                            DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>()
                                 .ExtractChargeCSvMessdatenAsync(brarerixApp, brarerixApp.ShouldLoadRawCsvMessdaten, measFile, project);
                     }
                 brarerixApp.ActualProjectViewModus = EProjectViewModus.CsvMeasurementData;
@@ -220,7 +220,7 @@ namespace DraveLio.Messdaten.Repository
         {
             var project = projectIn as ABrarerixProject;
             if (project == null) { return; }
-            var viewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+            var viewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
             if (viewModel?.BrarerixApp == null) { return; }
             viewModel.BrarerixApp.ShouldLoadRawCsvMessdaten = true;
 
@@ -257,7 +257,7 @@ namespace DraveLio.Messdaten.Repository
         /// <returns></returns>
         private async Task LoadMeasurementChargeDataOfSelectedChargeAsync(ABrarerixProject project, bool canLoadExistingCsvFile)
         {
-            var viewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+            var viewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
             if (project?.Charges == null) { return; }
 
             var indexPrj = viewModel.BrarerixApp[project];
@@ -335,7 +335,7 @@ namespace DraveLio.Messdaten.Repository
                 charge.SetIsMeasurementDataAlreadyExtracted(true);
                 return;
             }
-            await DialogIocContainer.Instance.Resolve<IChargeMessdatenExtractorService>()
+            await DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>()
                 .ExtractChargeCSvMessdatenAsync(brarerixApp, brarerixApp.ShouldLoadRawCsvMessdaten,
                 fileNameCsv, project);
         }

@@ -178,7 +178,7 @@ namespace DraveLio.Model
             {
                 //create H42 Data Directory
                 var metaDataDirectory = Path.Combine(AppDBSettings.AppSolutionMetaData, "H42\\PROJECTS");
-                if (Directory.Exists(metaDataDirectory))
+                if (!Directory.Exists(metaDataDirectory))
                 {
                     AppDataContext.CreateDirectory(metaDataDirectory);
                 }
@@ -248,7 +248,7 @@ namespace DraveLio.Model
 
         IHydrometteCH17Service Service
         {
-            get { return DialogIocContainer.Instance.Resolve<IHydrometteCH17Service>(); }
+            get { return DialogIoc.Instance.Resolve<IHydrometteCH17Service>(); }
         }
 
         void UpdateUUIDWithTheExistingOne()
@@ -278,7 +278,7 @@ namespace DraveLio.Model
                 AppDataContext.CreateDirectory(projectConfigDirectory);
             }
 
-            var serService = DialogIocContainer.Instance.Resolve<IUsbBlueSeriesSerialDeviceService>();
+            var serService = DialogIoc.Instance.Resolve<IUsbBlueSeriesSerialDeviceService>();
 
             // -32768 stays in the config when the batch holds no readings, or when no lookup entry
             // exists for the material id.

@@ -55,6 +55,7 @@ namespace DraveLio.Model
         protected bool _hasAdditionalSettings = false;
         protected string _imagePath;
         protected string m_imagePath = "/DraveLio.Model;component/Resources/select-icon-32x32.png";
+        protected string m_imagePathDummy;
         protected string m_manufacturer;
 
         /// <summary>

@@ -31,7 +31,24 @@ namespace DraveLio.Model
         MessReiheContainer,
 
         [EnumMember(Value = "ProjectUserSettings")]
-        ProjectUserSettings
+        ProjectUserSettings,
+
+        // items of the project tree without a saved form of their own
+        Material,
+        Add,
+
+        // other names of the members above, as the tree converters use them (same icons)
+        Client = ClientAdress,
+        Bill = BillingAddress,
+        Site = MeasurmentSite,
+        Other = OtherMeasurementData,
+        Measure = MessReihe,
+        Log = MeasurmentSite,
+        Graph = BillingAddress,
+        Property = OtherMeasurementData,
+        Measurement = MessReihe,
+        SessionConfiguration = MessReiheContainer,
+        GeneralAdvertorial = ProjectUserSettings,
     }
 
     /// <summary>

@@ -103,7 +103,7 @@ namespace DraveLio.Model
             // Runs on a worker thread; if the repository cannot be resolved, nothing is deleted.
             return Task.Run(() =>
             {
-                var metaService = DialogIocContainer.Instance.Resolve<IProjectMetaRepository>();
+                var metaService = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
                 // Works on the app held by AppDataContext, not on this instance; the cast gives
                 // null when that app is a different application type.
                 metaService?.DeleteAllProjectsAndChargeXmlMetaData(AppDataContext.BrarerixApp as BrarerixCH17Application);
@@ -370,8 +370,8 @@ namespace DraveLio.Model
             File.WriteAllText(fileName, serializerString);
         }
 
-        public int VendorId => DialogIocContainer.Instance.Resolve<IAppSettingsService>().VendorId;
-        public int ProductId => DialogIocContainer.Instance.Resolve<IAppSettingsService>().ProductId;
+        public int VendorId => DialogIoc.Instance.Resolve<IAppSettingsService>().VendorId;
+        public int ProductId => DialogIoc.Instance.Resolve<IAppSettingsService>().ProductId;
 
         public bool PublishAreMultipleDevicesConnectionDetectedFound(int vendorId, int productId)
         {

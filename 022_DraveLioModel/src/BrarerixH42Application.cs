@@ -110,7 +110,7 @@ namespace DraveLio.Model
             // is deleted and the task still completes normally.
             return Task.Run(() =>
                 {
-                    var serviceMeta = DialogIocContainer.Instance.Resolve<IProjectMetaRepository>();
+                    var serviceMeta = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
                     if (serviceMeta == null) return;
                     serviceMeta.DeleteAllProjectsAndChargeXmlMetaData(AppDataContext.BrarerixApp as ABrarerixApplication);
                 }

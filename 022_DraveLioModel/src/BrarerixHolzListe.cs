@@ -1,6 +1,7 @@
 #region Using nameSpaces
 
 using DraveLio.Model.MessDaten;
+using DraveLio.Model.Properties;
 using DraveLio.Model.Sensors;
 using DraveLio.Model.Utilities;
 using DraveLio.Interfaces.V1;
@@ -328,9 +329,9 @@ namespace DraveLio.Model
                                         Sorte = item.Sorte,
                                         Unit = item.Unit,
                                         VolumenKindOfShape = chargeCsvData.JsonConfig.kindOfShape,
-                                        VolumenRadius = chargeCsvData.JsonConfig.radius,
-                                        VolumenHeight = chargeCsvData.JsonConfig.height,
-                                        VolumenWidth = chargeCsvData.JsonConfig.width,
+                                        VolumenRadius = (int)chargeCsvData.JsonConfig.radius,
+                                        VolumenHeight = (int)chargeCsvData.JsonConfig.height,
+                                        VolumenWidth = (int)chargeCsvData.JsonConfig.width,
                                     };
                                     queryMaterial.Add(volmateiral);
                                 }

@@ -36,7 +36,7 @@ namespace DraveLio.Model
             }
             else if (columnName.StartsWith("matIDR"))
             {
-                return Resources.TextAbbreviationLSymbol;
+                return Resources.TextAbbreviationRSymbol;
             }
 
             return "";

@@ -21,7 +21,7 @@ using DraveLio.Interfaces.V1.AppConfig;
 using DraveLio.Interfaces.V1.Backup;
 using DraveLio.Interfaces.V1.DIModules;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.MessDaten;
 using DraveLio.Interfaces.V1.Ninjects;

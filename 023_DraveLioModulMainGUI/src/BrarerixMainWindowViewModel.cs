@@ -47,7 +47,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Threading.Tasks;
 using DraveLio.Interfaces.V1.BrarerixAppArchives;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.MessDaten;
 using DraveLio.Interfaces.V1.Services.Uploader;
 using DraveLio.Interfaces.V1.Utilities;

@@ -27,7 +27,7 @@ namespace DraveLio.Modul.MainGUI
 
         #region Properties
 
-        public static ICloseableTabItemService CloseableTabItemService => DialogIocContainer.Instance.Resolve<ICloseableTabItemService>();
+        public static ICloseableTabItemService CloseableTabItemService => DialogIoc.Instance.Resolve<ICloseableTabItemService>();
         /// <summary>
         /// Re-reads the view model's app on each access; if that throws, the exception is logged
         /// and the last successfully read value is returned instead.
@@ -53,7 +53,7 @@ namespace DraveLio.Modul.MainGUI
         /// </summary>
         public static Window window { get { if (m_window == null) { m_window = new Window(); m_window.Closed += m_window_Closed; } return m_window; } set => m_window = value; }
 
-        static IHydrometteCH17Service Service => DialogIocContainer.Instance.Resolve<IHydrometteCH17Service>();
+        static IHydrometteCH17Service Service => DialogIoc.Instance.Resolve<IHydrometteCH17Service>();
 
         #endregion Properties
 

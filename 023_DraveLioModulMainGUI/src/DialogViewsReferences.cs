@@ -28,7 +28,7 @@ namespace DraveLio.Modul.MainGUI
         private static ABrarerixApplication m_brarerixApp;
         public static ICloseableTabItemService CloseableTabItemService
         {
-            get => DialogIocContainer.Instance.Resolve<ICloseableTabItemService>();
+            get => DialogIoc.Instance.Resolve<ICloseableTabItemService>();
         }
         static private Window m_window;
 
@@ -112,7 +112,7 @@ namespace DraveLio.Modul.MainGUI
         }
         private static IHydrometteCH17Service Service
         {
-            get => DialogIocContainer.Instance.Resolve<IHydrometteCH17Service>();
+            get => DialogIoc.Instance.Resolve<IHydrometteCH17Service>();
         }
         public static ABrarerixApplication BrarerixApp
         {

@@ -12,7 +12,7 @@ using DraveLio.Core.UserControls.Library.ProjectControls;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ChartModels;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.UIControls;
@@ -178,7 +178,7 @@ namespace DraveLio.Modul.MainGUI {
 
             // With no tabs open, the firmware tab is always selected, whatever the caller asked
             // for.
-            if(AppViewsService.TabControlMainUI.Items.Count == 0)
+            if(DialogViewsState.CH17Views.TabControlMainUI.Items.Count == 0)
             {
                 shouldSetTabItemAsSelected = true;
             }
@@ -307,7 +307,7 @@ namespace DraveLio.Modul.MainGUI {
         {
             get
             {
-                return BrarerixIocKernel.Instance.Resolve<IHydrometteCH17DevicesService>();
+                return DialogIoc.Instance.Resolve<IHydrometteCH17DevicesService>();
             }
         }
 
@@ -317,7 +317,7 @@ namespace DraveLio.Modul.MainGUI {
             // the main window view model exists; otherwise the title is left unchanged.
             if (Service.DeviceManager.IsCH17UsbDeviceConnected && viewModel.ViewModelMainWindow != null)
             {
-                AppViewsService.MainWindow.Title = viewModel?.BrarerixApp?.NameSolution;
+                DialogViewsState.MainWindow.Title = viewModel?.BrarerixApp?.NameSolution;
             }
         }
 
@@ -347,15 +347,15 @@ namespace DraveLio.Modul.MainGUI {
 
         internal static void RemoveCloseableTabItemControl(CloseableBrarerixTabItem tabItem)
         {
-            AppViewsService.TabControlMainUI.Items.Remove(tabItem);
+            DialogViewsState.CH17Views.TabControlMainUI.Items.Remove(tabItem);
         }
 
         internal static void RemoveCloseableTabItemIfExists(CloseableBrarerixTabItem tabItem)
         {
             // The Contains check lets callers pass a tab that may already be closed.
-            if (AppViewsService.TabControlMainUI.Items.Contains(tabItem))
+            if (DialogViewsState.CH17Views.TabControlMainUI.Items.Contains(tabItem))
             {
-                AppViewsService.TabControlMainUI.Items.Remove(tabItem);
+                DialogViewsState.CH17Views.TabControlMainUI.Items.Remove(tabItem);
             }
         }
 
@@ -373,7 +373,7 @@ namespace DraveLio.Modul.MainGUI {
                 bool isImportExportTaskStarted = AppDataContext.MainViewModel?.IsUsbBackgroundTaskRunning == true;
 
                 CloseableBrarerixTabItem listeOfElementsToBeRemoved = null;
-                var elementTabControl = AppViewsService.TabControlMainUI;
+                var elementTabControl = DialogViewsState.CH17Views.TabControlMainUI;
                 elementTabControl.Visibility = Visibility.Visible;
 
                 // An item counts as present when an existing tab has the same EImageType and Name.
@@ -469,7 +469,7 @@ namespace DraveLio.Modul.MainGUI {
             try
             {
                 CloseableBrarerixTabItem selectedItem = null;
-                foreach (var item in AppViewsService.TabControlMainUI.Items)
+                foreach (var item in DialogViewsState.CH17Views.TabControlMainUI.Items)
                 {
                     // The match uses ID and EImageType. IsTabItemAlreadyExists uses Name and
                     // EImageType, so both checks agree only when ID and Name identify the same
@@ -492,14 +492,14 @@ namespace DraveLio.Modul.MainGUI {
                     // USB log viewer below is the one exception and is always selected.
                     if (!AppDataContext.MainViewModel.IsImportOrExportTaskStarted)
                     {
-                            AppViewsService.TabControlMainUI.SelectedItem = selectedItem;
+                            DialogViewsState.CH17Views.TabControlMainUI.SelectedItem = selectedItem;
                     }
 
 
                     if (selectedItem.ID == TABITEM_USB_LOG_VIEWER)
                     {
                         //its not possible to change focus to another tab, while processing
-                        AppViewsService.TabControlMainUI.SelectedItem = selectedItem;
+                        DialogViewsState.CH17Views.TabControlMainUI.SelectedItem = selectedItem;
                     }
                 }
             }
@@ -512,7 +512,7 @@ namespace DraveLio.Modul.MainGUI {
         public static bool IsTabItemAlreadyExists(CloseableBrarerixTabItem tabItemCloseable)
         {
             
-            var elementTabControl = AppViewsService.TabControlMainUI;
+            var elementTabControl = DialogViewsState.CH17Views.TabControlMainUI;
             bool result = false;
             foreach (var item in elementTabControl.Items)
             {
@@ -534,7 +534,7 @@ namespace DraveLio.Modul.MainGUI {
         private static bool IsTabItemAlreadyExists(CloseableBrarerixTabItem m_tabitemHistogram, out CloseableBrarerixTabItem listeOfElementsToBeRemoved)
         {
             
-            var elementTabControl = AppViewsService.TabControlMainUI;
+            var elementTabControl = DialogViewsState.CH17Views.TabControlMainUI;
             bool result = false;
             listeOfElementsToBeRemoved = null;
             foreach (var item in elementTabControl.Items)
@@ -630,7 +630,7 @@ namespace DraveLio.Modul.MainGUI {
                 {
                     // The resolved view is cast with "as"; if the container returns another
                     // implementation, tabitem is null and the next line throws.
-                    var tabitem = BrarerixIocKernel.Instance.Resolve<ITabItemMainBartTelerikView>() as TabItemMainBartTelerikView;
+                    var tabitem = DialogIoc.Instance.Resolve<ITabItemMainBartTelerikView>() as TabItemMainBartTelerikView;
                     tabitem.VerticalContentAlignment = VerticalAlignment.Stretch;
                     tabitem.HorizontalContentAlignment = HorizontalAlignment.Stretch;
                     m_tabItemECloseableTelerikBarChart.Content = tabitem;
@@ -695,7 +695,7 @@ namespace DraveLio.Modul.MainGUI {
                 if (m_tabItemBrarerixECloseableChargeConfigDataDisplay.Content == null)
                 {
                     //Show Charge Config Data ( Important)
-                    var appDataContext = BrarerixIocKernel.Instance.Resolve<IApplicationViewModel>() as ApplicationViewModel;
+                    var appDataContext = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as ApplicationViewModel;
                     // Without a BrarerixApp the content stays null, so a tab with no content is
                     // returned and the next access tries again.
                     if (appDataContext?.BrarerixApp != null)
@@ -761,10 +761,10 @@ namespace DraveLio.Modul.MainGUI {
                     m_tabItemEcloseableBoxPlot.Title = Core.Resources.Resources.TextBoxPlotChartTitle;
                     // The same cast rule applies here: a non-TabItemBoxPlotChartView resolution
                     // makes tabitem null and the next line throws.
-                    var tabitem = BrarerixIocKernel.Instance.Resolve<IBrarerixBoxPlotChartView>() as TabItemBoxPlotChartView;
+                    var tabitem = DialogIoc.Instance.Resolve<IBrarerixBoxPlotChartView>() as TabItemBoxPlotChartView;
                     tabitem.VerticalContentAlignment = VerticalAlignment.Stretch;
                     tabitem.HorizontalContentAlignment = HorizontalAlignment.Stretch;
-                    tabitem.ToolBarExportView = BrarerixIocKernel.Instance.Resolve<IBoxPlotToolbarExportView>();
+                    tabitem.ToolBarExportView = DialogIoc.Instance.Resolve<IBoxPlotToolbarExportView>();
                     m_tabItemEcloseableBoxPlot.Content = tabitem;
                 }
 
@@ -787,10 +787,10 @@ namespace DraveLio.Modul.MainGUI {
                 {
                     // A failed resolve or cast is caught and logged, leaving the content null so
                     // the next access retries.
-                    var tabitem = BrarerixIocKernel.Instance.Resolve<IBrarerixRadChartView>() as TabItemTelerikLinesChartView;
+                    var tabitem = DialogIoc.Instance.Resolve<IBrarerixRadChartView>() as TabItemTelerikLinesChartView;
                     tabitem.CurrentProject = ViewModel?.CurrentProject;
                     // The line chart view gets the main window through its Tag.
-                    tabitem.Tag = AppViewsService.MainWindow;
+                    tabitem.Tag = DialogViewsState.MainWindow;
                     tabitem.VerticalContentAlignment = VerticalAlignment.Stretch;
                     tabitem.HorizontalContentAlignment = HorizontalAlignment.Stretch;
                     m_TabItemBrarerixECloseableTelerikLineChartView.Content = tabitem;
@@ -935,9 +935,9 @@ namespace DraveLio.Modul.MainGUI {
                     m_TabitemChargeTelerikDataGridModeDisplay.Content = m_tabItemTelerikChart;
                     m_TabitemChargeTelerikDataGridModeDisplay.Title = Core.Resources.Resources.TextHeaderMeasurementData;
                 }
-                // The current grid view is registered with AppViewsService every time the content
+                // The current grid view is registered with DialogViewsState every time the content
                 // is rebuilt, so the service always refers to the view shown in this tab.
-                AppViewsService.SetTelerikMeasurementDataGridView(m_tabItemTelerikChart);
+                DialogViewsState.SetTelerikMeasurementDataGridView(m_tabItemTelerikChart);
             }
         }
     }

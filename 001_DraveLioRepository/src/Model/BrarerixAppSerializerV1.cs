@@ -95,6 +95,7 @@ namespace DraveLio.Repository.Model
                 brarerixApp.AppAxisGlobalSettings.AirVelocityNachkommaStellen = axisSetting.AirVelocityNachkommaStellen;
                 brarerixApp.AppAxisGlobalSettings.EmissionsFaktor = axisSetting.EmissionsFaktor;
                 brarerixApp.AppAxisGlobalSettings.EnthalpiekommaStellen = axisSetting.EnthalpiekommaStellen;
+                brarerixApp.AppAxisGlobalSettings.VolumenStromNachkommaStellen = axisSetting.VolumenStromNachkommaStellen;
                 brarerixApp.AppAxisGlobalSettings.HumidityNachkommaStellen = axisSetting.HumidityNachkommaStellen;
                 brarerixApp.AppAxisGlobalSettings.IsDisplayAxisLocation = axisSetting.IsDisplayAxisLocation;
                 brarerixApp.AppAxisGlobalSettings.IsGridLinesVisible = axisSetting.IsGridLinesVisible;
@@ -146,7 +147,7 @@ namespace DraveLio.Repository.Model
         /// "is" is false for null, so a null app returns here. File reading is synchronous, and
         /// errors propagate to the awaiting caller.
         /// </summary>
-        public async Task DeSerializeListRecentlyConnectedDevicesAsync(IBrarerixApplication brarerixApp)
+        public async Task DeSerializeListConnectedCh17HydromettesAsync(IBrarerixApplication brarerixApp)
         {
             if ((!(brarerixApp is BrarerixCH17Application)) || (brarerixApp?.BrarerixAppConfigData == null))
             {
@@ -182,6 +183,9 @@ namespace DraveLio.Repository.Model
             await Service.TryAddAddNewDeviceAsync(Service.CurrentDeviceUsedForSolution, true);
             await Service.TryAddAddNewDeviceAsync(Service.CurrentSelectedDeviceItem, true);
         }
+
+        // Older name of the same job, still declared by the interface.
+        Task IBrarerixAppSerializerService.DeSerializeListRecentlyConnectedDevicesAsync(IBrarerixApplication brarerixApp) => DeSerializeListConnectedCh17HydromettesAsync(brarerixApp);
 
         /// <summary>
         /// The whole file is replaced with default Newtonsoft settings. Write errors are logged,

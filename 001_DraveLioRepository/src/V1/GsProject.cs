@@ -1,7 +1,6 @@
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Model;
 using DraveLio.Model.Extensions;
-using DraveLio.Model.Interfaces;
 using DraveLio.Model.Projects;
 using DraveLio.Repository.Converters;
 using Newtonsoft.Json;

@@ -209,7 +209,7 @@ namespace DraveLio.Charts.Core.Utilities.views
             this.DataContext = ViewModel;
             #region InitializeTelerikChartViewExportService
 
-            m_ToolBarExportService = DialogIocContainer.Instance.Resolve<ISeriesExportToolBarExportViewService>();
+            m_ToolBarExportService = DialogIoc.Instance.Resolve<ISeriesExportToolBarExportViewService>();
             m_ToolBarExportService.RadChartViewViewModel = ViewModel;
             m_ToolBarExportControl = m_ToolBarExportService as UserControl;
             this.ViewModel.ChartView.BorderSeriesExportToolBarExportView.Child = m_ToolBarExportControl;
@@ -218,7 +218,7 @@ namespace DraveLio.Charts.Core.Utilities.views
             m_ToolBarExportService.ToolBarExportViewModel.PropertyChanged += ToolBarExportViewModel_PropertyChanged;
             // Each charge selection refreshes the charge from the main view model and then updates
             // the paging controls.
-            DialogIocContainer.Instance.Resolve<IDraveLioProGlobalEventsService>().ChargeSelectedEvent += (senderE, args) =>
+            DialogIoc.Instance.Resolve<IDraveLioProGlobalEventsService>().ChargeSelectedEvent += (senderE, args) =>
             {
                 InitializeSelectedCharge();
                 OnSetButtonVisibility(SelectedCharge);
@@ -243,7 +243,7 @@ namespace DraveLio.Charts.Core.Utilities.views
             {
                 // The resolved main view model is the fallback when InitializeSelectedCharge left
                 // no charge, for example after queuing its update off the UI thread.
-                var appDialogViewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+                var appDialogViewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
                 SelectedCharge = appDialogViewModel?.SelectedCharge;
             }
             if (e.PropertyName.Equals("LineChartChanged"))
@@ -495,7 +495,7 @@ namespace DraveLio.Charts.Core.Utilities.views
             {
                 if (_TelerikLineChartViewVM == null || CurrentProject == null)
                 {
-                    var appDialogViewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+                    var appDialogViewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
                     _TelerikLineChartViewVM = new BrarerixRadChartViewViewModel(this, appDialogViewModel?.CurrentProject);
                 }
                 return _TelerikLineChartViewVM;
@@ -777,7 +777,7 @@ namespace DraveLio.Charts.Core.Utilities.views
         {
             if (!IsChildOfExternalWindow)
             {
-                DraveLio.UIs.Interfaces.AppViewStatesService.DisableRadBusyIndicator();
+                DraveLio.UIs.Interfaces.DialogViewsState.DisableRadBusyIndicator();
             }
         }
 
@@ -785,7 +785,7 @@ namespace DraveLio.Charts.Core.Utilities.views
         {
             if (!IsChildOfExternalWindow)
             {   
-                DraveLio.UIs.Interfaces.AppViewStatesService.EnableRadBusyIndicator();
+                DraveLio.UIs.Interfaces.DialogViewsState.EnableRadBusyIndicator();
             }
         }
 

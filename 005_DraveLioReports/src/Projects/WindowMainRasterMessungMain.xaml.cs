@@ -6,9 +6,9 @@ namespace DraveLio.Reports.Projects
     using System.Windows.Controls;
 
     using DraveLio.AutoGrid.Views.Grid;
-    using DraveLio.Interfaces.V1.AppDataContext;
+    using static DraveLio.Interfaces.V1.AppDataContext;
     using DraveLio.Interfaces.V1.Events;
-    using DraveLio.Interfaces.V1.BrarerixLogger;
+    using LogBook = DraveLio.Interfaces.V1.BrarerixLogger.LogBook;
     using DraveLio.Interfaces.V1.Model;
     using DraveLio.Interfaces.V1.Ninjects;
     using DraveLio.Interfaces.V1.Services;

@@ -271,7 +271,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
             get
             {
                 return DialogIoc.Instance
-                    .Resolve<IDraveLioProViewModel>(null) as DraveLioProViewModel;
+                    .Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
             }
         }
 
@@ -343,13 +343,13 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
             // carry over.
             workbook = new XLWorkbook();
 
-            var serviceView = DialogIoc.Instance.Resolve<IDraveLioProViewModel>(null);
+            var serviceView = DialogIoc.Instance.Resolve<IDraveLioProViewModel>();
 
             m_dispatcherTimer.Tick -= dispatcherMainDispachter03_Tick;
 
             m_dispatcherTimer.Stop();
 
-            var service = DialogIoc.Instance.Resolve<IBrarerixApplicationServices>(null);
+            var service = DialogIoc.Instance.Resolve<IBrarerixApplicationServices>();
 
             // The service fills the workbook; it is written to disk only after this await
             // finishes, so SaveAs sees the completed content.
@@ -364,7 +364,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
 
         private async void DoExecuteOnAddAdditionalMaterials(object obj)
         {
-            var addMaterialsService = DialogIoc.Instance.Resolve<IAddAdditionalSensorValuesService>(null);
+            var addMaterialsService = DialogIoc.Instance.Resolve<IAddAdditionalSensorValuesService>();
 
             await addMaterialsService.DoExecuteOnAddNewSensorValues();
         }
@@ -463,7 +463,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
             {
                 m_FileName = selectedFileDialog.FileName;
 
-                var serviceView = DialogIoc.Instance.Resolve<IBrarerixApplicationServices>(null);
+                var serviceView = DialogIoc.Instance.Resolve<IBrarerixApplicationServices>();
 
                 // The returned task is not awaited, so the command returns at once and errors from
                 // the export are not seen here.

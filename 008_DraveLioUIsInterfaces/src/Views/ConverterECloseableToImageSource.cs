@@ -4,7 +4,6 @@ using System.Windows.Data;
 using System.Windows.Media.Imaging;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.UIs.Interfaces.Properties;
-using static BrarerixWPFUtilities;
 namespace DraveLio.UIs.Interfaces.Views
 {
     [ValueConversion(typeof(ECloseableType), typeof(BitmapSource))]
@@ -18,35 +17,35 @@ namespace DraveLio.UIs.Interfaces.Views
             switch ((ECloseableType)value)
             {
                 case ECloseableType.Line:
-                    return ToBitmapSource(Resources.chart_24x24);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.chart_24x24);
                 case ECloseableType.Grid:
-                    return ToBitmapSource(Resources.grid_24x24);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.grid_24x24);
                 case ECloseableType.Log:
                     // Log shares the grid icon with Grid, so the two kinds look the same in the
                     // interface.
-                    return ToBitmapSource(Resources.grid_24x24);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.grid_24x24);
                 case ECloseableType.Memory:
-                    return ToBitmapSource(Resources.chart_48x48);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.chart_48x48);
                 case ECloseableType.Hardware:
-                    return ToBitmapSource(Resources.grid_filled_50);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.grid_filled_50);
                 case ECloseableType.Bar:
-                    return ToBitmapSource(Resources.bar_chart_icon_48x48);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.bar_chart_icon_48x48);
                 case ECloseableType.Module:
-                    return ToBitmapSource(Resources.module_icon);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.module_icon);
                 case ECloseableType.Settings:
-                    return ToBitmapSource(Resources.settings_24x24);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.settings_24x24);
                 case ECloseableType.Device:
-                    return ToBitmapSource(Resources.usbconnected_48x48);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.usbconnected_48x48);
                 case ECloseableType.Update:
-                    return ToBitmapSource(Resources.update_48x48);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.update_48x48);
                 case ECloseableType.ClockUser:
-                    return ToBitmapSource(Resources.help_32x32);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.help_32x32);
                 case ECloseableType.Boxplot:
                     // Box plot is the only kind whose image comes from the Core assembly's
                     // resources rather than this assembly's.
-                    return ToBitmapSource(DraveLio.Core.Resources.Resources.boxplot_icon);
+                    return BrarerixWPFUtilities.ToBitmapSource(DraveLio.Core.Resources.Resources.boxplot_icon);
                 default:
-                    return ToBitmapSource(Resources.none_24x24);
+                    return BrarerixWPFUtilities.ToBitmapSource(Resources.none_24x24);
             }
         }
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Data;
-using DraveLio.Interfaces.V1.Converter;
 
 namespace DraveLio.Charts.Models.Models
 {

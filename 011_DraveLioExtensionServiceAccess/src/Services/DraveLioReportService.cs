@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DraveLio.Interfaces.V1.AppDataContext;
+using static DraveLio.Interfaces.V1.AppDataContext;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Reports;
 using DraveLio.Interfaces.V1.ViewModels;

@@ -4,7 +4,7 @@ using DraveLio.Model.MessDaten;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Model.App;
 using DraveLio.Extension.ViewModel;
-using DraveLio.Interfaces.V1.BrarerixLogger; 
+using static DraveLio.Interfaces.V1.BrarerixLogger; 
 
 namespace DraveLio.Extension.ViewModel.HelperClasses
 {

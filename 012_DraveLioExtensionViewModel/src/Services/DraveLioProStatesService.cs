@@ -12,7 +12,7 @@ using DraveLio.Interfaces.V1;
 using DraveLio.Model.App;
 using DraveLio.Model.Utilities;
 using DraveLio.Repository;
-using DraveLio.Interfaces.V1.BrarerixLogger; 
+using static DraveLio.Interfaces.V1.BrarerixLogger; 
 using SIO = System.IO;
 
 

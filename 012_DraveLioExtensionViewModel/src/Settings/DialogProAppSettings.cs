@@ -1,7 +1,6 @@
 using System;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Model;
-using DraveLio.Model.AcousticMethodSettings;
 using DraveLio.Model.App;
 using DraveLio.Model.Utilities;
 using DraveLio.Repository;
@@ -26,11 +25,7 @@ namespace DraveLio.Extension.ViewModel.Settings
 		public bool HasDeviceNumberPrefixChanged { get; set; } 
 		public bool IsDeviceDriverAlreadyInstalled { get; set; } 
 		public bool IsDigitNachkommaStelleReset { get; set; } 
-		/// <summary>
-		/// The internal setter limits who can assign this from code, so whether the value is
-		/// restored on load depends on the JSON serializer's settings.
-		/// </summary>
-		public bool IsH42DeviceDriverAlreadyInstalled { get; internal set; } 
+		public bool IsH42DeviceDriverAlreadyInstalled { get; set; } 
 		public bool IsProjectMetaDataTabPanelVisible { get; set; } 
 		public bool IsReportFunctionsAvailabe { get; set; } 
 		public bool IsUSBComTerminationOK { get; set; } 

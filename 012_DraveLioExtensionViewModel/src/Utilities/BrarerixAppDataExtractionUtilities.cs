@@ -1,8 +1,5 @@
 using DraveLio.Model;
 using DraveLio.Model.Projects;
-using DraveLio.Model.Protocol.V2.EEPromV2;
-using DraveLio.Model.Protocol.V2.BrarerixWorkV2;
-using DraveLio.ServiceAccess;
 
 namespace DraveLio.Extension.ViewModel.Utilities
 {

@@ -5,14 +5,10 @@ using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.ViewModels;
-using DraveLio.Interfaces.V1.ViewModels.ConsoleBoard;
 using DraveLio.Model;
 using DraveLio.Model.Projects;
-using DraveLio.Model.Protocol;
-using DraveLio.Model.Protocol.V2;
-using DraveLio.ServiceAccess;
 using DraveLio.UIs.Interfaces;
-using DraveLio.UIs.Interfaces.DialogBoxes;
+using MsgBoxUI = DraveLio.UIs.Interfaces.MsgBoxUI;
 
 using Ninject;
 

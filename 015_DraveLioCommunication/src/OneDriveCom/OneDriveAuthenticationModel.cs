@@ -95,7 +95,7 @@ namespace DraveLio.Communication.OneDriveCom
             {
                 // The getter reads the value back from the application's progress bar, so the
                 // field only holds the last value read and never leads.
-                m_ProgressValue = BrarerixApp.ProgressBar.CounterProgress;
+                m_ProgressValue = (int)BrarerixApp.ProgressBar.CounterProgress;
                 return m_ProgressValue;
             }
 
@@ -232,11 +232,13 @@ namespace DraveLio.Communication.OneDriveCom
                 }
                 catch (ServiceException exception)
                 {
-                    // An authentication failure clears the client. Any other service error is
-                    // passed to PresentServiceException, and the setup below still runs.
+                    // An authentication failure clears the client and goes back to the caller, as
+                    // nothing can be read without it. Any other service error is passed to
+                    // PresentServiceException, and the setup below still runs.
                     if ("authenticationFailure" == exception.Error.Code)
                     {
                         OneDriveClient = null;
+                        throw;
                     }
                     else
                     {
@@ -619,6 +621,7 @@ namespace DraveLio.Communication.OneDriveCom
             // The temp folder is emptied on every call, so descriptor copies from an earlier
             // listing never mix with the current ones.
             CommonUtils.DeleteAllContentsGivenDirectory(tempFolder, true);
+            AppDataContext.CreateDirectory(tempFolder);
 
             // The notification fires while the list is still empty; items added below do not raise
             // PropertyChanged.
@@ -662,7 +665,7 @@ namespace DraveLio.Communication.OneDriveCom
                 await OneDriveObject.CopyStream(fileStream, fileName);
 
                 string filecontent = File.ReadAllText(fileName);
-                JSONSolutionDetails jsonApp = JsonSerializerUtilities.DeserializeJsonData<JSONSolutionDetails>(filecontent);
+                JSONSolutionDetails jsonApp = SerializerUtils.DeserializeJsonData<JSONSolutionDetails>(filecontent);
                 itemMeta.JsonSolutionMetaData = jsonApp;
             }
 

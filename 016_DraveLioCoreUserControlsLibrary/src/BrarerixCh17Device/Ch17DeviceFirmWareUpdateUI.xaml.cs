@@ -77,7 +77,7 @@ namespace DraveLio.Core.UserControls.Library.BrarerixCh17Device
         /// <summary>
         /// Resolved from the container on every access rather than cached.
         /// </summary>
-        private IHydrometteCH17Service Service { get => DialogIoc.Instance.Resolve<IHydrometteCH17Service>(null); }
+        private IHydrometteCH17Service Service { get => DialogIoc.Instance.Resolve<IHydrometteCH17Service>(); }
 
         #region Private Methods
         private void btnToolTipUpdateFirmware_Loaded(object sender, RoutedEventArgs e)

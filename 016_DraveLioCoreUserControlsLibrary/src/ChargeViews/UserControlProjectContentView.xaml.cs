@@ -282,7 +282,7 @@ namespace DraveLio.Core.UserControls.Library.ChargeViews
                         // Only OK continues. Any other result leaves the project, the file and the
                         // template list unchanged.
                         var erg = MsgBoxUI.MessageBoxExit.ShowWarning(trans1,
-                            AppViewStatesService.MainWindow,
+                            DialogViewsState.MainWindow,
                             trans2, "", MessageBoxImage.Asterisk, true);
                         if (erg != MessageBoxResult.OK)
                         {

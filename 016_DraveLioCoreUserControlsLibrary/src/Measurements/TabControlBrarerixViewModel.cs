@@ -35,7 +35,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements
         
         private IHydrometteCH17Service Service
         {
-            get { return DialogIoc.Instance.Resolve<IHydrometteCH17Service>(null); }
+            get { return DialogIoc.Instance.Resolve<IHydrometteCH17Service>(); }
         }
 
         public BrarerixDelegateCommand LoadedCommand { get; }

@@ -40,7 +40,7 @@ namespace DraveLio.Core.UserControls.Library.ProjectControls
         private TabPageProjectChargeView chargeConfigView;
         private ArchiveAllProjectsUIViewModel ViewModel;
 
-        private IHydrometteCH17Service Service => DialogIoc.Instance.Resolve<IHydrometteCH17Service>(null);
+        private IHydrometteCH17Service Service => DialogIoc.Instance.Resolve<IHydrometteCH17Service>();
 
         public ArchiveAllProjectsUI()
         {
@@ -224,7 +224,7 @@ namespace DraveLio.Core.UserControls.Library.ProjectControls
             // subscribed only once, so the handler never runs twice per change.
             if (ViewModel == null)
             {
-                var srv = DialogIoc.Instance.Resolve<IBrarerixAppArchiveService>(null);
+                var srv = DialogIoc.Instance.Resolve<IBrarerixAppArchiveService>();
                 var draveLio = AppDataContext.MainViewModel as DraveLioProViewModel;
                 ViewModel = new ArchiveAllProjectsUIViewModel(srv, draveLio.BrarerixApp);
                 this.DataContext = ViewModel;

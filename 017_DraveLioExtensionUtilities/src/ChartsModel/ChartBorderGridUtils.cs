@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using DraveLio.Core.Resources.Library;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Model;

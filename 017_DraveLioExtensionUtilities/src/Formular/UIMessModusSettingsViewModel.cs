@@ -1,7 +1,6 @@
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Interfaces.V1.UsbCom;
-using DraveLio.Interfaces.V1.ViewModels.Projects;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Model;
 using DraveLio.Interfaces.V1.Services;

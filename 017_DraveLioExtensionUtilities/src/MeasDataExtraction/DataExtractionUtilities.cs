@@ -6,11 +6,14 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Model;
 using DraveLio.Model.MessDaten;
+using DraveLio.Model.App;
+using DraveLio.Model.Projects;
+using DraveLio.Interfaces.V1.MessDaten;
 using DraveLio.Model.Sensors;
 using System.Data;
 
@@ -39,14 +42,14 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
     /// <param name="csvFileAbsolutName"></param>
     /// <param name="brarerixApp"></param>
     /// <param name="project"></param>
-    void ExtractChargeMeasurementDataAndConfigMetaData(string csvFileAbsolutName, BrarerixApplication brarerixApp, ABrarerixProject project);
+    void ExtractChargeMeasurementDataAndConfigMetaData(string csvFileAbsolutName, BrarerixCH17Application brarerixApp, ABrarerixProject project);
     /// <summary>
     /// Das Ziel dieser Methode ist die Ermittlung aller Parameter, welche ein Charge beschreiben und bei der Auswertung der Ladungen benötigt werden.
     /// </summary>
     /// <param name="chargeData"></param>
     /// <param name="kuerzelMaterialSensorId"></param>
     /// <param name="sensorSide"></param>
-    List<SensorData> FindAllSensorOnRelatedScreenSide(ChargeMessDataExtractor chargeData, String kuerzelMaterialSensorId,ESensorSide sensorSide);
+    List<SensorData> FindAllSensorOnRelatedScreenSide(IChargeMessDataExtractor chargeData, String kuerzelMaterialSensorId,ESensorSide sensorSide);
   }
   #endregion
   /// <summary>
@@ -54,11 +57,11 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
   /// </summary>
   public class DataExtractionUtilities : IDataExtractionUtilities
   {
-    private ChargeMessDataExtractor m_chargeExtractor = BrarerixIocKernel.Instance.Resolve<ChargeMessDataExtractor>();
+    private IChargeMessDataExtractor m_chargeExtractor = DialogIoc.Instance.Resolve<IChargeMessDataExtractor>();
     ///<summary> 
     ///Das Ziel dieser Methode ist die Ermittlung aller Parameter, welche ein Charge beschreiben und bei der Auswertung der Ladungen benötigt werden. 
     ///</summary> 
-    public void ExtractChargeMeasurementDataAndConfigMetaData(string csvFileAbsolutName, BrarerixApplication brarerixApp, ABrarerixProject project)
+    public void ExtractChargeMeasurementDataAndConfigMetaData(string csvFileAbsolutName, BrarerixCH17Application brarerixApp, ABrarerixProject project)
     {
       if (project == null)
       {
@@ -76,7 +79,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
 
       // Without real CSV loading nothing is extracted and the extractor keeps its previous
       // contents.
-      if (brarerixApp.CanLoadRealCsvData)
+      if (brarerixApp.ShouldLoadRawCsvMessdaten)
       {
         m_chargeExtractor.ExtractAllMeasurementDataAsSavedInDataTable(csvFileAbsolutName, project, eChargeConfigType);
       }
@@ -84,7 +87,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
     ///<summary> 
     ///Das Ziel dieser Methode ist die Ermittlung aller Parameter, welche ein Charge beschreiben und bei der Auswertung der Liste(n) benötigt werden. 
     ///</summary> 
-    public List<SensorData> FindAllSensorOnRelatedScreenSide(ChargeMessDataExtractor chargeData, String kuerzelMaterialSensorId,ESensorSide sensorSide)
+    public List<SensorData> FindAllSensorOnRelatedScreenSide(IChargeMessDataExtractor chargeData, String kuerzelMaterialSensorId,ESensorSide sensorSide)
     {
       DataTable dt = chargeData.DataTableCsv;
       var result = new List<SensorData>();
@@ -131,7 +134,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
           // ESondeTyp and sensorSide decide the concrete sensor class; the compensation and
           // air-flow settings below are applied to that instance before its location and material
           // are set.
-          brarerixSensor = converterETypeToSensorObject.ConvertSensorEnumToObject(brarerixMaterial.ESondeTyp,sensorSide);
+          brarerixSensor = converterETypeToSensorObject.ConverterSensor(brarerixMaterial.ESondeTyp,sensorSide);
           DataExtractionHelper.OnExtractTemperatureCompensation(jsonCfg, brarerixSensor);
           DataExtractionHelper.OnExtractSensorAirFlowProperties(jsonCfg, brarerixSensor);
           brarerixSensor.SetSensorLocation(sensorSide);
@@ -197,7 +200,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
     }
     #region [Private Methods]
 
-    private List<DateTime> GetDateTimeLoggedData(ChargeMessDataExtractor chargeData)
+    private List<DateTime> GetDateTimeLoggedData(IChargeMessDataExtractor chargeData)
     {
       DataTable dt = chargeData.DataTableCsv;
 
@@ -221,7 +224,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
     /// Returns the values of one column together with the timestamps of the same rows, so both
     /// lists always have equal length and matching indices. Rows with a DBNull value are skipped.
     /// </summary>
-    private List<float> GetLoggedMeasurementData(ChargeMessDataExtractor chargeData, out List<DateTime> listeDateTimes, string columnName)
+    private List<float> GetLoggedMeasurementData(IChargeMessDataExtractor chargeData, out List<DateTime> listeDateTimes, string columnName)
     {
       DataTable dt = chargeData.DataTableCsv;
 
@@ -284,7 +287,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
 
     #endregion
 
-    private void SaveExtractedChargeCsvMessdaten(string csvFileAbsolutName, BrarerixApplication brarerixApp, ABrarerixCharge charge)
+    private void SaveExtractedChargeCsvMessdaten(string csvFileAbsolutName, BrarerixCH17Application brarerixApp, ABrarerixCharge charge)
     {
       if (m_chargeExtractor?.JsonConfigDataFromCSV != null)
       {
@@ -318,7 +321,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
       charge.IsItemEditable = (columnCount?.Count > 0 ? false : true);
       // This overrides the flag set from the file extension above; the last call decides the final
       // state.
-      if (!brarerixApp.CanLoadRealCsvData)
+      if (!brarerixApp.ShouldLoadRawCsvMessdaten)
       {
         charge.SetIsMeasurementDataAlreadyExtracted(false);
       }

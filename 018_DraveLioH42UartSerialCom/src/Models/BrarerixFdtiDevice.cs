@@ -1,3 +1,4 @@
+using DraveLio.Interfaces.V1.H42;
 using FTD2XX_NET;
 
 namespace DraveLio.H42UartSerialCom.Models
@@ -5,7 +6,7 @@ namespace DraveLio.H42UartSerialCom.Models
     /// <summary>
     /// Flat copy of an FTDI device info node, paired with the COM port name that was found for it.
     /// </summary>
-    public class BrarerixFdtiDevice
+    public class BrarerixFdtiDevice : IBrarerixFdtiDevice
     {
         public uint Flags { get; private set; }
         public FTDI.FT_DEVICE Type { get; private set; }
@@ -34,6 +35,24 @@ namespace DraveLio.H42UartSerialCom.Models
         public static BrarerixFdtiDevice GetBrarerixUsbDevice(string comportName, FTDI.FT_DEVICE_INFO_NODE node)
         {
             return new BrarerixFdtiDevice(comportName, node.Flags, node.Type, node.ID, node.LocId, node.Description, node.SerialNumber);
+        }
+
+        /// <summary>
+        /// One adapter is one serial number; devices without a serial number equal nothing.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            var other = obj as BrarerixFdtiDevice;
+            if (string.IsNullOrEmpty(other?.SerialNumber) || string.IsNullOrEmpty(SerialNumber))
+            {
+                return false;
+            }
+            return SerialNumber.Equals(other.SerialNumber);
+        }
+
+        public override int GetHashCode()
+        {
+            return SerialNumber?.GetHashCode() ?? 0;
         }
     }
 }

@@ -5,7 +5,6 @@ using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.H42.Events;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.SerialPorts;
-using DraveLio.Interfaces.V1.USB.H42;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

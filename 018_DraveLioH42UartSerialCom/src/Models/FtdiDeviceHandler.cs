@@ -133,6 +133,16 @@ namespace DraveLio.H42UartSerialCom.Models
             return new List<SerialDevice>();
         }
 
+        /// <summary>
+        /// Scans the FTDI adapters and gives the COM port and serial number of the first one that
+        /// has a port, or two empty strings.
+        /// </summary>
+        public Tuple<string, string> InitializeFtdiDevices()
+        {
+            var first = ScanAllFtdiDevices().GetAwaiter().GetResult().FirstOrDefault();
+            return Tuple.Create(first?.ComPort ?? "", first?.SerialNumber ?? "");
+        }
+
 
         private void AddDevice(BrarerixFdtiDevice device)
         {

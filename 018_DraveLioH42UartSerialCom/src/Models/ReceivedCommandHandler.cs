@@ -1,5 +1,6 @@
 using DraveLio.Core.Resources;
 using DraveLio.H42UartSerialCom;
+using DraveLio.H42UartSerialCom.Models;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.H42;
@@ -14,7 +15,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 
-namespace DraveLio.H42UartSerialCom.Models
+namespace DraveLio.H42UartSerialCom.MeasuremntParser
 {
     /// <summary>
     /// Parses one framed packet from the device, matches it to the command it answers and sets
@@ -30,7 +31,8 @@ namespace DraveLio.H42UartSerialCom.Models
         private IResponseCmd m_responseCmd = null;
         private byte m_ackCommand = 0x00;
         private List<IRecordCmd> m_listCommands;
-        private FtdiDeviceHandler m_deviceHandler;
+        private ISerialDeviceHandler m_deviceHandler;
+        private Services.IUsbBlueSeriesSerialDeviceService m_deviceService;
         protected string m_ImportCurrentDirectory = "";
         protected string m_ExportCurrentDirectory = "";
         private string m_ItemDescriptionReceived = "Item";
@@ -45,8 +47,21 @@ namespace DraveLio.H42UartSerialCom.Models
         public ReceivedCommandHandler(
             string strReceivedCmd,
             List<IRecordCmd> listCommands,
-            FtdiDeviceHandler deviceHandler)
+            ISerialDeviceHandler deviceHandler) : this(null, strReceivedCmd, listCommands, deviceHandler)
         {
+        }
+
+        /// <summary>
+        /// The device service whose port answered; the firmware version (1/3) is stored on its
+        /// serial port, or on the handler's port when no service is given.
+        /// </summary>
+        public ReceivedCommandHandler(
+            Services.IUsbBlueSeriesSerialDeviceService deviceService,
+            string strReceivedCmd,
+            List<IRecordCmd> listCommands,
+            ISerialDeviceHandler deviceHandler)
+        {
+            m_deviceService = deviceService;
             m_listCommands = listCommands;
             m_deviceHandler = deviceHandler;
             ReceivedCommand = strReceivedCmd;
@@ -113,7 +128,7 @@ namespace DraveLio.H42UartSerialCom.Models
         /// <summary>
         /// Any group/command pair not listed here leaves ACKCmd at the value read from the frame.
         /// </summary>
-        public void HandleIncomnigCommand()
+        public void HandleIncomningCommand()
         {
             if (GroupCmdID == 0x01 && CommandID == 0x01)
                 HandleIncommand_1_1();
@@ -138,7 +153,7 @@ namespace DraveLio.H42UartSerialCom.Models
             var responsePackets_copy = responsePackets.ToList();
             foreach (var item in responsePackets_copy)
             {
-                string strTmp = item.GetTextFromStartAndEnd("[", "]");
+                string strTmp = UsbComUtils.GetTextFromStartAndEnd(item, "[", "]");
                 if (string.IsNullOrEmpty(strTmp))
                     continue;
                 string kanalinfo = strTmp;
@@ -183,7 +198,7 @@ namespace DraveLio.H42UartSerialCom.Models
             var dataReceivedMeasurement = new H42Messdaten();
             // The "{...}" part carries the channel as "x:n". It is stored one higher, so ":0"
             // gives ChargeIndex 1.
-            var H4242 = ReceivedPayLoad.GetTextFromStartAndEnd("{", "}");
+            var H4242 = UsbComUtils.GetTextFromStartAndEnd(ReceivedPayLoad, "{", "}");
 
             H4242 = H4242.Replace("#", "");
             string messagedatensend = H4242.Replace("#", "").Replace("{", "").Replace("}", "").Trim();
@@ -245,7 +260,7 @@ namespace DraveLio.H42UartSerialCom.Models
             ACKCmd = 0x06;
             SentActualCommand?.SetIsCmdACKReceived(true);
             var gannapp = AppDataContext.BrarerixApp;
-            var h42Messdaten = DialogIocContainer.Instance.Resolve<IH42MessdatenService>();
+            var h42Messdaten = DialogIoc.Instance.Resolve<IH42MessdatenService>();
             h42Messdaten.SaveH42IncomingMeasurementData(gannapp.BrarerixAppConfigData, dataReceivedMeasurement);
 
         }
@@ -269,7 +284,7 @@ namespace DraveLio.H42UartSerialCom.Models
             // Layout: device type;firmware version;tx buffer;rx buffer;payload buffer. The buffer
             // sizes are read only when all five fields are present.
             string[] response = ReceivedPayLoad.Split(';');
-            IUsbBlueSeriesSerialDeviceService deviceService = DialogIocContainer.Instance.Resolve<IUsbBlueSeriesSerialDeviceService>();
+            IBrarerixSerialPort serialPort = m_deviceService?.SerialPort ?? m_deviceHandler.SerialPort;
             string logFile = Path.Combine(AppDataContext.BrarerixApp.BrarerixAppConfigData.LogBookDirectory, "command_1_3.txt");
             LogContent(logFile, ReceivedCommand);
             if (response.Length >= 2)
@@ -280,8 +295,8 @@ namespace DraveLio.H42UartSerialCom.Models
                 {
                     // Enum.ToObject accepts numbers that match no named member, so an unknown
                     // device type is passed through unchanged.
-                    var serialtype = (ESerialDeviceType)Enum.ToObject(typeof(ESerialDeviceType), serialdevice);
-                    deviceService.SerialPort.SetSerialDeviceType(serialtype);
+                    var serialtype = (EBrarerixDeviceType)Enum.ToObject(typeof(EBrarerixDeviceType), serialdevice);
+                    DialogIoc.Instance.Resolve<IUsbState>().SetSerialDeviceType(serialtype);
                 }
                 bool isFirmwarVesionValid = int.TryParse(response[1], out nFirmwareVersionNumber);
                 if (isFirmwarVesionValid)
@@ -290,14 +305,14 @@ namespace DraveLio.H42UartSerialCom.Models
                     // not required for it.
                     ACKCmd = 0x06;
                     SentActualCommand?.SetIsCmdACKReceived(true);
-                    deviceService.SerialPort.SetFirmwareVersion(nFirmwareVersionNumber);
+                    serialPort.SetFirmwareVersion(nFirmwareVersionNumber);
                 }
                 // Detection is published only when both the type and the firmware parsed.
                 if (parseOK && isFirmwarVesionValid)
                 {
                     {
-                        var handler = deviceService.SerialPort.DeviceHandler;
-                        string devicesn = handler.SerialPort.DeviceSerialNumber;
+                        var handler = m_deviceHandler;
+                        string devicesn = serialPort.DeviceSerialNumber;
                         int fwVer = nFirmwareVersionNumber;
                         handler.PublishUartSerialUsDetected(devicesn, fwVer);
                     }
@@ -312,9 +327,13 @@ namespace DraveLio.H42UartSerialCom.Models
             File.AppendAllText(filenamePath, message + Environment.NewLine);
         }
 
-        private static void ExtractTheBufferSize(string[] response)
+        /// <summary>
+        /// The device's transmit, receive and payload buffer sizes from its id reply (1/3).
+        /// </summary>
+        public SerialDataBufferSize BufferSize { get; } = new SerialDataBufferSize();
+
+        private void ExtractTheBufferSize(string[] response)
         {
-            IUsbBlueSeriesSerialDeviceService deviceService = DialogIocContainer.Instance.Resolve<IUsbBlueSeriesSerialDeviceService>();
             if (response.Length >= 5)
             {
                 int bufferSize = 0;
@@ -322,13 +341,13 @@ namespace DraveLio.H42UartSerialCom.Models
                 // earlier value.
                 bool bufferTransmit = int.TryParse(response[2], out bufferSize);
                 if (bufferTransmit)
-                    deviceService.H42BufferSize.BUFFER_SIZE_TRANSMIT = bufferSize;
+                    BufferSize.BUFFER_SIZE_TRANSMIT = bufferSize;
                 bool bufferReceived = int.TryParse(response[3], out bufferSize);
                 if (bufferReceived)
-                    deviceService.H42BufferSize.BUFFER_SIZE_RECEIVED = bufferSize;
+                    BufferSize.BUFFER_SIZE_RECEIVED = bufferSize;
                 bool bufferPayLoad = int.TryParse(response[4], out bufferSize);
                 if (bufferPayLoad)
-                    deviceService.H42BufferSize.BUFFER_SIZE_PAYLOAD = bufferSize;
+                    BufferSize.BUFFER_SIZE_PAYLOAD = bufferSize;
             }
         }
 

@@ -16,7 +16,7 @@ using DraveLio.H42UartSerialCom.Models;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.H42UartSerialCom.Events;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.BrarerixServices;
 using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.H42Device;

@@ -4,7 +4,7 @@ using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Extensions;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.BrarerixServices;
 using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.H42.Events;

@@ -10,6 +10,12 @@ namespace DraveLio.Interfaces.V1.BrarerixServices
         /// </summary>
         OK = 0,
         DEVICE_SERIAL_NUMBER_NOT_FOUND = 1,
-        GANNXMLPARSERERROREXCEPTION = 2
+        GANNXMLPARSERERROREXCEPTION = 2,
+        ConnectionServiceFault = 3,
+        DeviceUpdateVersionNoPelnono = 4,
+        NONE = OK,
+        None = OK,
+        BrarerixKeyNotExistException = DEVICE_SERIAL_NUMBER_NOT_FOUND,
+        BrarerixXmlParserErrorException = GANNXMLPARSERERROREXCEPTION,
     }
 }

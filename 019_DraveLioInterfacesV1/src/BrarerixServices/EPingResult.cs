@@ -9,6 +9,8 @@ namespace DraveLio.Interfaces.V1.BrarerixServices
         /// PING_OK is 0, so an unset result reads as success.
         /// </summary>
         PING_OK = 0,
-        PING_FALEID = 1
+        PING_FALEID = 1,
+        OK = PING_OK,
+        NOK = PING_FALEID,
     }
 }

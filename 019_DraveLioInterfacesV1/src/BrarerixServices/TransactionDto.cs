@@ -1,5 +1,3 @@
-using BrarerixLogger;
-
 using System;
 using System.Collections.Generic;
 
@@ -89,7 +87,7 @@ namespace DraveLio.Interfaces.V1.BrarerixServices
             }
             catch (Exception ex)
             {
-                LogBook.LogEntry("transaction_eqls(3345QA)", ex, "");
+                BrarerixLogger.LogBook.LogEntry("transaction_eqls(3345QA)", ex, "");
             }
 
             return false;

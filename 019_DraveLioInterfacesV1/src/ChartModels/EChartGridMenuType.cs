@@ -20,6 +20,14 @@ namespace DraveLio.Interfaces.V1.ChartModels
         ///<summary>
         ///Ohne Kachelgitter,Ohne Skalenhäkchen,
         ///</summary>
-        CHART_GRID_03 = 3
+        CHART_GRID_03 = 3,
+        NO_GRID = NO_CHART_GRID,
+        Default = NO_CHART_GRID,
+        GRID_01 = CHART_GRID_01,
+        VerticalGrid = CHART_GRID_01,
+        GRID_02 = CHART_GRID_02,
+        Grid02 = CHART_GRID_02,
+        GRID_03 = CHART_GRID_03,
+        Grid03 = CHART_GRID_03,
     }
 }

@@ -11,6 +11,8 @@ namespace DraveLio.Interfaces.V1.Enums
         [EnumMember(Value = "IMAGERESOURCE")]
         IMAGERESOURCE,
         [EnumMember(Value = "TEXTRESOURCE")]
-        TEXTRESOURCE
+        TEXTRESOURCE,
+        AllMaterialSelector = IMAGERESOURCE,
+        MaterialSelector = TEXTRESOURCE,
     }
 }

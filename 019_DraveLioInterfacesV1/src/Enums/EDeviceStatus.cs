@@ -18,6 +18,11 @@ namespace DraveLio.Interfaces.V1.Enums
         FIRMWARE_MODE,
 
         [EnumMember(Value = "BOOTLOADER_MODE")]
-        BOOTLOADER_MODE
+        BOOTLOADER_MODE,
+        [EnumMember(Value = "IsUpdatingFirmware")]
+        IsUpdatingFirmware = 3,
+        BOOTLOADERMODE = BOOTLOADER_MODE,
+        FIRMWAREMODE = FIRMWARE_MODE,
+        Firmware = FIRMWARE_MODE,
     }
 }

@@ -14,6 +14,12 @@ namespace DraveLio.Interfaces.V1.Enums
         DEBUG,
         FATAL,
         APPLICATION,
-        ERROR_OLO_EVALUATOR
+        ERROR_OLO_EVALUATOR,
+        CatchError,
+        Exception,
+        HidLibError,
+        MethodBegin,
+        Error = ERROR,
+        CustomerInfo = INFORMATION,
     }
 }

@@ -8,6 +8,10 @@ namespace DraveLio.Interfaces.V1.Enums
         Neutral,
         Info,
         Warning,
-        Error
+        Error,
+        EssentialError,
+        Information = Info,
+        KtWarning = Warning,
+        KtError = Error,
     }
 }

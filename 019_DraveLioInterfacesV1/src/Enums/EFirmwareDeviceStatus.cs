@@ -35,6 +35,19 @@ namespace DraveLio.Interfaces.V1.Enums
         [EnumMember(Value = "SERVER_PARSE_ERROR")]
         SERVER_PARSE_ERROR = 6,
 
+        [EnumMember(Value = "theTimerHasExpired")]
+        theTimerHasExpired = 7,
+        None = DEFAULT,
+        Actual = ACTUAL,
+        LastVersion = ACTUAL,
+        NewVersion = UPGRADE_DEVICE,
+        FirmwareVersionUpgrade = UPGRADE_DEVICE,
+        OldVersion = UPDATE_DEVICE,
+        UpdateNewVersion = UPDATE_DEVICE,
+        FirmwareVersionUpdate = UPDATE_DEVICE,
+        DEVICE_IS_NOT_IN_OLO_LIST = DEVICE_NOT_FOUND,
+        NotSpecialDevice = INVALID_DEVICE_SERIAL_ID,
+        FileDownlaodError = SERVER_PARSE_ERROR,
     }
     
 }

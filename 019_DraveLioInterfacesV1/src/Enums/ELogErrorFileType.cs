@@ -14,6 +14,8 @@ namespace DraveLio.Interfaces.V1.Enums
         /// <summary>
         /// Implicit value 1; LogDevice is 0 and the default.
         /// </summary>
-        LogPage
+        LogPage,
+        PELNONO_DEVICE = LogDevice,
+        APPLICATION = LogPage,
     }
 }

@@ -19,5 +19,6 @@ namespace DraveLio.Interfaces.V1.Enums
         /// Kept as its own kind so evaluator errors can be filtered apart from plain ERROR entries.
         /// </summary>
         ERROR_OLO_EVALUATOR = 9,
+        cFehler = ERROR,
     };
 }

@@ -20,8 +20,30 @@ namespace DraveLio.Interfaces.V1.Enums
         PROJECTVIEWMODE_GRID = 2,
 
         [EnumMember(Value = "PROJECTVIEWMODE_LOG")]
-        PROJECTVIEWMODE_LOG = 3
+        PROJECTVIEWMODE_LOG = 3,
 
 
+        [EnumMember(Value = "None")]
+        None = -1,
+        [EnumMember(Value = "PROJECTOVERVIEW")]
+        PROJECTOVERVIEW = 4,
+        [EnumMember(Value = "Histogram")]
+        Histogram = 5,
+        [EnumMember(Value = "HistogramOverlay")]
+        HistogramOverlay = 6,
+        [EnumMember(Value = "HistogramSplitted")]
+        HistogramSplitted = 7,
+        // other names of the members above
+        Configurator = PROJECTVIEWMODE_CONF,
+        CSV = PROJECTVIEWMODE_CSV,
+        CsvMeasurementData = PROJECTVIEWMODE_CSV,
+        Standard = PROJECTVIEWMODE_CSV,
+        List = PROJECTVIEWMODE_CSV,
+        LIST = PROJECTVIEWMODE_CSV,
+        GRID = PROJECTVIEWMODE_GRID,
+        Grid = PROJECTVIEWMODE_GRID,
+        DataGridView = PROJECTVIEWMODE_GRID,
+        LOG = PROJECTVIEWMODE_LOG,
+        Log = PROJECTVIEWMODE_LOG,
     }
 }

@@ -18,6 +18,25 @@ namespace DraveLio.Interfaces.V1.Enums
         /// FOR RIGHT
         /// </summary>
         [EnumMember(Value = "RIGHT_CHANNEL")]
-        RIGHT_CHANNEL = 2
+        RIGHT_CHANNEL = 2,
+        [EnumMember(Value = "NONE")]
+        NONE = -1,
+        [EnumMember(Value = "ORIGINAL_ONE_SENSOR")]
+        ORIGINAL_ONE_SENSOR = 3,
+        [EnumMember(Value = "INTERN")]
+        INTERN = 4,
+        [EnumMember(Value = "EXTERN")]
+        EXTERN = 5,
+        Left = LEFT_CHANNEL,
+        LEFT = LEFT_CHANNEL,
+        SensorOnLeftSide = LEFT_CHANNEL,
+        eSensorLinks = LEFT_CHANNEL,
+        FirstSensor = LEFT_CHANNEL,
+        Right = RIGHT_CHANNEL,
+        RIGHT = RIGHT_CHANNEL,
+        RI = RIGHT_CHANNEL,
+        SensorOnRightSide = RIGHT_CHANNEL,
+        eSensorRechts = RIGHT_CHANNEL,
+        SecondSensor = RIGHT_CHANNEL,
     }
 }

@@ -114,8 +114,42 @@ namespace DraveLio.Interfaces.V1.Enums
         /// an undefined ESondeTyp without error.
         /// </summary>
         [EnumMember(Value = "TEMPERATURE_COMPENSATION")]
-        TEMPERATURE_COMPENSATION = 0x10
+        TEMPERATURE_COMPENSATION = 0x10,
 
 
+        /// <summary>
+        /// No sensor type recognised (never a device code)
+        /// </summary>
+        [EnumMember(Value = "Unknown")]
+        Unknown = -1,
+        // other names of the members above
+        KeinTyp = NoSensor,
+        NoType = NoSensor,
+        TFStick = TF_STICK,
+        RFTRHTTFSTICK = TF_STICK,
+        B55 = B_55,
+        IRSonde = B_55,
+        Holzfeuchte = RES_WOOD,
+        HolzHFMois = RES_WOOD,
+        RESISTANCE_WOOD = RES_WOOD,
+        LUFT = RES_WOOD,
+        Bauschutt = RES_STRUCT,
+        BauHFMoist = RES_STRUCT,
+        RESISTANCE_STRUCT = RES_STRUCT,
+        B50 = RES_STRUCT,
+        RHT37BL = RHT,
+        TFIRBLLuftTemp = TF_IR_BL,
+        TFIRBL = TF_IR_BL,
+        K_TYP = K_TYPE,
+        KTyp = K_TYPE,
+        AirFlow = AIRFLOW,
+        AIR_FLOW = AIRFLOW,
+        Pressure = PRESSURE,
+        IR40 = IR_40,
+        RFT28BL = RFT,
+        MELEXISIR = MelexisIR,
+        MELEXIS_IR_SENS = MelexisIR,
+        HOBO_IR = IR_40_BL_TF_IR_BL,
+        Tempcompensation = TEMPERATURE_COMPENSATION,
     }
 }

@@ -15,6 +15,10 @@ namespace DraveLio.Interfaces.V1.Enums
         METRIC_SYSTEM,
 
         [EnumMember(Value = "IMPERIAL_SYSTEM")]
-        IMPERIAL_SYSTEM
+        IMPERIAL_SYSTEM,
+        [EnumMember(Value = "Temperature")]
+        Temperature = 2,
+        Metric = METRIC_SYSTEM,
+        Imperial = IMPERIAL_SYSTEM,
     }
 }

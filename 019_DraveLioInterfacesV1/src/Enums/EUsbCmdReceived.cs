@@ -7,6 +7,7 @@ namespace DraveLio.Interfaces.V1.Enums
     {
         DEFAULT = 0,
         REQUEST_DEVICE_INFO_3_2,
-        REBOOTING_DEVICE_1_1
+        REBOOTING_DEVICE_1_1,
+        GetDevicePropertiesCommand_3_2 = REQUEST_DEVICE_INFO_3_2,
     }
 }

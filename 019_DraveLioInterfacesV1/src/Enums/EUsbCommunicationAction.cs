@@ -7,6 +7,9 @@ namespace DraveLio.Interfaces.V1.Enums
     {
         DEFAULT = 0,
         IMPORT_TASK,
-        EXPORT_TASK
+        EXPORT_TASK,
+        UPLOAD_TASK = 3,
+        Import = IMPORT_TASK,
+        Export = EXPORT_TASK,
     }
 }

@@ -31,7 +31,7 @@ namespace DraveLio.Interfaces.V1.H42
         /// <summary>
         /// Resolved from the container on every access, not cached.
         /// </summary>
-        private IHydrometteCH17Service Service => DialogIocContainer.Instance.Resolve<IHydrometteCH17Service>();
+        private IHydrometteCH17Service Service => DialogIoc.Instance.Resolve<IHydrometteCH17Service>();
         public List<FTDI.FT_DEVICE_INFO_NODE> Devices
         {
             get => _devices;

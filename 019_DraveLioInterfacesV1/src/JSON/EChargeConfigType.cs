@@ -35,7 +35,43 @@ namespace DraveLio.Interfaces.V1.JSON
         /// settings for Farbe, Tones, Messfrequency
         /// and start first charge
         /// </summary>
-        BL_BLUE_SERIES = 9
+        BL_BLUE_SERIES = 9,
 
+        /// <summary>
+        /// No charge configuration (project without charges)
+        /// </summary>
+        NO_CHARGES = 0,
+        BrarerixJsonChargeConfigType = SDCARD_CONFIG,
+        ChargeConfigTypeSdcard = SDCARD_CONFIG,
+        CHARGE_SD = SDCARD_CONFIG,
+        ChargeSDCardConfig = SDCARD_CONFIG,
+        Standard = SDCARD_CONFIG,
+        H32 = SDCARD_CONFIG,
+        Aufnahme = SDCARD_CONFIG,
+        BrarerixJsonEEpromChargeConfigType = EEPROM_CONFIG,
+        ChargeConfigTypeEeprom = EEPROM_CONFIG,
+        EEPROM = EEPROM_CONFIG,
+        EEPromCharge = EEPROM_CONFIG,
+        H32EEPROM = EEPROM_CONFIG,
+        SpeicherEEProm = EEPROM_CONFIG,
+        BrarerixJsonLogChargeConfigType = LOG_CONFIG,
+        ChargeConfigTypeLogmode = LOG_CONFIG,
+        Log = LOG_CONFIG,
+        SpeicherMessKurve = LOG_CONFIG,
+        BrarerixJsonGraphChargeConfigType = GRAPH_CONFIG,
+        ChargeConfigTypeGraphmode = GRAPH_CONFIG,
+        Graph = GRAPH_CONFIG,
+        GraphCharge = GRAPH_CONFIG,
+        CH17_Graph = GRAPH_CONFIG,
+        G32 = GRAPH_CONFIG,
+        SpeicherVerlaufGrafik = GRAPH_CONFIG,
+        AJsonBlueChargeConfigType = BL_BLUE_SERIES,
+        H42_CHARGE_CONFIGS = BL_BLUE_SERIES,
+        ChargeConfigTypeH42 = BL_BLUE_SERIES,
+        H42_CONFIG = BL_BLUE_SERIES,
+        H42Project = BL_BLUE_SERIES,
+        SERIAL = BL_BLUE_SERIES,
+        H42 = BL_BLUE_SERIES,
+        SpeicherH42Speicher = BL_BLUE_SERIES,
     }
 }

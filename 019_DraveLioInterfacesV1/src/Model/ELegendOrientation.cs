@@ -6,6 +6,12 @@ namespace DraveLio.Interfaces.V1.Model
     public enum ELegendOrientation
     {
         TOP_LEFT,
-        TOP_RIGHT
+        TOP_RIGHT,
+        TopLeft = TOP_LEFT,
+        LEFT = TOP_LEFT,
+        LINKS = TOP_LEFT,
+        TopRight = TOP_RIGHT,
+        RIGHT = TOP_RIGHT,
+        RECHTS = TOP_RIGHT,
     }
 }

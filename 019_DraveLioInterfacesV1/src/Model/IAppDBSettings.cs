@@ -16,6 +16,21 @@ namespace DraveLio.Interfaces.V1.Model
         string AbsolutFileNameBrarerixApp { get; }
 
         /// <summary>
+        /// The application's serialized solution file, as named by the cloud-drive transfer.
+        /// </summary>
+        string FileNameSerialBrarerixApp { get; }
+
+        /// <summary>
+        /// The application's main directory, as named by the cloud-drive transfer.
+        /// </summary>
+        string MainAppDirectory { get; }
+
+        /// <summary>
+        /// The specific altered general application meta data file name
+        /// </summary>
+        string AppConfigFileName { get; }
+
+        /// <summary>
         /// This is the backup directory that is used for creating backup
         /// and the following fodlers
         ///                         \APPs

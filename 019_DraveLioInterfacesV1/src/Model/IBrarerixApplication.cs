@@ -452,5 +452,27 @@ namespace DraveLio.Interfaces.V1.Model
         /// Derives the solution name from the given device.
         /// </summary>
         void SetSolutionName(IBrarerixDevice device);
+
+        /// <summary>
+        /// The project currently opened in the solution.
+        /// </summary>
+        IBrarerixProject CurrentProject { get; }
+
+        /// <summary>
+        /// All projects of the solution.
+        /// </summary>
+        System.Collections.ObjectModel.ObservableCollection<IBrarerixProject> BrarerixProjects { get; }
+
+        /// <summary>
+        /// Whether the progress bar of a cloud transfer is shown.
+        /// </summary>
+        bool IsProgressBarVisible { get; set; }
+
+        /// <summary>
+        /// Number of sign-in attempts to the cloud drive in this session.
+        /// </summary>
+        int AuthenticationCount { get; set; }
+
+        void SetCurrentChargeAsCurrentlySelected(IBrarerixCharge charge);
     }
 }

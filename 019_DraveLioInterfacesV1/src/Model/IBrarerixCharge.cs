@@ -251,5 +251,22 @@ namespace DraveLio.Interfaces.V1.Model
         /// Applies the marker size to the selected charge.
         /// </summary>
         void UpdateSelectedChargeMarkerSize(int markerSize);
+
+        /// <summary>
+        /// How the charge's data are shown (grid, line chart, bar chart …).
+        /// </summary>
+        EDataDisplayMode DataDisplayMode { get; set; }
+
+        bool IsDataGridModeDisplayMode();
+
+        /// <summary>
+        /// The measurement data as a table, converted to the unit system in use.
+        /// </summary>
+        System.Data.DataTable GetDataTableByUnitSystem(IBrarerixProject project);
+
+        /// <summary>
+        /// Renames columns with the same caption so every column name of the table is unique.
+        /// </summary>
+        void MakeDistinctDataTableColumns(System.Data.DataTable dataTable);
     }
 }

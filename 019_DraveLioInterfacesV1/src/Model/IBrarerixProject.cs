@@ -2,7 +2,6 @@ using DraveLio.Interfaces.V1.ChartModels;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.ViewModels;
-using DraveLio.Property.Resources.Default.LanguageResources;
 using System.Collections.ObjectModel;
 
 namespace DraveLio.Interfaces.V1.Model
@@ -200,5 +199,51 @@ namespace DraveLio.Interfaces.V1.Model
         /// Moves the CSV header into the configuration, asynchronously.
         /// </summary>
         System.Threading.Tasks.Task MoveCsvHeaderToConfigAsync();
+
+        /// <summary>
+        /// The charges (batches) of the project.
+        /// </summary>
+        ObservableCollection<IBrarerixCharge> Charges { get; }
+
+        /// <summary>
+        /// Cached copy of Charges.Count, refreshed by the caller.
+        /// </summary>
+        int ChargesCount { get; set; }
+
+        IBrarerixCharge SelectedCharge { get; set; }
+
+        bool IsChargeListEmpty { get; }
+
+        /// <summary>
+        /// Identifier written as "uuid" into the project's JSON configuration.
+        /// </summary>
+        string Uuid { get; set; }
+
+        /// <summary>
+        /// Name of the project as shown in chart titles.
+        /// </summary>
+        string CustomNameSelectedProject { get; }
+
+        bool IsLoadMeasurementStarted { get; }
+
+        void SetIsLoadMeasurementStarted(bool isStarted);
+
+        bool IsSolutionAlreadyLoaded { get; }
+
+        IProjectUserSetting ProjectUserSettings { get; }
+
+        string GetProjectDirectoryRelativ();
+
+        void SetDefaultSelectedCharge();
+
+        void UpDateCurrentSelectedCharge();
+
+        void SetDisplayModeForAllCharges(EDataDisplayMode displayMode);
+
+        void SetLineChartCategory(EChartSeriesType seriesType);
+
+        void UpdateSelectedChargeMarkerSize(int markerSize);
+
+        void UpdateArchivedGuid();
     }
 }

@@ -1,7 +1,8 @@
-using DraveLio.Core.Resources;
-
 namespace DraveLio.Interfaces.V1.Reports
 {
+    // Imported here, so Resources names the resource class, not the DraveLio.Interfaces.V1.Resources namespace.
+    using DraveLio.Core.Resources;
+
     /// <summary>
     /// Raw header fields, each with a formatted variant that feeds the localized resource
     /// templates.

@@ -93,6 +93,7 @@ namespace DraveLio.Interfaces.V1.SerialPorts
         /// <summary>
         ///   Bluetooth A+ V2 datalogger unit.
         /// </summary>
-        BL_Aplus_V2
+        BL_Aplus_V2,
+        Hydromette = 100,
     }
 }

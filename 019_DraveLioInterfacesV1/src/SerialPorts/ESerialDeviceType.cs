@@ -16,6 +16,12 @@ namespace DraveLio.Interfaces.V1.SerialPorts
     H_42,
     H_40,
     HT_70,
-    BLE
+    BLE,
+    Ftdi,
+    MicroChip,
+    Other,
+    FTDI = Ftdi,
+    None = NO_DEVICE,
+    H42 = H_42,
   }
 }

@@ -13,5 +13,9 @@ namespace DraveLio.Interfaces.V1.Services
         CHARGE_IMAGES_VIEW = 2,
 
         PROJECT_ZUSAMMENFASSUNG_VIEW = 3,
+        VIEW_CHARGE = CHARGE_VIEW,
+        VIEW_HISTORY = BARCHART_HISTORY_VIEW,
+        VIEW_RASTERMessung = PROJECT_ZUSAMMENFASSUNG_VIEW,
+        ReportPage = 4,
     }
 }

@@ -49,5 +49,10 @@ namespace DraveLio.Interfaces.V1.Services
         BL_UNI_11 = 20,
 
         BL_LG_17 = 21,
+        AppStarted = Dialog_Started,
+        DraveLioClosed = Dialog_Closed,
+        Archive = ProjectsFolder_Archived,
+        OpenArchive = Archives_Opened,
+        UpdatedDevice = H42_Firmware_Updated,
     }
 }

@@ -253,6 +253,14 @@ namespace DraveLio.Interfaces.V1.Services
         /// </summary>
         void UpdatePropertiesUsedDeviceForApplicaiton(ResponseCmd32 responseCmd32);
 
+        /// <summary>
+        /// Sends the commands to the connected CH17 inside the DoWork handler of the given worker,
+        /// so progress and cancellation go through that worker.
+        /// </summary>
+        void SendCommandsToHydrometteCH17(System.ComponentModel.BackgroundWorker backgroundWorker,
+            System.ComponentModel.DoWorkEventArgs eventArgs,
+            System.Collections.Generic.List<DraveLio.Interfaces.V1.ComUSB.IRecordCmd> listOfCommands);
+
         #endregion METHODS
     }
 }

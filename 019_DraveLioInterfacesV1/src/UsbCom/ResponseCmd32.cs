@@ -1,4 +1,3 @@
-using DraveLio.Core.UsbCom;
 using DraveLio.Interfaces.V1.Enums;
 using Newtonsoft.Json;
 using System;

@@ -4,10 +4,12 @@ using DraveLio.Interfaces.V1.Services;
 using System;
 using System.Net.Http;
 
-using DraveLio.Core.Resources;
 
 namespace DraveLio.Interfaces.V1.Utilities
 {
+    // Imported here, so Resources names the resource class, not the DraveLio.Interfaces.V1.Resources namespace.
+    using DraveLio.Core.Resources;
+
     public class BrarerixOloServeHandler
     {
         public static void SendOloServerRequestException(Exception ex)

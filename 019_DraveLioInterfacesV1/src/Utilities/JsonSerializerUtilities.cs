@@ -10,7 +10,7 @@ using DraveLio.Interfaces.V1.JSON;
 using System.Text;
 using DraveLio.Interfaces.V1.Utilities;
 using System.Linq;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using Newtonsoft.Json;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.BrarerixServices;
@@ -483,7 +483,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
         public static int GetIndexAtWhichTheFileHeaderBeginn(string filename, out string strConfHeader) {
             // The extractor is resolved from the kernel on every call, and Ninject throws if no
             // binding for it is loaded.
-            return BrarerixIocKernel.Instance.Resolve<IBrarerixApplicationChargeExtractor>().GetIndexAtWhichTheFileHeaderBeginn(filename, out strConfHeader);
+            return DialogIoc.Instance.Resolve<IBrarerixApplicationChargeExtractor>().GetIndexAtWhichTheFileHeaderBeginn(filename, out strConfHeader);
         }
 
         /// <summary>
@@ -494,7 +494,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
         public static int GetIndexAtWhichTheFileHeaderBeginn(string filename) {
             string strConfHeader;
             // Same lookup as above; the header text is discarded.
-            return BrarerixIocKernel.Instance.Resolve<IBrarerixApplicationChargeExtractor>().GetIndexAtWhichTheFileHeaderBeginn(filename, out strConfHeader);
+            return DialogIoc.Instance.Resolve<IBrarerixApplicationChargeExtractor>().GetIndexAtWhichTheFileHeaderBeginn(filename, out strConfHeader);
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using DraveLio.Interfaces.V1.Enums;
-using BrarerixLogger;
 
 
 namespace DraveLio.Interfaces.V1.Utilities
@@ -247,7 +246,7 @@ namespace DraveLio.Interfaces.V1.Utilities
                 }
                 catch (Exception exc)
                 {
-                    LogBook.LogEntry("SearchForInner(1)", exc, "");
+                    BrarerixLogger.LogBook.LogEntry("SearchForInner(1)", exc, "");
                 }
             }
         }

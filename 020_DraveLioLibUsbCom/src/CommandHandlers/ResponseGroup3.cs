@@ -2,16 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.CommandFactory;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.BrarerixDevice;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.LogActions;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.UsbCom;
 using DraveLio.Interfaces.V1.Utilities;
-using DraveLio.LibUsbCom.CommandFactoryGroup2Handler;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
@@ -41,7 +39,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 		{
 			// The flag is cleared first. It is set to true again only when a device was found and
 			// its properties were published at the end. Any earlier failure leaves it false.
-			CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
+			CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
 			var index = ReceivedCmd.IndexOf("\u0003") - 27;
 			var jsonStrng = ReceivedCmd.Substring(27, index);
 			AppDraveLioComLogger.LogDebugMode("information-3-9", jsonStrng);
@@ -50,12 +48,12 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 			if (new Crc32Calc().CalculateCrcCode(jsonStrng) != Crc32) ACKCmd = (byte)EnumUSB_CMD.ERROR;
 			var cmdResp = SerializerUtils.DeserializeJsonData<ResponseCmd32>(jsonStrng);
 			DecipherRespCmd = cmdResp;
-			CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.SetDecipherPelnonoDevice(DecipherRespCmd);
+			CommandFactoryGroup2Handler.SetDecipherPelnonoDevice(DecipherRespCmd);
 
 			IBrarerixDevice device = null;
 			// This reads the shared ResponseCmd32 that SetDecipherPelnonoDevice has just stored, not
 			// the local cmdResp. A null deserialization result therefore skips this whole block.
-			if (CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.ResponseCmd32 is ResponseCmd32 decipherCmd)
+			if (CommandFactoryGroup2Handler.ResponseCmd32 is ResponseCmd32 decipherCmd)
 			{
 				device = Service.FindDeviceBySerialNumber(decipherCmd.serialNumber, true);
 				if (device == null)
@@ -122,7 +120,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 			if (device != null)
 			{
 				Service.PublishPelnonoDeviceInfoDeciphered(device, EUsbCmdReceived.GetDevicePropertiesCommand_3_2);
-				CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = true;
+				CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = true;
 			}
 		}
 
@@ -130,7 +128,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 		{
 			// The flag stays false unless UpdateDeviceRelatedEventsAndDeviceProperties finds a
 			// device and sets it again.
-			CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
+			CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
 
 			if (string.IsNullOrEmpty(ReceivedCmd))
 			{
@@ -155,9 +153,9 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 			if (new Crc32Calc().CalculateCrcCode(strPayLoadData) != Crc32) ACKCmd = (byte)EnumUSB_CMD.ERROR;
 			var cmdResp = SerializerUtils.DeserializeJsonData<ResponseCmd32>(strPayLoadData);
 			DecipherRespCmd = cmdResp;
-			CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.SetDecipherPelnonoDevice(DecipherRespCmd);
+			CommandFactoryGroup2Handler.SetDecipherPelnonoDevice(DecipherRespCmd);
 
-			if (CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.ResponseCmd32 is ResponseCmd32 decipherCmd)
+			if (CommandFactoryGroup2Handler.ResponseCmd32 is ResponseCmd32 decipherCmd)
 			{
 				var device = Service.FindDeviceBySerialNumber(decipherCmd.serialNumber, true);
 				if (device == null)
@@ -224,7 +222,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 				// read from the payload.
 				if (cmdResp != null) cmdResp.DateTimeLastUsbConnection = DateTime.Now;
 				DecipherRespCmd = cmdResp;
-				CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.SetDecipherPelnonoDevice(DecipherRespCmd);
+				CommandFactoryGroup2Handler.SetDecipherPelnonoDevice(DecipherRespCmd);
 
 				return cmdResp;
 			}
@@ -242,7 +240,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 			IBrarerixDevice device = null;
 			try
 			{
-				if (CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.ResponseCmd32 is ResponseCmd32 decipherCmd)
+				if (CommandFactoryGroup2Handler.ResponseCmd32 is ResponseCmd32 decipherCmd)
 				{
 					decipherCmd.DateTimeLastUsbConnection = DateTime.Now;
 					device = Service.FindDeviceBySerialNumber(decipherCmd.serialNumber, true);
@@ -319,7 +317,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 
 		private void HandleCommandWriteDeviceFeaturesCommand_3_10(string receivedCmd, ReceivedCmdHandler devicecmd)
 		{
-			CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
+			CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
 
 			var index = ReceivedCmd.IndexOf("\u0003") - 27;
 			var jsonStrng = ReceivedCmd.Substring(27, index);
@@ -417,7 +415,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 
 		private void HandleLockDeviceCommand_3_11(string receivedCmd, ReceivedCmdHandler devicecmd)
 		{
-			CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
+			CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
 
 			var strReceivedCmd = ReceivedCmd;
 			var index = strReceivedCmd.IndexOf("\u0003") - 27;
@@ -432,7 +430,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 
 		private void HandleResetDevicePasswordCommand_3_12(string receivedCmd, ReceivedCmdHandler devicecmd)
 		{
-			CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
+			CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = false;
 
 			var index = ReceivedCmd.IndexOf("\u0003") - 27;
 			var jsonStrng = ReceivedCmd.Substring(27, index);
@@ -526,7 +524,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 					// Publishing and setting the retrieved flag happen only with a resolved
 					// device, matching the 3-9 path.
 					Service?.PublishPelnonoDeviceInfoDeciphered(device, EUsbCmdReceived.GetDevicePropertiesCommand_3_2);
-					CommandFactoryGroup2Handler.CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = true;
+					CommandFactoryGroup2Handler.IsConnectedDevicePropertiesAlreadyRetrieved = true;
 				}
 			}
 			catch (Exception e1)

@@ -4,14 +4,11 @@ using System.IO;
 using DraveLio.Core.Resources;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.LifeCycle;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.ComUSB;
-using DraveLio.Interfaces.V1.HydroCH17;
-using DraveLio.Interfaces.V1.SensorChart;
 using Ninject;
 using System.Globalization;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.BrarerixDevice;
 using DraveLio.Interfaces.V1.Utilities;
 using System.Linq;
@@ -81,7 +78,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
             } 
             else 
             {
-                AppDataContext.WriteConsole("erere");
+                Console.WriteLine("erere");
             }
         }
 
@@ -93,7 +90,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
             }
             else
             {
-                AppDataContext.WriteConsole("erere");
+                Console.WriteLine("erere");
             }
         }
 

@@ -1,8 +1,6 @@
-using DraveLio.Core.Resources.I18Next;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.Models.DeviceManager;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using Newtonsoft.Json;

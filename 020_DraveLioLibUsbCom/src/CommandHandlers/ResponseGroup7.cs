@@ -138,8 +138,6 @@ namespace DraveLio.LibUsbCom.CommandHandlers
                     
                     CommandFactoryGroup2Handler.IsCh17DeviceRebootedAfterImportOrExport =
                         rebootfeedback.isDeviceRebooted;
-                    // The flag is reset straight after being assigned, so it always ends up false.
-                    CommandFactoryGroup2Handler.IsCh17DeviceRebootedAfterImportOrExport = false;
                 }
             }
             catch (Exception ex)

@@ -321,9 +321,7 @@ namespace DraveLio.Messdaten.Repository.Services
                 if (IsNullOrEmptyOrContainsNull(chargeConfigJsonData.creationDate))
                     chargeConfigJsonData.creationDate = ModelUtilities.ConvertDateTimeToStringDateTime(DateTime.Now);
 
-                // settingsL comes from the main view model, not from the settings parameter. If it
-                // is null, the next line throws and the method returns null.
-                var settingsL = this.MainViewModel?.BrarerixAppConfigData;
+                var settingsL = settings;
 
                 //dot the mapping
                 string directoryConf = settingsL.MeasurementsProjectDirectory;

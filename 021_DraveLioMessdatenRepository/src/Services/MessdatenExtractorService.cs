@@ -6,7 +6,6 @@ using System.Linq;
 using Model;
 using Model.Projects;
 using Model.Projects.BlueDevices;
-using JSON;
 using Interfaces.V1.Model;
 using Interfaces.V1.JSON;
 using Interfaces.V1.Services;

@@ -8,12 +8,11 @@ using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Core;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.MessDaten;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
-using DraveLio.Interfaces.V1.Repository.Core;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.Interfaces.V1.Validations;
 using DraveLio.Interfaces.V1.ViewModels;
@@ -22,7 +21,6 @@ using DraveLio.Model.Config;
 using DraveLio.Model.MessDaten;
 using DraveLio.Model.Projects;
 using DraveLio.Model.Repository;
-using DraveLio.Model.Schemas;
 using DraveLio.Model.Sensors;
 using Action = System.Action;
 
@@ -265,13 +263,12 @@ namespace DraveLio.Messdaten.Repository.Services
             {
                 if (File.Exists(csvFiles[j]))
                 {
-                    // The returned task is not awaited. Every CSV file is started one after
-                    // another without waiting, and the view mode below is set before the
-                    // extractions finish.
+                    // Each file is read before the next, so the view mode below is set once the
+                    // data is there.
                     imdService.ExtractChargeCSvMessdatenAsync(brarerixApp,
                         brarerixApp.ShouldLoadRawCsvMessdaten,
                         csvFiles[j],
-                        aProject);
+                        aProject).Wait();
                 }
             }
 
@@ -363,7 +360,7 @@ namespace DraveLio.Messdaten.Repository.Services
                 {
                     item.IsSelected = false;
                     var test = charge?.ChargeFileCsvData?.ListeOfSelectedAdditionalBrarerixMaterials?.Contains(item);
-                    if (test is {Value: true})
+                    if (test == true)
                     {
                         charge?.ChargeFileCsvData?.ListeOfSelectedAdditionalBrarerixMaterials?.Remove(item);
                     }

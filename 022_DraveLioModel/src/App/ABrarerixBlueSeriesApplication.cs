@@ -5,7 +5,8 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using DraveLio.Core.Resources;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.H42Device;
 using DraveLio.Interfaces.V1.LogBook;
 using DraveLio.Interfaces.V1.Model;
@@ -114,7 +115,7 @@ namespace DraveLio.Model.App
             return Task.Run(
                 () =>
                     {
-                        var projectRepo = DialogIoc.Instance.Resolve<IProjectMetaRepository>(null);
+                        var projectRepo = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
                         projectRepo?.DeleteAllProjectsAndChargeXmlMetaData(AppDataContext.BrarerixApp as
                                                                        ABrarerixApplication);
 

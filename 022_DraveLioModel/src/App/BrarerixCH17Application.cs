@@ -200,7 +200,7 @@ namespace DraveLio.Model.App
         {
             get
             {
-                var appSettingsService = DialogIoc.Instance.Resolve<IAppSettingsService>(null);
+                var appSettingsService = DialogIoc.Instance.Resolve<IAppSettingsService>();
                 return appSettingsService.ProductId;
             }
         }
@@ -225,7 +225,7 @@ namespace DraveLio.Model.App
         {
             get
             {
-                var appSettingsService = DialogIoc.Instance.Resolve<IAppSettingsService>(null);
+                var appSettingsService = DialogIoc.Instance.Resolve<IAppSettingsService>();
                 return appSettingsService.VendorId;
             }
         }
@@ -304,7 +304,7 @@ namespace DraveLio.Model.App
             return Task.Run(
                 () =>
                     {
-                        var projectRepo = DialogIoc.Instance.Resolve<IProjectMetaRepository>(null);
+                        var projectRepo = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
                         projectRepo?.DeleteAllProjectsAndChargeXmlMetaData(AppDataContext.BrarerixApp as
                                                                        BrarerixCH17Application);
 

@@ -50,7 +50,7 @@ namespace DraveLio.Model.ArchivedApp
         /// The service is resolved from the container on every access and is not cached here.
         /// </summary>
         private IHydrometteCH17Service Service =>
-            DialogIocContainer.Instance.Resolve<IHydrometteCH17Service>();
+            DialogIoc.Instance.Resolve<IHydrometteCH17Service>();
 
         /// <summary>
         /// The scan runs on a thread-pool thread. Callers should await it before reading the

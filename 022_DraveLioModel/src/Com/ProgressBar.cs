@@ -103,6 +103,14 @@ namespace DraveLio.Model.Com
 			}
 		}
 
+		/// <summary>
+		/// The name the transfer code uses for SetProgressValue.
+		/// </summary>
+		public void SetProgressBarCurrentValue(int currentValue)
+		{
+			SetProgressValue(currentValue);
+		}
+
 		public void SetVisible(bool visible)
 		{
 			this.IsProgressBarVisible = visible;

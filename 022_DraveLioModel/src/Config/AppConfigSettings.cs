@@ -29,9 +29,8 @@ namespace DraveLio.Model.Config
         }
 
         /// <summary>
-        /// Each entry pairs an application type with the project type it creates. Only six models
-        /// are registered here, so application classes not listed are not reached through this
-        /// table.
+        /// Each entry pairs an application type with the project type it creates (the one its
+        /// CreateProject returns); the saved projects of a workspace are reloaded through this table.
         /// </summary>
         public static List<AppConfig> AppConfigList { get; } = new List<AppConfig>
         {
@@ -41,6 +40,15 @@ namespace DraveLio.Model.Config
             new AppConfig { AppType = typeof(Model.App.BrarerixBleAplusV2Application), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLAplusV2Project) },
             new AppConfig { AppType = typeof(Model.App.BrarerixBLH42V2Application), ProjectType = typeof(Model.Projects.BrarerixBLH42V2Project) },
             new AppConfig { AppType = typeof(Model.App.BrarerixB3Application), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixB3Project) },
+            new AppConfig { AppType = typeof(Model.App.BrarerixBLCompactRHTApplication), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLCompactRhtProject) },
+            new AppConfig { AppType = typeof(Model.App.BrarerixBLCompactTF3Application), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLCompactTF3Project) },
+            new AppConfig { AppType = typeof(Model.App.BrarerixBLCompactTFIR2Application), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLCompactTFIR2Project) },
+            new AppConfig { AppType = typeof(Model.App.BrarerixBLEApplication), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLEProject) },
+            new AppConfig { AppType = typeof(Model.App.BrarerixBLH40Application), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLH40Project) },
+            new AppConfig { AppType = typeof(Model.App.BrarerixBLHT70Application), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLHT70Project) },
+            new AppConfig { AppType = typeof(Model.App.BrarerixBlCompactB2Application), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLCompactB2Project) },
+            new AppConfig { AppType = typeof(Model.App.BrarerixBlLG17Application), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLLG17Project) },
+            new AppConfig { AppType = typeof(Model.App.BrarerixBlUni11Application), ProjectType = typeof(Model.Projects.BlueDevices.BrarerixBLUni11Project) },
         };
     }
 

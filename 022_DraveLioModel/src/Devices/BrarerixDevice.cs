@@ -1,10 +1,7 @@
-using DraveLio.Interfaces.V1.Devices;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.BrarerixServices;
 using DraveLio.Interfaces.V1.UsbCom;
-using DraveLio.Model.App;
-using DraveLio.Model.Settings;
 using System;
 using System.Runtime.Serialization; 
 using Resources = DraveLio.Core.Resources.Resources;

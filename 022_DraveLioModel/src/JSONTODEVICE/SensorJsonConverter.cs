@@ -3,11 +3,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Runtime.CompilerServices;
-using DraveLio.Interfaces.V1.Messages;
-using DraveLio.Model.MessagesBrarerixToDevice;
 using DraveLio.Model.Sensors;
-using DraveLio.Model.SketchDtos;
-using DraveLio.Model.SketchDtos.Dto_Base;
 
 namespace DraveLio.Model.JSONTODEVICE
 {

@@ -4,7 +4,6 @@ using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Model;
-using DraveLio.Model.Media;
 using DraveLio.Model.Projects.BlueDevices;
 using DraveLio.Model.Sensors;
 using DraveLio.Model.Utilities;

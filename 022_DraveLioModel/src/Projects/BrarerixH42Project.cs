@@ -246,7 +246,7 @@ namespace DraveLio.Model.Projects
         }
 
         private IHydrometteCH17Service Service =>
-            DialogIocContainer.Instance.Resolve<IHydrometteCH17Service>();
+            DialogIoc.Instance.Resolve<IHydrometteCH17Service>();
 
         private void UpdateUUIDWithTheExistingOne()
         {
@@ -272,7 +272,7 @@ namespace DraveLio.Model.Projects
                 AppDataContext.CreateDirectory(filenameAbsolutAPP);
             }
 
-            IUsbBlueSeriesSerialDeviceService serialPortService = DialogIocContainer.Instance.Resolve<IUsbBlueSeriesSerialDeviceService>();
+            IUsbBlueSeriesSerialDeviceService serialPortService = DialogIoc.Instance.Resolve<IUsbBlueSeriesSerialDeviceService>();
             // -32768 stays in the output when no sensor data arrived.
             var humidity = -32768;
             var holzart = -32768;

@@ -9,8 +9,6 @@ using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.Model;
-using DraveLio.Model.Charging;
-using DraveLio.Model.Internal;
 using DraveLio.Model.MessDaten;
 
 namespace DraveLio.Model.Projects

@@ -32,6 +32,78 @@ namespace DraveLio.Model.Properties {
             }
         }
 
+        /// <summary>
+        ///   The material catalogue (XML).
+        /// </summary>
+        public static string BrarerixMaterialListeBeta {
+            get {
+                return ResourceManager.GetString("BrarerixMaterialListeBeta", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   German material names, one "id=name" per line.
+        /// </summary>
+        public static string BrarerixMaterials_DE {
+            get {
+                return ResourceManager.GetString("BrarerixMaterials_DE", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   English material names, one "id=name" per line.
+        /// </summary>
+        public static string BrarerixMaterials_EN {
+            get {
+                return ResourceManager.GetString("BrarerixMaterials_EN", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   French material names, one "id=name" per line.
+        /// </summary>
+        public static string BrarerixMaterials_FR {
+            get {
+                return ResourceManager.GetString("BrarerixMaterials_FR", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Italian material names, one "id=name" per line.
+        /// </summary>
+        public static string BrarerixMaterials_IT {
+            get {
+                return ResourceManager.GetString("BrarerixMaterials_IT", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Names of the derived climate values per language (XML).
+        /// </summary>
+        public static string MaterialSHTExtraParameters {
+            get {
+                return ResourceManager.GetString("MaterialSHTExtraParameters", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   The sorption isotherm script run by IronPython.
+        /// </summary>
+        public static string RHTSorptionsCalculations {
+            get {
+                return ResourceManager.GetString("RHTSorptionsCalculations", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   The global application configuration (XML).
+        /// </summary>
+        public static string gannconfigfile {
+            get {
+                return ResourceManager.GetString("gannconfigfile", resourceCulture);
+            }
+        }
+
         public static System.Drawing.Bitmap AKTIV_ELEKTRODE_B55_BL {
             get {
                 object obj = ResourceManager.GetObject("AKTIV_ELEKTRODE_B55_BL", resourceCulture);

@@ -1,6 +1,5 @@
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.Logging;
 using DraveLio.Interfaces.V1.Sensors;
 using System;
 using System.Runtime.Serialization;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Settings;
 using DraveLio.Interfaces.V1.Utilities;
@@ -115,6 +115,14 @@ namespace DraveLio.Model.Settings
         }
 
         /// <summary>
+        /// The name IH42AppDBSettings gives CreateDataRepository.
+        /// </summary>
+        public void CreateH42DataRepository()
+        {
+            CreateDataRepository();
+        }
+
+        /// <summary>
         /// Creates PROJECTS and then PROJECTS\CONF under AppsDbDirectory. Calling it again is
         /// harmless.
         /// </summary>
@@ -173,7 +181,7 @@ namespace DraveLio.Model.Settings
             }
             catch(Exception e)
             {
-                LogBook.LogEntry("RenameOldDirectory(2)", e);
+                BrarerixLogger.LogBook.LogEntry("RenameOldDirectory(2)", e);
             }
         }
         #endregion

@@ -1,6 +1,6 @@
 using System.Linq;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Settings;
 using DraveLio.Interfaces.V1.Utilities;

@@ -1,5 +1,5 @@
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Settings;
 using DraveLio.Interfaces.V1.Utilities;

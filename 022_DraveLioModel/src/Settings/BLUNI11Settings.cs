@@ -2,7 +2,7 @@ using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Settings;
 using DraveLio.Interfaces.V1.Utilities;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 
 namespace DraveLio.Model.Settings
 {

@@ -232,7 +232,7 @@ namespace DraveLio.Model.Utilities
                     ScriptScope scope = pyEngine.CreateScope();
 
                     // Execute our python code.
-                    pyEngine.Execute(Interfaces.V1.Resources.RHTSorptionsCalculations, scope);
+                    pyEngine.Execute(Properties.Resources.RHTSorptionsCalculations, scope);
 
                     // Get the object representing python code(the only variable in it).
                     dynamic pyCalc = scope.GetVariable("rhtSorptionCalculater");
@@ -355,7 +355,7 @@ namespace DraveLio.Model.Utilities
                     // Every quantity is computed for all rows even though each material uses only
                     // one of them.
                     SensorCalculatorList rht_Bitmap = new SensorCalculatorList(rowsSize);
-                    CalculationRHT(Bitmap_Tempwerte, Bitmap_Feuchtwerte, Bitmap_Luftdruck, rht_Bitmap);
+                    CalculationRHT(Bitmap_Feuchtwerte, Bitmap_Tempwerte, Bitmap_Luftdruck, rht_Bitmap);
 
                     // Fill all new measurement  values
 

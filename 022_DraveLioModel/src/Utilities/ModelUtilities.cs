@@ -13,7 +13,6 @@ namespace DraveLio.Model.Utilities
     using DraveLio.Interfaces.V1.Utilities;
     using DraveLio.Model.MessDaten;
     using DraveLio.Model.Sensors;
-    using DraveLio.Model.UsbDevices;
 
     public class ModelUtilities
     {

@@ -11,7 +11,7 @@ using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.AppEvents;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.ResourceManager;

@@ -4,7 +4,7 @@ using System.Windows;
 using DraveLio.Extension.ViewModel.Utilities;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Extensions;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows;
 
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 
 using Microsoft.Win32;
 

@@ -26,7 +26,7 @@ namespace DraveLio.Modul.MainGUI.Commands
     {
         public static void AddANewChargeToAProject()
         {
-            var viewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+            var viewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
             // Each new series starts with a factor of 1, so no duplicates are made unless the
             // dialog changes it.
             viewModel.CurrentProject.MessReiheFactor = 1;
@@ -36,7 +36,7 @@ namespace DraveLio.Modul.MainGUI.Commands
             // picks them in the dialog.
             AddNewChargeMeasurement(viewModel.CurrentProject.CreateNewCharge(
                 new JsonSDCardChargeConfig(), defaultFirstSensor,defaultSecondSensor, EMeasMode.None));
-            DialogIocContainer.Instance.Resolve<IProjectMessdatenExtractor>().CheckIfLogFileDataReallyExistsAndMarkitAsExists(viewModel?.BrarerixApp);
+            DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>().CheckIfLogFileDataReallyExistsAndMarkitAsExists(viewModel?.BrarerixApp);
             // ChargesCount is a separate copy of the list size and must be refreshed after every
             // add, edit or delete.
             viewModel.CurrentProject.ChargesCount = viewModel.CurrentProject.Charges.Count;
@@ -56,7 +56,7 @@ namespace DraveLio.Modul.MainGUI.Commands
         }
         public static void EditExistingMeasurment(ABrarerixCharge charge)
         {
-            var viewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+            var viewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
             viewModel.SensorLeftOrRightSelected = ESensorLeftOrRightSelect.LeftSelected;
             // The editing flag is set only for the duration of the dialog and cleared again
             // afterwards.
@@ -69,12 +69,12 @@ namespace DraveLio.Modul.MainGUI.Commands
 
         public static void DeleteExistingMeasurment(ABrarerixCharge selectedItem)
         {
-            var viewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+            var viewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
             DeleteCurrentMeasurement(viewModel, selectedItem);
             viewModel.CurrentProject.ChargesCount = viewModel.CurrentProject.Charges.Count;
         }
 
-        private static DraveLioProViewModel MainViewModel => DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+        private static DraveLioProViewModel MainViewModel => DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
 
         private static void AddNewChargeMeasurement(ABrarerixCharge charge)
         {
@@ -198,7 +198,7 @@ namespace DraveLio.Modul.MainGUI.Commands
             {
                 return;
             }
-            var viemodelProject = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+            var viemodelProject = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
 
             // Produces MessReiheFactor clones of the charge. Each pass re-checks the limits
             // because every added clone raises the project's charge count.
@@ -252,12 +252,12 @@ namespace DraveLio.Modul.MainGUI.Commands
 
         private static void SaveChargeConfigData(ABrarerixProject projectCurrent, ABrarerixCharge charge, IAppDBSettings settings)
         {
-            var metaRepository = DialogIocContainer.Instance.Resolve<IProjectMetaRepository>();
+            var metaRepository = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
             metaRepository.SaveChargeConfigDataAndMetaData(projectCurrent, charge, settings);
         }
         private static void RemoveChargeConfigData(ABrarerixProject projectCurrent, ABrarerixCharge charge, IAppDBSettings settings)
         {
-            var metaRepository = DialogIocContainer.Instance.Resolve<IProjectMetaRepository>();
+            var metaRepository = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
             // The charge is deselected before its configuration and metadata are deleted.
             charge.IsChargeSelected = false;
 
@@ -272,8 +272,8 @@ namespace DraveLio.Modul.MainGUI.Commands
         /// </summary>
         private static void ChangeActualSelectedSensorOnLeftOrRightPanelSide(ESensorLeftOrRightSelect eselectedSEnsorSide)
         {
-            var viewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
-            var metaRepository = DialogIocContainer.Instance.Resolve<IProjectMetaRepository>();
+            var viewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+            var metaRepository = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
 
             var settings = new WindowsMeasurementSettingsMainMenu(viewModel, false)
             {
@@ -427,7 +427,7 @@ namespace DraveLio.Modul.MainGUI.Commands
             {
                 return;
             }
-            var viewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+            var viewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
             WindowsMeasurementSettingsMainMenu settings;
             foreach (var projectItem in DialogViewsState.CH17Views.TreeViewProjectsUI.Items)
             {
@@ -481,7 +481,7 @@ namespace DraveLio.Modul.MainGUI.Commands
                     selectedCharge.Name = backupCharge.Name;
                     selectedCharge.SensorListFirstMessKanal.Clear();
                     selectedCharge.SensorListSecondMessKanal.Clear();
-                    var metaRepository = DialogIocContainer.Instance.Resolve<IProjectMetaRepository>();
+                    var metaRepository = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
                     var jsonchargeConfig =
                         metaRepository.SaveChargeConfigData(viewModel?.BrarerixApp?.CurrentProject, selectedCharge,
                         viewModel?.BrarerixApp.BrarerixAppConfigData);
@@ -575,7 +575,7 @@ namespace DraveLio.Modul.MainGUI.Commands
                     currentProject.RemoveCharge(selectedCharge);
                     if (index >= 0)
                     {
-                        var metaRepository = DialogIocContainer.Instance.Resolve<IProjectMetaRepository>();
+                        var metaRepository = DialogIoc.Instance.Resolve<IProjectMetaRepository>();
                         metaRepository.DeleteAllChargeContentsConfigCsvAndMetaData(viewModel.CurrentProject, selectedCharge,
                             viewModel.BrarerixApp
                             .BrarerixAppConfigData);

@@ -1,6 +1,6 @@
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Model;
 using System;
 using System.Globalization;

@@ -1,5 +1,5 @@
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Model;
 using System;
 using System.Globalization;

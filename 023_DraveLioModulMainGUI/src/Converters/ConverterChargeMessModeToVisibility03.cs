@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Windows.Data;
 using System.Windows;
 using DraveLio.Extension.ViewModel;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Modul.MainGUI.UserControlLib.LargeUC;
 using DraveLio.UIs.Interfaces.Views;
 

@@ -25,29 +25,29 @@ namespace DraveLio.Modul.MainGUI.DIModules
     public class CH17UsbCommunicationModule : NinjectModule
     {
         /// <summary>
-        /// Bindings go into the shared BrarerixIocKernel instance, not into this module's own
+        /// Bindings go into the shared DialogIoc instance, not into this module's own
         /// kernel.
         /// </summary>
         public override void Load()
         {
             // Singletons here (app reference, external chart display, settings) are shared by
             // every resolver; the other bindings produce a new instance per resolution.
-            BrarerixIocKernel.Instance.Bind<IMainAppReference>().To<MainAppReference>().InSingletonScope();
+            DialogIoc.Instance.Bind<IMainAppReference>().To<MainAppReference>().InSingletonScope();
             // The USB link is keyed by the vendor and product ids read from AppDataContext when
             // this module loads.
             UsbProperties usbProperties = new UsbProperties(AppDataContext.VendorId, AppDataContext.ProductId);
             // The constructor argument is matched by the UsbProperties type, so every resolved
             // service gets this same UsbProperties object.
-            BrarerixIocKernel.Instance.Bind<IUsbCommunicationService>().To<CMainHandleDataExchangeComEventDriven>().WithConstructorArgument(usbProperties.GetType(), usbProperties);
-            BrarerixIocKernel.Instance.Bind<IBrarerixRadChartView>().To<TabItemTelerikLinesChartView>();
-            BrarerixIocKernel.Instance.Bind<IWindowsExternalDisplayChartService>().To<OpenExternalDisplayChartService>().InSingletonScope();
-            BrarerixIocKernel.Instance.Bind<IServiceDeserializedProjectFolders>().To<ServiceDeserializedProjectFolders>();
-            BrarerixIocKernel.Instance.Bind<ISeriesExportToolBarExportViewService>().To<SeriesToolBarExportView>();
-            BrarerixIocKernel.Instance.Bind<IBoxPlotToolbarExportView>().To<BoxPlotToolbarExportView>();
-            BrarerixIocKernel.Instance.Bind<IBrarerixBoxPlotChartView>().To<TabItemBoxPlotChartView>();
-            BrarerixIocKernel.Instance.Bind<IWindowCH17SprachenServiceView>().To<WindowCH17SprachenService>();
-            BrarerixIocKernel.Instance.Bind<IDraveLioSettingsService>().To<DraveLioSettingsService>().InSingletonScope();
-            BrarerixIocKernel.Instance.Bind<IAppMeasurementDataDisplayService>().To<AppMeasurementDataDisplayService>();
+            DialogIoc.Instance.Bind<IUsbCommunicationService>().To<CMainHandleDataExchangeComEventDriven>().WithConstructorArgument(usbProperties.GetType(), usbProperties);
+            DialogIoc.Instance.Bind<IBrarerixRadChartView>().To<TabItemTelerikLinesChartView>();
+            DialogIoc.Instance.Bind<IWindowsExternalDisplayChartService>().To<OpenExternalDisplayChartService>().InSingletonScope();
+            DialogIoc.Instance.Bind<IServiceDeserializedProjectFolders>().To<ServiceDeserializedProjectFolders>();
+            DialogIoc.Instance.Bind<ISeriesExportToolBarExportViewService>().To<SeriesToolBarExportView>();
+            DialogIoc.Instance.Bind<IBoxPlotToolbarExportView>().To<BoxPlotToolbarExportView>();
+            DialogIoc.Instance.Bind<IBrarerixBoxPlotChartView>().To<TabItemBoxPlotChartView>();
+            DialogIoc.Instance.Bind<IWindowCH17SprachenServiceView>().To<WindowCH17SprachenService>();
+            DialogIoc.Instance.Bind<IDraveLioSettingsService>().To<DraveLioSettingsService>().InSingletonScope();
+            DialogIoc.Instance.Bind<IAppMeasurementDataDisplayService>().To<AppMeasurementDataDisplayService>();
         }
     }
 }

@@ -9,7 +9,7 @@ using DraveLio.Core.Resources;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.AppGUIs;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.BrarerixServices;
 using DraveLio.Interfaces.V1.H42Projects;
 using DraveLio.Interfaces.V1.Ninjects;

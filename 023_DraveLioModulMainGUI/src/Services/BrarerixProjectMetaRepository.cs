@@ -1,5 +1,5 @@
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Utilities;
@@ -37,7 +37,7 @@ namespace DraveLio.Modul.MainGUI.Services
         /// <value>
         /// The main view model.
         /// </value>
-        private IApplicationViewModel MainViewModel => AppDataContext.MainViewModel;
+        private IDraveLioProViewModel MainViewModel => AppDataContext.MainViewModel;
 
         #endregion properties
 

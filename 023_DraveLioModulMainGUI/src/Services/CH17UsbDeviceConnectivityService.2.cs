@@ -18,7 +18,7 @@ namespace DraveLio.Modul.MainGUI.Services
         /// Resolved on every access, so the container must have the service registered before the
         /// first connected publish.
         /// </summary>
-        private IHydrometteCH17Service UsbCH17DeviceService => DialogIocContainer.Instance.Resolve<IHydrometteCH17Service>();
+        private IHydrometteCH17Service UsbCH17DeviceService => DialogIoc.Instance.Resolve<IHydrometteCH17Service>();
 
         public event EventHandler<UsbCH17DeviceConnectivityChangedEventArgs> UsbCH17DeviceConnectivityChanged;
 

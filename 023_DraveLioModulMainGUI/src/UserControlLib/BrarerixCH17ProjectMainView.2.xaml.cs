@@ -92,8 +92,8 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             {
                 // Each resolved service is cast to its concrete type. A different implementation
                 // yields null, and the Loaded steps that depend on it then do nothing.
-                ViewModel = DialogIocContainer.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
-                VMProjectMainUI = DialogIocContainer.Instance.Resolve<IBrarerixProjectMainContentViewModel>() as BrarerixProjectMainContentViewModel;
+                ViewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
+                VMProjectMainUI = DialogIoc.Instance.Resolve<IBrarerixProjectMainContentViewModel>() as BrarerixProjectMainContentViewModel;
                 DataContext = VMProjectMainUI;
 
             
@@ -132,7 +132,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
         public ICloseableTabItemService CloseableTabItemService
         {
-            get { return DialogIocContainer.Instance.Resolve<ICloseableTabItemService>(); }
+            get { return DialogIoc.Instance.Resolve<ICloseableTabItemService>(); }
         }
 
         public double WidthSubItem
@@ -169,9 +169,9 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
             // The charge-selection handler is attached only after loading completes, so visibility
             // updates do not run on a half-loaded view.
-            DialogIocContainer.Instance.Resolve<IDraveLioState>().ChargeSelectionHandled += BrarerixProjectMainContent_ChargeSelectionHandled;
+            DialogIoc.Instance.Resolve<IDraveLioState>().ChargeSelectionHandled += BrarerixProjectMainContent_ChargeSelectionHandled;
 
-            DialogIocContainer.Instance.Resolve<IAppMeasurementDataDisplayService>().ShowSelectedChargeMessdatenDetails();
+            DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>().ShowSelectedChargeMessdatenDetails();
         }
 
         private void BrarerixProjectMainContent_ChargeSelectionHandled(object sender, ChargeSelectionHandledEventArgs e)
@@ -206,7 +206,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             {
                 // The project argument may be null when no project is current. The extractor gets
                 // it as given.
-                await DialogIocContainer.Instance.Resolve<IProjectMessdatenExtractor>().LoadMeasurementDataAndUpdateChargeAsync(this.ViewModel.BrarerixApp, this.ViewModel.BrarerixApp?.CurrentProject);
+                await DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>().LoadMeasurementDataAndUpdateChargeAsync(this.ViewModel.BrarerixApp, this.ViewModel.BrarerixApp?.CurrentProject);
             }
             catch (Exception me101)
             {
@@ -710,7 +710,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             // Only a double click changes the measurement system. Single clicks are ignored.
             if (e.ClickCount == 2)
             {
-                DialogIocContainer.Instance.Resolve<IDraveLioSettingsService>().UpdateDialogProMeasurementSystem();
+                DialogIoc.Instance.Resolve<IDraveLioSettingsService>().UpdateDialogProMeasurementSystem();
             }
         }
 
@@ -889,7 +889,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             var item = sender as MenuItem;
             var tagEvidece = item.DataContext as ABrarerixCharge;
 
-            var draveLioReportService = DialogIocContainer.Instance.Resolve<IDraveLioReportService>();
+            var draveLioReportService = DialogIoc.Instance.Resolve<IDraveLioReportService>();
             // The GRID-file check below always sets Visibility again, so the final state depends
             // on whether the charge has a GRID file.
             item.Visibility = !draveLioReportService.IsReportFunctionsAvailabe ? Visibility.Hidden : Visibility.Visible;
@@ -941,7 +941,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             }
 
             (AppDataContext.BrarerixApp as ABrarerixApplication)?.CurrentProject?.SetCurrentChargeAsSelected(currentCharge);
-            var appReportService = DialogIocContainer.Instance.Resolve<IAppReportService>();
+            var appReportService = DialogIoc.Instance.Resolve<IAppReportService>();
             appReportService.OpenBerichtsExplorerFürRastermessungen();
 
             appReportService.OnAddedChargeToSelectedReport(currentCharge);
@@ -969,7 +969,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         {
             var item = ((MenuItem)sender)?.DataContext as ABrarerixCharge;
             var generator =
-                DialogIocContainer.Instance.Resolve<IChargeReportService>();
+                DialogIoc.Instance.Resolve<IChargeReportService>();
             await generator.DoGenerateChargeReportAsync(ViewModel?.BrarerixApp?.CurrentProject, item);
         }
 

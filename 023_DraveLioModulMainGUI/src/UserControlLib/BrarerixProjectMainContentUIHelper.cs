@@ -25,7 +25,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         /// </summary>
         private static IHydrometteCH17Service Service
         {
-            get { return DialogIocContainer.Instance.Resolve<IHydrometteCH17Service>(); }
+            get { return DialogIoc.Instance.Resolve<IHydrometteCH17Service>(); }
         }
 
         /// <summary>

@@ -144,7 +144,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         {
             // The async void handler lets an exception from the service reach the dispatcher
             // rather than this command.
-            await DialogIocContainer.Instance.Resolve<IAddAdditionalSensorValuesService>().DoExecuteOnAddNewSensorValues();
+            await DialogIoc.Instance.Resolve<IAddAdditionalSensorValuesService>().DoExecuteOnAddNewSensorValues();
         }
 
         private void DoExecuteOnExportTableToExcel(object cmdParameter)
@@ -197,7 +197,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                     tableName = tableName.Substring(0, 25);
                 }
 
-                tableName = AppDataContext.Utilities.GetMaxLimitedName(tableName, 30);
+                tableName = AppDataContext.Utils.GetMaxLimitedName(tableName, 30);
                 // ClosedXML uses the table name as the worksheet name of the first sheet.
                 tableData.TableName = tableName;
 
@@ -234,7 +234,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 string message = string.Format(Core.Resources.Resources.TextCustomExportMessage, filePath);
                 this.MainViewModel.TextStatusBarMessage = message;
 
-                MessageBoxExit.ShowWarning(exportingMeasDataCaption, AppViewStatesService.MainWindow, message, "", System.Windows.MessageBoxImage.Asterisk, false, System.Windows.MessageBoxOptions.None);
+                MessageBoxExit.ShowWarning(exportingMeasDataCaption, DialogViewsState.MainWindow, message, "", System.Windows.MessageBoxImage.Asterisk, false, System.Windows.MessageBoxOptions.None);
             }
         }
 

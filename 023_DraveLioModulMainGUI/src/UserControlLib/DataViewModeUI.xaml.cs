@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using SysControlsWin = System.Windows.Controls;
 using CoreDTOs = DraveLio.Interfaces.V1.DTOs;
 using CoreEvents = DraveLio.Interfaces.V1.Events;
-using CoreEnums = DraveLio.Interfaces.V1.Enum;
+using CoreEnums = DraveLio.Interfaces.V1.Enums;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Extension.Utilities;
 using DraveLio.Interfaces.V1;
@@ -39,7 +39,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         private ApplicationViewModel ViewModel
         {
             // The view model is resolved from the kernel on every access and is not cached.
-            get { return BrarerixIocKernel.Instance.Resolve<IApplicationViewModel>(null) as ApplicationViewModel; }
+            get { return DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as ApplicationViewModel; }
         }
 
         
@@ -130,7 +130,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 // The subscription is made once in the constructor. If resolving fails, the error
                 // is only logged and the box plot visibility is never refreshed by project
                 // selection.
-                appService = BrarerixIocKernel.Instance.Resolve<IGlobalApplicationService>(null);
+                appService = DialogIoc.Instance.Resolve<IGlobalApplicationService>();
                 appService.ProjectSelectedEvent += AppService_ProjectSelectedEvent;
             }
             catch (System.Exception ex)
@@ -152,7 +152,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 ViewModel.StartCommand(CoreEnums.EAction.START);
                 InitializeStyleForSelectedChargeDisplayMode();
                 
-                var appMeasurementDataDisplayService = BrarerixIocKernel.Instance.Resolve<IAppMeasurementDataDisplayService>(null);
+                var appMeasurementDataDisplayService = DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>();
                 appMeasurementDataDisplayService.HandlerShowSelectedMeasurementDataDetails();
 
                 await DataViewDisplayModeHandlerMethods.DispayTabControlHelperFcn(this, eventArgs);

@@ -5,7 +5,7 @@ using DraveLio.Core.Resources;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Extension.ViewModel.HelperClasses;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Model;
 using DraveLio.Modul.MainGUI.TabItemsMainView;
@@ -47,7 +47,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         {
             get
             {
-                return AppViewsService.TabControlMainUI;
+                return DialogViewsState.CH17Views.TabControlMainUI;
             }
         }
         #endregion Properties
@@ -101,7 +101,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             // again only in the inner branch, when the grid is not already in grid display mode.
             if (!m_IsDataGridViewLoaded)
             {
-                AppViewsService.EnableRadBusyIndicator(true);
+                DialogViewsState.EnableRadBusyIndicator(true);
                 m_IsDataGridViewLoaded = true;
             }
 
@@ -142,7 +142,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                             }
                         }
                     }
-                    AppViewsService.DisableRadBusyIndicator();
+                    DialogViewsState.DisableRadBusyIndicator();
                 }
             }
         }
@@ -167,7 +167,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
             if (!m_IsLinesChartViewLoaded)
             {
-                AppViewsService.EnableRadBusyIndicator(true);
+                DialogViewsState.EnableRadBusyIndicator(true);
                 m_IsLinesChartViewLoaded = true;
             }
 
@@ -197,7 +197,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             telerikLineChartView?.ViewModel?.OnPlotingLinesChart?.Execute(ViewModel.BrarerixApp?.CurrentProject?.SelectedCharge);
             telerikLineChartView?.ViewModel?.OnDrawStripLines?.Execute(this.ViewModel.BrarerixApp);
 
-            AppViewsService.DisableRadBusyIndicator();
+            DialogViewsState.DisableRadBusyIndicator();
         }
 
 
@@ -235,7 +235,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             PlugInUserControlReferences.MainTabControlAddTabItem(itemm);
             controlI?.BarChartViewModel?.OnExecutePlotBarCharts?.Execute(charge);
 
-            AppViewsService.DisableRadBusyIndicator();
+            DialogViewsState.DisableRadBusyIndicator();
         }
 
         public void DisplayGRIDDataWithImageBarChartExtractedMeasurementDataToGivenForm(EDataDisplayMode currentDisplayMode)
@@ -304,7 +304,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 return;
             // The image is filled with the measured data before the tab is rebuilt, so the flip
             // view update below shows current values.
-            BrarerixProjectMainVMHelperClass.ForGridDataModusFillImageWithMeasuredData(ViewModel);
+            BrarerixProjectMainVMHelperClass.ForGridDataModusFillImageWithMeasuredData(ViewModel.BrarerixApp);
             CloseableBrarerixTabItem itemm = PlugInUserControlReferences.TabitemChargeDataGridMessMode;
 
             // The old tab control is removed before VIEW_CHARGE_DATA_GRID_BUTTON runs and before
@@ -382,7 +382,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
             // Copies the Tag from the main tab control so the grid tab has the same Tag as its
             // host.
-            itemm.Tag = AppViewsService.TabControlMainUI?.Tag;
+            itemm.Tag = DialogViewsState.CH17Views.TabControlMainUI?.Tag;
             itemm.DataContext = ViewModel;
             TelerikMeasurementDataGridView itemControl = itemm.Content as TelerikMeasurementDataGridView;
 

@@ -61,7 +61,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         /// <param name="obj"></param>
         private void ExecuteAcceptWorkSpaceCommand(object obj)
         {
-            var service = DialogIocContainer.Instance.Resolve<IAppNavigationService>();
+            var service = DialogIoc.Instance.Resolve<IAppNavigationService>();
 
             if (SelectedWorkspace != null)
             {
@@ -151,7 +151,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
         private void InitWorkspaces()
         {
-            var dialogState = DialogIocContainer.Instance.Resolve<IDraveLioState>();
+            var dialogState = DialogIoc.Instance.Resolve<IDraveLioState>();
             WorkspacesItems = dialogState.GetAllWorkspaceItems();
 
 

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using DraveLio.Interfaces.V1.AppEvents;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.VM;
 

@@ -1,6 +1,6 @@
 using System;
 using DraveLio.Interfaces.V1.AppEvents;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.VM;
 using DraveLio.Interfaces.V1.ViewModels;

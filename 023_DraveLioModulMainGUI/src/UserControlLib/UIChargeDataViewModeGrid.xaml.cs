@@ -8,7 +8,7 @@ using System.Windows.Controls;
 using DraveLio.Core.Resources.String;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Enum;
+using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
@@ -108,7 +108,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 AppDataContext.IsHandleMeasuringDataDisplaying = false;
                 MainViewModel.StartCommand(EAction.E_MEASURE_START);
                 InitializeStyleForSelectedChargeDisplayMode();
-                BrarerixIocKernel.Instance.Resolve<IAppMeasurementDataDisplayService>().HandlerShowSelectedMeasurementDataDetails();
+                DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>().HandlerShowSelectedMeasurementDataDetails();
             }
         }
 

@@ -38,7 +38,7 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
 
         private IHydrometteCH17Service Service
         {
-            get { return DialogIocContainer.Instance.Resolve<IHydrometteCH17Service>(); }
+            get { return DialogIoc.Instance.Resolve<IHydrometteCH17Service>(); }
         }
 
 
@@ -67,10 +67,10 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
             CommandFactoryGroup2Handler.ListeOfResponseCmd210.SubDirectories.Clear();
             ResponseGroup2GlobalMonitor.DictionaryPacketIds.Clear();
             Communication.IHydrometteUSBComService Service
-                 = DialogIocContainer.Instance.Resolve<Communication.IHydrometteUSBComService>();
+                 = DialogIoc.Instance.Resolve<Communication.IHydrometteUSBComService>();
 
             var listcmdToSend = new List<Interfaces.V1.ComUSB.IRecordCmd>();
-            var cmdPacketId = CommandFactoryGroup3.GetCommandDisableAndEnableSDCARD_3_5();
+            var cmdPacketId = CommandFactoryGroup3.GetCommandDisableAndEnableSDCARD_3_5(0);
             listcmdToSend.Add(cmdPacketId);
             Service.SendCommandsToHydrometteCH17(bgsender, argsEvent, listcmdToSend);
             // The reply to the SD card command sets ResponseCmd32, which is read right below, so
@@ -88,7 +88,7 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
             // the worker is cancelled so the completed handler opens no window.
             if (!_responseCommandRecived.isSDCardConnected)
             {
-                var notificationService = DialogIocContainer.Instance.Resolve<IBrarerixNotificationService>();
+                var notificationService = DialogIoc.Instance.Resolve<IBrarerixNotificationService>();
                 var theMessage = DraveLio.Core.Resources.Resources.strCANT_MOUNTED_LOGICAL_DRIVE;
                 var theHeader = DraveLio.Core.Resources.Resources.strNO_SDCARD_FOUND;
                 notificationService.OpenAndShowSystemSimpleNotifyIcon("hydromette_not_connected", theHeader, theMessage);
@@ -198,10 +198,10 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
             CommandFactoryGroup2Handler.ListeOfResponseCmd210.SubDirectories.Clear();
             ResponseGroup2GlobalMonitor.DictionaryPacketIds.Clear();
             Communication.IHydrometteUSBComService Service
-                 = DialogIocContainer.Instance.Resolve<Communication.IHydrometteUSBComService>();
+                 = DialogIoc.Instance.Resolve<Communication.IHydrometteUSBComService>();
 
             var listcmdToSend = new List<Interfaces.V1.ComUSB.IRecordCmd>();
-            var cmdPacketId = CommandFactoryGroup3.GetCommandDisableAndEnableSDCARD_3_5();
+            var cmdPacketId = CommandFactoryGroup3.GetCommandDisableAndEnableSDCARD_3_5(0);
             listcmdToSend.Add(cmdPacketId);
             Service.SendCommandsToHydrometteCH17(bgsender, argsEvent, listcmdToSend);
             System.Threading.Thread.Sleep(70);
@@ -213,7 +213,7 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
             }
             if (!_responseCommandRecived.isSDCardConnected)
             {
-                var notificationService = DialogIocContainer.Instance.Resolve<IBrarerixNotificationService>();
+                var notificationService = DialogIoc.Instance.Resolve<IBrarerixNotificationService>();
                 var theMessage = DraveLio.Core.Resources.Resources.strCANT_MOUNTED_LOGICAL_DRIVE;
                 var theHeader = DraveLio.Core.Resources.Resources.strNO_SDCARD_FOUND;
                 notificationService.OpenAndShowSystemSimpleNotifyIcon("hydromette_not_connected", theHeader, theMessage);
@@ -321,7 +321,7 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
 
             DialogViewsState.EnableRadBusyIndicator(true);
             // Take this from IOC
-            var service = DialogIocContainer.Instance.Resolve<IDisplayHydrometteCH17SDCardContentAsync>();
+            var service = DialogIoc.Instance.Resolve<IDisplayHydrometteCH17SDCardContentAsync>();
             m_WorkerSdCardContent = new BrarerixBackgroundWorker(AppDataContext.MainViewModel);
 
             m_WorkerSdCardContent.DoWork += delegate (object senderArgs, DoWorkEventArgs eventProp)
@@ -560,7 +560,7 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
                 ResponseGroup2GlobalMonitor.ClearAllPacketIds();
                 ResponseGroup2GlobalMonitor.ClearIncomingBinaryData();
                 UsbCommLogErrorRecorder.ClearAll();
-                var t = DialogIocContainer.Instance.Resolve<Communication.IHydrometteUSBComService>();
+                var t = DialogIoc.Instance.Resolve<Communication.IHydrometteUSBComService>();
                 t.SendCommandsToHydrometteCH17(m_WorkerDeleteImageFiles, eventProp02, listAllCommands);
                 System.Threading.Thread.Sleep(10);
 

@@ -108,7 +108,7 @@ namespace DraveLio.Modul.MainGUI.Workspaces
             // The picker is hidden while the confirmation box shows and made visible again only if
             // the user does not confirm.
             mainWindow.Visibility = Visibility.Hidden;
-            var _appNavigationService = DialogIocContainer.Instance.Resolve<IAppNavigationService>();
+            var _appNavigationService = DialogIoc.Instance.Resolve<IAppNavigationService>();
             if (SelectedWorkspace != null)
             {
                 var workspaceName = _appNavigationService.GetCurrentWorkspaceByKey(SelectedWorkspace.WorkSpace);
@@ -148,7 +148,7 @@ namespace DraveLio.Modul.MainGUI.Workspaces
 
         void InitWorkSpaces()
         {
-            var workspaces = DialogIocContainer.Instance.Resolve<IDraveLioState>().GetAllWorkspaceItems();
+            var workspaces = DialogIoc.Instance.Resolve<IDraveLioState>().GetAllWorkspaceItems();
             this.WorkspacesItems = new List<DialogProWorkSpace>();
             // Drops the workspace already in use and any unreleased ones; the filter later narrows
             // only this list.

@@ -119,7 +119,7 @@ namespace DraveLio.H42UartSerialCom.Services.Ftdi
             List<IRecordCmd> list = new List<IRecordCmd>();
             for (int i = 0; i < count; i++)
             {
-                ChargeBlueSerie chargeItem = UartSerialComportResponse.MessPunktH42[i];
+                ChargeH42 chargeItem = UartSerialComportResponse.MessPunktH42[i];
                 string payload = $"{chargeItem.ChargeIndex:X8}";
 
                 var command_1_2 = GetCommand_1_2((uint)i, payload);

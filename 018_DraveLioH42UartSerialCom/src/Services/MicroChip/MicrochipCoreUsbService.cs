@@ -298,6 +298,8 @@ namespace DraveLio.H42UartSerialCom.Services.MicroChip
                     devicesWithComPort.Add(new UsbDeviceInfo()
                     {
                         ComPort = match.Groups[1].Value,
+                        DeviceName = name,
+                        PnpDeviceId = deviceId,
                         ProductId = productId,
                         VendorId = vendorId,
                     });

@@ -7,12 +7,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using DraveLio.H42UartSerialCom.MeasuremntParser;
 using DraveLio.H42UartSerialCom.Models;
-using DraveLio.Interfaces.V1.AppDataContext;
+using static DraveLio.Interfaces.V1.AppDataContext;
 using DraveLio.Interfaces.V1.ComUSB;
-using DraveLio.Interfaces.V1.Constants;
+using BrarerixLogBookManager = DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Extensions;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using LogBook = DraveLio.Interfaces.V1.BrarerixLogger.LogBook;
 using DraveLio.Interfaces.V1.BrarerixServices;
 using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.H42.Events;
@@ -157,7 +157,7 @@ public class
         List<IRecordCmd> returnList = new List<IRecordCmd>();
         for (var i = 0; i < chargesCount; i++)
         {
-            ChargeBlueSerie chargeBlueSeries = UartSerialComportResponse.MessPunktH42[i];
+            ChargeH42 chargeBlueSeries = UartSerialComportResponse.MessPunktH42[i];
             string payload = $"{chargeBlueSeries.ChargeIndex:X8}";
             // Packet ids here are the list index starting at 0, unlike the static counters of the
             // other commands.
@@ -296,7 +296,7 @@ public class
             this.SerialPort?.DiscardOutBuffer();
             this.SerialPort?.DiscardInBuffer();
             this.SerialPort?.Dispose();
-            BrarerixLogBookManager.LogBook.LogEntry("ToH42Device(exit)", exception);
+            LogBook.LogEntry("ToH42Device(exit)", exception);
         }
 
         MainViewModel.IsImportOrExportTaskStarted = false;
@@ -440,19 +440,19 @@ public class
         }
         catch (System.IO.IOException ioException)
         {
-            BrarerixLogBookManager.LogBook.LogEntry("datareceived-ioexception(H42)", ioException);
+            LogBook.LogEntry("datareceived-ioexception(H42)", ioException);
         }
         catch (ObjectDisposedException disposedException)
         {
-            BrarerixLogBookManager.LogBook.LogEntry("datareceived-disposedexception(H42)", disposedException);
+            LogBook.LogEntry("datareceived-disposedexception(H42)", disposedException);
         }
         catch (TimeoutException timeException)
         {
-            BrarerixLogBookManager.LogBook.LogEntry("datareceived-timeoutexception(H42)", timeException);
+            LogBook.LogEntry("datareceived-timeoutexception(H42)", timeException);
         }
         catch (Exception exception)
         {
-            BrarerixLogBookManager.LogBook.LogEntry("datareceived-exception(H42)", exception, "");
+            LogBook.LogEntry("datareceived-exception(H42)", exception, "");
         }
     }
 
@@ -551,20 +551,20 @@ public class
         }
         catch (TimeoutException timeoutException)
         {
-            BrarerixLogBookManager.LogBook.LogEntry("SendCommand-TimeoutException(H42)", timeoutException);
+            LogBook.LogEntry("SendCommand-TimeoutException(H42)", timeoutException);
         }
         catch (System.IO.IOException ioException)
         {
-            BrarerixLogBookManager.LogBook.LogEntry("SendCommand-IOException(H42)", ioException);
+            LogBook.LogEntry("SendCommand-IOException(H42)", ioException);
         }
         catch (InvalidOperationException invalidOperationException)
         {
-            BrarerixLogBookManager.LogBook.LogEntry("SendCommand-InvalidOperationException(H42)",
+            LogBook.LogEntry("SendCommand-InvalidOperationException(H42)",
                 invalidOperationException);
         }
         catch (Exception exception)
         {
-            BrarerixLogBookManager.LogBook.LogEntry("SendCommand-Exception(H42)", exception);
+            LogBook.LogEntry("SendCommand-Exception(H42)", exception);
         }
 
         MainViewModel.DisableRadProgressBusy();

@@ -7,10 +7,10 @@ namespace DraveLio.Interfaces.V1.H42.Events
     /// </summary>
     public class FdtiDeviceClosedEventArgs : EventArgs
     {
-        BrarerixFdtiDevice _fdtiDevice;
+        IBrarerixFdtiDevice _fdtiDevice;
         public DateTime? Datetime { get; private set; }
 
-        public FdtiDeviceClosedEventArgs(BrarerixFdtiDevice fdtiDevice)
+        public FdtiDeviceClosedEventArgs(IBrarerixFdtiDevice fdtiDevice)
              
         {
           this._fdtiDevice = fdtiDevice;

@@ -1,4 +1,3 @@
-using DraveLio.Interfaces.V1.Ch17.Device;
 using System;
 
 namespace DraveLio.Interfaces.V1.H42.Events

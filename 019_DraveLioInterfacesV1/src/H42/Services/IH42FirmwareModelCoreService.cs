@@ -10,7 +10,7 @@ namespace DraveLio.Interfaces.V1.H42.Services
     /// </summary>
     public interface IH42FirmwareModelCoreService
     {
-        Task<bool> IsNewFirmwareUpdatesAvailableAsync(IH42Application brarerixApp);
-        Task DoH42FirmwareUpdatesAsync(IH42Application brarerixApp);
+        Task<bool> IsNewFirmwareUpdatesAvailableAsync(IBlueSeriesApplication brarerixApp);
+        Task DoH42FirmwareUpdatesAsync(IBlueSeriesApplication brarerixApp);
     }
 }

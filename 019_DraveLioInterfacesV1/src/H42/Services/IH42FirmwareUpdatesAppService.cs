@@ -5,10 +5,10 @@ namespace DraveLio.Interfaces.V1.H42.Services
 {
     public interface IH42FirmwareUpdatesAppService
     {
-        Task<bool> IsNewFirmwareUpdatesAvailableAsync(IH42Application brarerixApp);
+        Task<bool> IsNewFirmwareUpdatesAvailableAsync(IBlueSeriesApplication brarerixApp);
         /// <summary>
         /// Returns a bool for the update result, unlike the core service's update call.
         /// </summary>
-        Task<bool> DoH42FirmwaresUpdateAsync(IH42Application brarerixApp);
+        Task<bool> DoH42FirmwaresUpdateAsync(IBlueSeriesApplication brarerixApp);
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using DraveLio.Interfaces.V1.Utils;
 
 namespace DraveLio.Interfaces.V1.Reports.Models
 {

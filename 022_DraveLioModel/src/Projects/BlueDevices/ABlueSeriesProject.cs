@@ -7,8 +7,6 @@ using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
-using DraveLio.Model.Charging.H42;
-using DraveLio.Model.Internal;
 using DraveLio.Model.Utilities;
 
 namespace DraveLio.Model.Projects.BlueDevices

@@ -6,7 +6,7 @@ using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.UIControls;
 using DraveLio.Core.Resources;
-using DraveLio.Interfaces.V1.BrarerixLogger;
+using static DraveLio.Interfaces.V1.BrarerixLogger;
 
 namespace DraveLio.Modul.MainGUI.AppsSettings.OptionsModel
 {

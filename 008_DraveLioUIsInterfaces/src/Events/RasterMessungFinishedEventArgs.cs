@@ -1,0 +1,11 @@
+using System;
+
+namespace DraveLio.UIs.Interfaces.Events
+{
+    /// <summary>
+    /// Raised by the charge report service when a raster measurement report has finished.
+    /// </summary>
+    public class RasterMessungFinishedEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace DraveLio.Interfaces.V1.Enums
+{
+    /// <summary>
+    /// NO is 0, the value with no flag set. The other members take implicit values 1, 2 and 3.
+    /// </summary>
+    [System.Flags]
+    public enum EBackGroundTaskType
+    {
+        NO,
+        DEVICEPROPERTIESUPDATE,
+        SERVICEFIRMAREUPDATE,
+        SERVICEFIRMWAREUPGRADE
+    }
+}

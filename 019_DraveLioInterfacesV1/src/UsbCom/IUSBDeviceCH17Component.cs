@@ -1,0 +1,21 @@
+using DraveLio.Interfaces.V1.BrarerixDevice;
+
+namespace DraveLio.Interfaces.V1.UsbCom
+{
+  /// <summary>
+  /// The CH17 devices found on the USB bus.
+  /// </summary>
+  public interface IUSBDeviceCH17Component
+  {
+    bool IsCH17UsbDeviceConnected { get; }
+
+    /// <summary>
+    /// The device currently opened on the bus.
+    /// </summary>
+    IBrarerixDevice BrarerixDevice { get; }
+
+    int CountUsbDevicesConnected { get; }
+
+    void SearchForConnectedHydrometteCH17s();
+  }
+}

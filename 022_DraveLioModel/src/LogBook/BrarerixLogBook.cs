@@ -1,0 +1,13 @@
+namespace DraveLio.Model.LogBook
+{
+    /// <summary>
+    /// The log book of a workspace, kept in its LogBook directory.
+    /// </summary>
+    public class BrarerixLogBook : ALogBook
+    {
+        public BrarerixLogBook(string logBookDirectory)
+            : base(logBookDirectory)
+        {
+        }
+    }
+}

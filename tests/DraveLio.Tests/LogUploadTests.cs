@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using DraveLio.Aws.Core;
+using DraveLio.Stubs.S3;
+using Xunit;
+
+namespace DraveLio.Tests
+{
+    [Collection("hsvc")]
+    public class LogUploadTests
+    {
+        private const string Bucket = "dravelio-logs";
+        private static readonly S3Server Server;
+
+        static LogUploadTests()
+        {
+            TestApp.Ensure();
+            Server = S3Server.Start(TestApp.FreePort(), NewFolder(), Bucket);
+            ErrorReporting.ServiceUrl = Server.ServiceUrl;
+            ErrorReporting.TimeServerUrl = Server.ServiceUrl;
+        }
+
+        private static string NewFolder() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hsvc-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        private static string Month => $"{DateTime.UtcNow.Year}-{DateTime.UtcNow.Month}";
+
+        private static string NewLogFile()
+        {
+            var directory = NewFolder();
+            TestApp.Settings.Values["LogBookDirectory"] = directory;
+            var file = Path.Combine(directory, "error-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "log");
+            return file;
+        }
+
+        [Fact]
+        public async Task Upload_PutsTheLogUnderTheMonthAndDeletesTheLocalCopy()
+        {
+            var file = NewLogFile();
+
+            await new AmazonS3ClientService("key", "secret", Bucket).UploadLocalFileAndDeleteAfterSuccessToAmazonBucketAsync();
+
+            Assert.True(File.Exists(Server.ObjectFile(Bucket, $"LogsDraveLio/{Month}/{Path.GetFileName(file)}")));
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public async Task FailedUpload_KeepsTheLocalCopy()
+        {
+            var file = NewLogFile();
+
+            await new AmazonS3ClientService("key", "secret", "no-such-bucket").UploadLocalFileAndDeleteAfterSuccessToAmazonBucketAsync();
+
+            Assert.True(File.Exists(file));
+        }
+
+        [Fact]
+        public async Task ErrorLogsOfTheMonth_AreListedAndDownloaded()
+        {
+            var archives = NewFolder();
+            TestApp.Settings.Values["LogsArchivesDirectory"] = archives;
+            var key = $"LogsDraveLio/{DateTime.Now.Year}-{DateTime.Now.Month}/error-device.txt";
+            File.WriteAllText(Server.ObjectFile(Bucket, key), "remote log");
+            File.WriteAllText(Server.ObjectFile(Bucket, "Actions/2020-1/action.txt"), "other folder");
+
+            await new AmazonS3ClientService("key", "secret", Bucket).DownloadErrorLogsAsync();
+
+            Assert.Equal("remote log", File.ReadAllText(Path.Combine(archives, key)));
+            Assert.False(Directory.Exists(Path.Combine(archives, "Actions")));
+        }
+    }
+}
