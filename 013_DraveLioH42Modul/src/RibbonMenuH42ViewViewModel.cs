@@ -17,6 +17,7 @@ using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.Settings;
 using DraveLio.Interfaces.V1.SerialPorts;
 using DraveLio.Interfaces.V1.ViewModels;
+using DraveLio.H42UartSerialCom;
 using DraveLio.H42UartSerialCom.Models;
 using DraveLio.H42UartSerialCom.Services;
 using DraveLio.Model;

@@ -221,7 +221,7 @@ namespace DraveLio.Core.UserControls.Library
             string DialogText = DraveLio.Core.Resources.Resources.strDeleteProjectMetadataImage;
 
             // Removal proceeds only when the user confirms with OK.
-            if (MsgBoxUI.MessageBoxExit.ShowWarning(DialogTitle, DialogViewsState.MainWindow,
+            if (DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(DialogTitle, DialogViewsState.MainWindow,
                     DialogText, ""
                     , System.Windows.MessageBoxImage.Warning, true, System.Windows.MessageBoxOptions.None)
                 != System.Windows.MessageBoxResult.OK)

@@ -3,12 +3,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using DraveLio.Communication;
-using DraveLio.Communication.Com;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Com;
 using DraveLio.Interfaces.V1.Enums;
-using DraveLio.Interfaces.V1.Interfaces;
 using DraveLio.Interfaces.V1.LogBook;
 using DraveLio.Interfaces.V1.MessDaten;
 using DraveLio.Interfaces.V1.Ninjects;
@@ -412,7 +409,7 @@ namespace DraveLio.Core.UserControls.Library
                     // The && binds before the ||. A charge in GmGPTM900Serie mode is therefore
                     // editable even when it was imported from the SD card. Any other imported
                     // charge is not.
-                    bolRc = bolRc && !charge.IsImportedFromSDCard || charge.MessModus == EBrarerixMessModus.GmGPTM900Serie;
+                    bolRc = bolRc && !charge.IsImportedFromSDCard || charge.MessModus == EMeasMode.GmGPTM900Serie;
                 }
 
                 // Editing is further limited to SD-card and EEPROM projects, whatever the charge
@@ -555,7 +552,7 @@ namespace DraveLio.Core.UserControls.Library
             var messsage = string.Format(DraveLio.Core.Resources.Resources.TextDeleteProjectText, project.Name);
 
             // Nothing is deleted unless the user confirms the warning with OK.
-            if (MsgBoxUI.MessageBoxExit.ShowWarning(messsageTitle, DialogViewsState.MainWindow, messsage, "",
+            if (DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(messsageTitle, DialogViewsState.MainWindow, messsage, "",
                                                     MessageBoxImage.Question, true,
                                                     MessageBoxOptions.None) == MessageBoxResult.OK)
             {

@@ -204,6 +204,7 @@ namespace DraveLio.Model
                 project.AppDBSettings = BrarerixAppConfigData;
 
             BrarerixProjects.Add(project);
+            project.IsItemAdded = true;
             CountProjects = BrarerixProjects.Count.ToString();
             return true;
         }
@@ -213,6 +214,7 @@ namespace DraveLio.Model
             if (project == null || !BrarerixProjects.Remove(project))
                 return false;
 
+            project.IsItemAdded = false;
             OpenedProjects.Remove(project);
             if (ReferenceEquals(CurrentProject, project))
             {
@@ -262,6 +264,22 @@ namespace DraveLio.Model
                 project.ChargesCount = project.Charges.Count;
             }
         }
+
+        /// <summary>
+        /// Drops the measurement data read into the charges of all projects, so it is read again.
+        /// </summary>
+        public void ClearAllMeasurements()
+        {
+            foreach (var project in BrarerixProjects)
+            {
+                project.ClearAllChargeMeasurements();
+            }
+        }
+
+        /// <summary>
+        /// Set when the data of several charges is to be loaded in one go.
+        /// </summary>
+        public bool IsEnablingLoadingMultipleCharge { get; set; }
 
         public bool IsSolutionEmpty()
         {

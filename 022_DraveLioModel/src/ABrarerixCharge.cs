@@ -83,6 +83,7 @@ namespace DraveLio.Model
         private int m_readDataPoints;
         private int m_markerSize;
         private int m_seriesLineWidth;
+        private ChartAxisModel m_chartAxisModel;
         private ChargeColumnGrid m_columnGrid;
 
         protected bool m_isMeasurementDataAlreadyExtracted;
@@ -292,12 +293,13 @@ namespace DraveLio.Model
         public int SeriesLineWidth
         {
             get => m_seriesLineWidth;
-            set => SetProperty(ref m_seriesLineWidth, value);
+            set { SetProperty(ref m_seriesLineWidth, value); ChartAxisModel.SeriesLineWidth = value; }
         }
 
         public void UpdateSelectedChargeMarkerSize(int markerSize)
         {
             SetProperty(ref m_markerSize, markerSize, nameof(MarkerSize));
+            ChartAxisModel.MarkerSize = markerSize;
         }
 
         public void SetChargeColumnAndRowNumber(int columns, int rows)
@@ -427,8 +429,8 @@ namespace DraveLio.Model
         }
 
         /// <summary>
-        /// Minimum, mean, maximum and standard deviation of each measurement series, one row a
-        /// series.
+        /// The statistics of each measurement series, one row a series, in the column order the
+        /// report reads: material id, mean, standard deviation, minimum, maximum, count, unit.
         /// </summary>
         public DataTable DatatableStatistics
         {
@@ -439,15 +441,18 @@ namespace DraveLio.Model
                     return null;
 
                 var table = new DataTable("Statistics");
-                table.Columns.Add("Series", typeof(string));
-                table.Columns.Add("Minimum", typeof(double));
+                table.Columns.Add("MaterialId", typeof(int));
                 table.Columns.Add("Mean", typeof(double));
-                table.Columns.Add("Maximum", typeof(double));
                 table.Columns.Add("StandardDeviation", typeof(double));
+                table.Columns.Add("Minimum", typeof(double));
+                table.Columns.Add("Maximum", typeof(double));
+                table.Columns.Add("Count", typeof(int));
+                table.Columns.Add("Unit", typeof(string));
                 foreach (var messReihe in series.Where(item => item.Statistics != null))
                 {
-                    table.Rows.Add(messReihe.GetFriendlySeriesNameByGivenSensor(), messReihe.Statistics.Minimum,
-                        messReihe.Statistics.MeanValue, messReihe.Statistics.Maximum, messReihe.Statistics.StandardValue);
+                    table.Rows.Add(messReihe.Sensor?.Material?.Id ?? 0, messReihe.Statistics.MeanValue,
+                        messReihe.Statistics.StandardValue, messReihe.Statistics.Minimum, messReihe.Statistics.Maximum,
+                        messReihe.MesTabelle?.Rows.Count ?? 0, messReihe.Sensor?.Material?.Unit);
                 }
 
                 return table;
@@ -827,6 +832,11 @@ namespace DraveLio.Model
             if (menuItem != null && !ChartMenuItems.Contains(menuItem))
                 ChartMenuItems.Add(menuItem);
         }
+
+        /// <summary>
+        /// Axis, title and series settings of the charge's line chart.
+        /// </summary>
+        public ChartAxisModel ChartAxisModel => m_chartAxisModel ?? (m_chartAxisModel = new ChartAxisModel());
 
         public BrarerixChartColorFactory ChartColorFactory
         {

@@ -263,6 +263,12 @@ namespace DraveLio.Model
 
         public bool IsChargeListEmpty => Charges.Count == 0;
 
+        /// <summary>
+        /// True while the project is part of a workspace (set by its application on adding and
+        /// removing it).
+        /// </summary>
+        public bool IsItemAdded { get; set; }
+
         public bool IsLoadMeasurementStarted => m_isLoadMeasurementStarted;
 
         [DataMember(Name = "IsaTemplate")]

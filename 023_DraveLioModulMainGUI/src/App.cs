@@ -13,11 +13,9 @@ using DraveLio.Communication.DIModules;
 using DraveLio.Core.Helper.DataTransferObject;
 using DraveLio.Core.Resources;
 using DraveLio.Core.UserControls.Library.Backup;
-using DraveLio.Core.UserControls.Library.DataExtractor;
 using DraveLio.Extension.ServiceAccess.Modul;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.AppConfig;
 using DraveLio.Interfaces.V1.Backup;
 using DraveLio.Interfaces.V1.DIModules;
 using DraveLio.Interfaces.V1.Enums;
@@ -435,23 +433,6 @@ public partial class App : Application
         return Path.GetDirectoryName(Uri.UnescapeDataString(uri.Path));
     }
 
-    private void InitCommonServices()
-    {
-        try
-        {
-            //bind + load common Services 
-            DialogIoc.Instance.Bind<IHydrometteCH17Service>().To<HydrometteCH17Service>().InSingletonScope();
-
-            DialogIoc.Instance.LoadModule<H42OloUsbApiModule>();
-
-            DialogIoc.Instance.LoadModule<RepositoryModule>();
-        }
-        catch (Exception e)
-        {
-            BrarerixLogger.LogBook.LogEntry("InitServices(TER40)", e);
-        }
-    }
-
     private void InitializeBrarerixApp()
     {
         // Exception handlers are attached before the splash and main window are created, so errors
@@ -481,7 +462,7 @@ public partial class App : Application
         _mStrTextLoading = "Loading the module ";
         try
         {
-            var mStrLasstUsedLanguageKey = Settings.Default.LastUsedCultureInfoId;
+            var mStrLasstUsedLanguageKey = Settings.Default.CurrentCulture;
             
             if (!string.IsNullOrEmpty(mStrLasstUsedLanguageKey))
                 _mStrTextLoading =
@@ -543,45 +524,10 @@ public partial class App : Application
     {
         try
         {
-            InitCommonServices();
-
-            DialogIoc.Instance.Bind<IDraveLioMessageBox>()
-                .To<DraveLioMessageBox>();
-
-            
-            // The view model is bound as one constant instance, so every resolve returns the same
-            // object; the rest of the startup relies on this.
-            DialogIoc.Instance.Bind<IDraveLioProViewModel>()
-                .ToConstant(new DraveLioProViewModel() );
-
-            DialogIoc.Instance.Bind<IUsersCRQSActionsService>()
-                .To<UsersCrqsActionsService>();
-
-            DialogIoc.Instance.Bind<IBrarerixDispatcherService>()
-                .To<BrarerixDispatcherService>();
-
-            DialogIoc.Instance.Bind<IAppSettingsService>()
-                .To<ApplicationSettingsService>()
-                .InSingletonScope();
-
-            DialogIoc.Instance.Bind<IAddAdditionalSensorValuesService>()
-                .To<CommandAdditionalSensorsValuesServices>()
-                .InSingletonScope();
-
-            DialogIoc.Instance.Bind<IBrarerixAppArchiveService>()
-                .To<BrarerixAppArchiveService>()
-                .InSingletonScope();
+            DraveLioStartServices.BindMainAppServices();
 
             DialogIoc.Instance.Bind<IBrarerixApplicationServices>()
                 .To<ApplicationViewCustomServices>()
-                .InSingletonScope();
-
-            DialogIoc.Instance.Bind<IDataLoaderRepository>()
-                .To<MeasurementDataLoader>()
-                .InSingletonScope();
-
-            DialogIoc.Instance.Bind<IDisplayChangeLogsService>()
-                .To<DisplayChangeLogsService>()
                 .InSingletonScope();
 
             // The main window is a singleton, so the window cached in _window is the same one any
@@ -590,73 +536,23 @@ public partial class App : Application
                 .To<BrarerixMainWindow>()
                 .InSingletonScope();
 
-            DialogIoc.Instance.Bind<IBrarerixNotificationService>()
-                .To<BrarerixNotificationService>()
-                .InSingletonScope();
-
-            //Die standart main interfaces in CoreModule deklariert(IInterfaces.V1 dll)
-            DialogIoc.Instance.LoadModule<BrarerixCoreModule>();
-            // Modules are loaded after the individual bindings above; a module binding an
-            // interface already bound here adds a second binding rather than replacing it.
-            DialogIoc.Instance.LoadModule<MainDraveLioModuleModule>();
-            DialogIoc.Instance.LoadModule<ToolbarFooterHydrometteUsbModule>();
-            DialogIoc.Instance.LoadModule<Charts.Utilities.DIModules.ShowExternalChartMainModule>();
-            DialogIoc.Instance.LoadModule<BarCharts.Utilities.DIModules.TabItemMainBartTelerikViewModule>();
-          
-
             DialogIoc.Instance.Bind<IBrarerixMainWindowViewModel>()
                 .To<BrarerixMainWindowViewModel>()
                 .InSingletonScope();
 
             DialogIoc.Instance.Bind<IDisplayHydrometteCH17SDCardContentAsync>()
-                .To<DisplayHydrometteCh17SdCardContentAsync>();
+                .To<DisplayHydrometteCH17SDCardContentAsync>();
 
                 DialogIoc.Instance.Bind<IChargeReportService>()
                     .To<ChargeReportService>()
                     .InSingletonScope();
 
-                DialogIoc.Instance.Bind<DraveLio.Interfaces.V1.Services.IReportService>()
-                    .To<DraveLio.Reports.Services.ReportService>();
-
                 DialogIoc.Instance.Bind<IAppReportService>()
                     .To<AppReportService>()
                     .InSingletonScope();
 
-                DialogIoc.Instance.LoadModule<DraveLio.Messdaten.Repository.Module.MessdatenExtractorModule>();
-
-                DialogIoc.Instance.Bind<IProjectMessdatenExtractor>()
-                    .To<DraveLio.Messdaten.Repository.Services.ProjectMessdatenExtractor>();
-
-                DialogIoc.Instance.Bind<IArchiveMeasurementDataExtractor>()
-                    .To<ArchiveMeasurementDataExtractor>();
-
                 DialogIoc.Instance.Bind<IToolBarMeasurementDataLoader>()
                     .To<ToolBarMeasurementDataLoader>();
-
-                DialogIoc.Instance.Bind<IReportRepository>()
-                    .To<Dialog.Reports.Services.ReportRepository>();
-
-                DialogIoc.Instance.Bind<IDraveLioAppUtilities>()
-                    .To<DraveLioAppUtilities>();
-
-                DialogIoc.Instance.Bind<IReportCommonService>()
-                    .To<Dialog.Reports.Services.ReportCommonService>()
-                    .InSingletonScope();
-
-                DialogIoc.Instance.Bind<IRasterMessungViewService>()
-                    .To<Dialog.Reports.Services.RasterMessungViewService>()
-                    .InSingletonScope();
-
-                DialogIoc.Instance.Bind<ICH17UsbDeviceConnectivityService>()
-                    .To<Ch17UsbDeviceConnectivityService>()
-                    .InSingletonScope();
-
-                DialogIoc.Instance.Bind<IBlueSeriesDevicesMessdatenService>()
-                    .To<BlueSeriesDevicesMessdatenService>();
-
-            DialogIoc.Instance.Bind<ICommonHydrometteDataUsbTransferService>()
-                .To<CommonHydrometteDataUsbTransferService>()
-                .InSingletonScope();
 
             DialogIoc.Instance.Bind<IProjectMainContentViewModel>()
                 .To<ProjectMainContentViewModel >().InSingletonScope();
@@ -669,27 +565,7 @@ public partial class App : Application
                 .To<AppNavigationService>()
                 .InSingletonScope();
 
-
-            DialogIoc.Instance.LoadModule<Dialog.H42.Modul.Modul.H42UartSerialComModul>();
-
-            DialogIoc.Instance.LoadModule<DraveLio.Extension.ViewModel.Modules.ModuleViewModelExtension>();
-
-            //Authentication Login Module
-            DialogIoc.Instance.LoadModule<DraveLio.Authentication.AuthenticationModule>();
-
-            //Error Reporting with S3-
-            var mStrAwsS3AccessKey = ErrorReporting.GetAccessKeys();
-            // The S3 client is built once with these values and bound as a constant, so changing
-            // them needs a restart.
-            var mStrAwsS3SecretAccessKey = ErrorReporting.GetClientSecrets();
-            var mStrBucketName = ErrorReporting.GetBucketName();
-
-            var awsService = new AmazonS3ClientService(mStrAwsS3AccessKey, mStrAwsS3SecretAccessKey, mStrBucketName);
-
-            DialogIoc.Instance.Bind<IAmazonS3ClientService>().ToConstant(awsService);
-
-            //Actions Log
-            DialogIoc.Instance.LoadModule<DraveLio.LogEntriesUI.LogActionsModule>();
+            DialogIoc.Instance.LoadModule<DraveLio.H42.Modul.Modul.H42UartSerialComModul>();
         }
         catch (Exception e)
         {

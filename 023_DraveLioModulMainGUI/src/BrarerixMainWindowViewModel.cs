@@ -1,3 +1,5 @@
+using DraveLio.Modul.MainGUI.Dialogs;
+using DraveLio.Core.Helper.DataTransferObject;
 using DraveLio.Core.Resources;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1.Model;
@@ -8,7 +10,6 @@ using DraveLio.Modul.MainGUI.ViewModels;
 using DraveLio.UIs.Interfaces;
 using DraveLio.Interfaces.V1.Events;
 using DraveLio.Interfaces.V1.Events.Devices;
-using DraveLio.Interfaces.V1.Model.Devices;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.ViewModels;
@@ -24,9 +25,6 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Reports;
-using DraveLio.Core.Resources.Library.Commands;
-using DraveLio.Core.Resources.Library.NameAndRoles;
-using DraveLio.Core.PublishSubscribeManager;
 using DraveLio.Extension.ViewModel.Utilities;
 using DraveLio.Extension.ViewModel.ViewModels;
 using DraveLio.Interfaces.V1.ComUSB;
@@ -36,8 +34,6 @@ using DraveLio.Core.UserControls.Library;
 using DraveLio.LibUsbCom;
 using DraveLio.Model.ArchivedApp;
 using DraveLio.Model.App;
-using DraveLio.Modul.MainGUI.UserControlLib.Services.TabControl;
-using DraveLio.UIs.Interfaces.Messaging;
 using DraveLio.UIs.Interfaces.MsgBoxUI;
 using DraveLio.UIs.Interfaces.Views;
 using System.Collections.ObjectModel;
@@ -49,16 +45,10 @@ using System.Threading.Tasks;
 using DraveLio.Interfaces.V1.BrarerixAppArchives;
 using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.MessDaten;
-using DraveLio.Interfaces.V1.Services.Uploader;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.Model.Repository;
 using DraveLio.Model.Utilities;
 using DraveLio.Modul.MainGUI.UserControlLib;
-using DraveLio.Core.Resources.Library.Icons;
-using DraveLio.LibUsbCom.MsgEvents;
-using DraveLio.Interfaces.V1.ComUSB.Helpers;
-using DraveLio.Interfaces.V1.Utilities.ViewModel;
-using DraveLio.Modul.MainGUI.UserControlLib.Controls;
 using LibUsbDotNet;
 using DraveLio.Extension.Utilities;
 using DraveLio.Interfaces.V1.LogActions;
@@ -522,10 +512,6 @@ namespace DraveLio.Modul.MainGUI
         catch (Exception ex)
         {
           BrarerixLogBook.LogBook.LogEntry("App.InitializeAppViewModelAsync(1)", ex);
-        }
-        if (ViewModel.BrarerixApp != null)
-        {
-          DialogUiState.ReferencesModel = new AppDataContext(ViewModel, "4.2.9", ViewModel.BrarerixSolutionGUID);
         }
       });
     }

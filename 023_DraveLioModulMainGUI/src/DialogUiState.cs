@@ -1,5 +1,4 @@
 using Dna;
-using Brarerix.DAL;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Ninjects;
@@ -7,12 +6,9 @@ using DraveLio.Interfaces.V1.Services;
 using DraveLio.LogEntriesUI;
 using DraveLio.Messdaten.Repository;
 using DraveLio.Model;
-using DraveLio.Modul.Aws;
-using DraveLio.Modul.Language;
 using DraveLio.UIs.Interfaces;
 using DraveLio.UIs.Interfaces.Services;
 using DraveLio.UIs.Interfaces.Views;
-using DraveLio.UIs.Repository;
 using Ninject;
 using System;
 using System.Windows;
@@ -68,26 +64,6 @@ namespace DraveLio.Modul.MainGUI
         }
 
         /// <summary>
-        /// Gets or sets the references model.
-        /// </summary>
-        /// <value>
-        /// The references model.
-        /// </value>
-        public static AppDataContext ReferencesModel
-        {
-            get { return _mReferenceModel; }
-            set
-            {
-                // A null assignment is ignored, so once set this property keeps its last non-null
-                // context.
-                if (value != null)
-                {
-                    _mReferenceModel = value;
-                }
-            }
-        }
-
-        /// <summary>
         /// Gets the name of the tab page measurement settings.
         /// </summary>
         /// <value>
@@ -137,7 +113,6 @@ namespace DraveLio.Modul.MainGUI
 
         private static UserControlLib.CreateNewProjectView _mAddProject;
         private static ABrarerixApplication _mBrarerixApp;
-        private static AppDataContext _mReferenceModel;
         private static Window _mWindow;
 
         #endregion Private Fields

@@ -1,26 +1,16 @@
 namespace DraveLio.Modul.MainGUI
 {
     using Dna;
-    using Brarerix.DAL;
     using DraveLio.Communication;
     using DraveLio.Extension.ViewModel;
     using DraveLio.Interfaces.V1;
     using DraveLio.Interfaces.V1.Services;
     using DraveLio.Model;
-    using DraveLio.Modul.Aws;
-    using DraveLio.Modul.Language;
     using DraveLio.Modul.MainGUI.UserControlLib;
-    using DraveLio.Modul.Utilities;
-    using DraveLio.Modul.Utilities.Tree;
-    using DraveLio.Repository.Messdaten;
     using DraveLio.UIs.Interfaces;
     using DraveLio.UIs.Interfaces.Views;
-    using DraveLio.UIs.Repository;
-    using DraveLio.UIs.Repository.Authorization;
-    using DraveLio.UIs.Repository.ViewModel.Interfaces;
     using Microsoft.Win32;
     using Ninject;
-    using Utilities;
 
     using static Dna.Fx;
     using static DraveLio.Interfaces.V1.AppDataContext;

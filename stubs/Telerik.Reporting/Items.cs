@@ -94,6 +94,10 @@ namespace Telerik.Reporting
 
     public class Panel : ReportItem { }
 
+    /// <summary>The table of contents of a report book: filled by the renderer from the TocText of the
+    /// book's items, so here it only holds its place.</summary>
+    public class TableOfContents : ReportItem { }
+
     public class TableBodyColumn
     {
         public TableBodyColumn(Unit width) { Width = width; }

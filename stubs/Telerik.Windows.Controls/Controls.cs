@@ -316,6 +316,8 @@ namespace Telerik.Windows.Controls
 
         public Point PanOffset { get; set; }
 
+        public Telerik.Windows.Controls.ChartView.ChartPalette Palette { get; set; }
+
         internal void UpdateLegendItems()
         {
             LegendItems.Clear();

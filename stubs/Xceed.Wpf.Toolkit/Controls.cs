@@ -29,8 +29,38 @@ namespace Xceed.Wpf.Toolkit
     {
     }
 
+    /// <summary>A slider holding a lower and a higher value; its one thumb shows and moves the lower value.</summary>
     public class RangeSlider : Slider
     {
+        public static readonly DependencyProperty LowerValueProperty = DependencyProperty.Register(
+            nameof(LowerValue), typeof(double), typeof(RangeSlider),
+            new FrameworkPropertyMetadata(0d, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((RangeSlider)d).Value = (double)e.NewValue));
+
+        public static readonly DependencyProperty HigherValueProperty = DependencyProperty.Register(
+            nameof(HigherValue), typeof(double), typeof(RangeSlider),
+            new FrameworkPropertyMetadata(0d, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public double LowerValue
+        {
+            get => (double)GetValue(LowerValueProperty);
+            set => SetValue(LowerValueProperty, value);
+        }
+
+        public double HigherValue
+        {
+            get => (double)GetValue(HigherValueProperty);
+            set => SetValue(HigherValueProperty, value);
+        }
+
+        protected override void OnValueChanged(double oldValue, double newValue)
+        {
+            base.OnValueChanged(oldValue, newValue);
+            // Only the user's moves are written back, not the clamping to Minimum/Maximum while bindings load.
+            if (IsMouseCaptureWithin || IsKeyboardFocusWithin)
+            {
+                LowerValue = newValue;
+            }
+        }
     }
 
     /// <summary>A text box holding a float: typed text that parses sets <see cref="Value"/>, and a new value raises <see cref="ValueChanged"/>.</summary>

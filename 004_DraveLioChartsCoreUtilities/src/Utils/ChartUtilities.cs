@@ -19,7 +19,6 @@ using DraveLio.Charts.Core.Utilities.views;
 using Telerik.Charting;
 using Telerik.Windows.Controls.ChartView;
 using DraveLio.Charts.Models.UIControls;
-using DraveLio.Charts.Models.UIControls.ViewModels;
 using DraveLio.Model.Utilities;
 using DraveLio.Core.Resources;
 using Color = System.Drawing.Color;
@@ -320,9 +319,8 @@ namespace DraveLio.Charts.Core.Utilities.Utils
             // Update on Strip lines
            double lowerValueY = 0.97 * messReihe.Statistics.MeanValue;
              double higherValueY = 1.03 * messReihe.Statistics.MeanValue;
-            // Bands are only created when both bounds are infinite, so a finite mean never gets
-            // bands here.
-            if (double.IsInfinity(lowerValueY) && double.IsInfinity(higherValueY))
+            // Bands are only created when both bounds are finite.
+            if (!double.IsInfinity(lowerValueY) && !double.IsInfinity(higherValueY))
             {
 
                 if (yAxis.StripLines == null)

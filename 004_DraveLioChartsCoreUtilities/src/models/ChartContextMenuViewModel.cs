@@ -684,9 +684,9 @@ namespace DraveLio.Charts.Core.Utilities.models
 
                 menuItemWindows8.IsChecked = false;
 
-                // The check mark is set by comparing the current palette with the entry's name
+                // The check mark is set by comparing the name of the current palette with the entry's
                 // string.
-                if (ViewModel.CurrentSelectedChartPalette.Equals(paletteItem))
+                if (ViewModel.CurrentSelectedChartPalette.Name.Equals(paletteItem))
                 {
                     menuItemWindows8.IsChecked = true;
                 }

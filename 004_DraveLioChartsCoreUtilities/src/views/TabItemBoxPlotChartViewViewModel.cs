@@ -31,7 +31,8 @@ namespace DraveLio.Charts.Core.Utilities.views
         #region properties
 
         public Color BoxPlotColor { get; set; } = Colors.LightBlue;
-        public ObservableCollection<BoxPlotItem> Items { get; set; }
+        public ObservableCollection<BoxPlotItem> Items { get => this.m_items; set { this.m_items = value; this.OnNotifyPropertyChanged(nameof(this.Items)); } }
+        private ObservableCollection<BoxPlotItem> m_items;
         public ABrarerixProject Project
         {
             get => this._project;

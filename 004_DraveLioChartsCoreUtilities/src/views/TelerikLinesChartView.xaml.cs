@@ -1,7 +1,5 @@
 using DraveLio.Charts.Core.Utilities.components;
 using DraveLio.Charts.Core.Utilities.models;
-using DraveLio.Core.UserControls.library.TelerikUserControls;
-using DraveLio.Extension.Utilities.Events.InternalOuts;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.AppEvents;
@@ -13,11 +11,8 @@ using DraveLio.Interfaces.V1.UIControls;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Model;
 using DraveLio.Model.Projects.BlueDevices;
-using DraveLio.Model.Windows.Wpf.Controls;
 using DraveLio.UIs.Interfaces;
 using DraveLio.UIs.Interfaces.Controls;
-using DraveLio.UIs.Interfaces.Controls.UserControls.TelerikViews;
-using BrarerixLogService.V1;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -31,9 +26,6 @@ using Telerik.Charting;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.ChartView;
 using Telerik.Windows.Controls.Legend;
-using static DraveLio.Interfaces.V1.ChartModels.ABrarerixChartModel;
-using static DraveLio.Interfaces.V1.Events.DraveLioProGlobalEventsService;
-using static DraveLio.Model.ABrarerixMessWerteTabelle;
 
 namespace DraveLio.Charts.Core.Utilities.views;
 

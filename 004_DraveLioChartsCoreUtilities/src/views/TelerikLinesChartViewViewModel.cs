@@ -735,7 +735,7 @@ namespace DraveLio.Charts.Core.Utilities.views
                 return;
 
             GLinearAxis verticalAxis = null;
-            LineSeries lineSeries = null;
+            CategoricalStrokedSeries lineSeries = null;
 
             var seriesCollectionOfDiagram = this.ChartView.cartesianChart.Series;
             if (seriesCollectionOfDiagram.Count > 0)
@@ -744,9 +744,8 @@ namespace DraveLio.Charts.Core.Utilities.views
                 // series is then used.
                 foreach (var splineAreaSeriesElement in seriesCollectionOfDiagram)
                 {
-                    // The cast yields null for series that do not derive from LineSeries, and the
-                    // next line then throws.
-                    lineSeries = splineAreaSeriesElement as LineSeries;
+                    // Every series the chart plots (line, step line, fast line, area) is stroked.
+                    lineSeries = splineAreaSeriesElement as CategoricalStrokedSeries;
                     verticalAxis = lineSeries.VerticalAxis as GLinearAxis;
                     bool isVertLeft01 = verticalAxis.Name.Equals("Y_VERTICAL_LEFT_AXIS_01");
                     if (currentStripLines.YAxisLocation == EYAxisLocation.Left01 && isVertLeft01)
@@ -975,7 +974,7 @@ namespace DraveLio.Charts.Core.Utilities.views
         public ChartPalette CurrentSelectedChartPalette
         {
             get { return currentChartPalette; }
-            set { currentChartPalette = value; }
+            set { currentChartPalette = value; ChartView.cartesianChart.Palette = value; }
         }
 
         public bool EnableDisplayStatistics

@@ -11,7 +11,6 @@ using DraveLio.Model;
 using DraveLio.Model.Utilities;
 using DraveLio.Reports.Models;
 using DraveLio.Reports.Utils;
-using DraveLio.Reports.Views;
 using System;
 using System.Collections.Generic;
 using System.Linq;

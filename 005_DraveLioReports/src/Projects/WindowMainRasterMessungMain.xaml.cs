@@ -5,7 +5,6 @@ namespace DraveLio.Reports.Projects
     using System.Windows;
     using System.Windows.Controls;
 
-    using DraveLio.AutoGrid.Views.Grid;
     using static DraveLio.Interfaces.V1.AppDataContext;
     using DraveLio.Interfaces.V1.Events;
     using LogBook = DraveLio.Interfaces.V1.BrarerixLogger.LogBook;
@@ -84,13 +83,10 @@ namespace DraveLio.Reports.Projects
 
                     BrarerixApp.IsReportViewOpened = true;
                     
-                    // Added in Loaded, this handler routes charges added elsewhere through the
-                    // same guarded path as a drop.
-                    DialogIoc.Instance.Resolve<IReportCommonService>().ChargeToSelectedReportAdded +=
-                        async (sender02, args02) =>
-                            {
-                                await this.OnAddedChargeToSelectedReport(args02.Charge);
-                            };
+                    // Added in Loaded and removed on Closed, this handler routes charges added
+                    // elsewhere through the same guarded path as a drop.
+                    DialogIoc.Instance.Resolve<IReportCommonService>().ChargeToSelectedReportAdded -= this.OnChargeToSelectedReportAdded;
+                    DialogIoc.Instance.Resolve<IReportCommonService>().ChargeToSelectedReportAdded += this.OnChargeToSelectedReportAdded;
                 };
 
             this.Closed += (sender, args) =>
@@ -99,6 +95,7 @@ namespace DraveLio.Reports.Projects
                     // closes.
                     DialogViewsState.MainWindow.Visibility = Visibility.Visible;
                     BrarerixApp.IsReportViewOpened = false;
+                    DialogIoc.Instance.Resolve<IReportCommonService>().ChargeToSelectedReportAdded -= this.OnChargeToSelectedReportAdded;
                 };
 
             DialogIoc.Instance.Resolve<IChargeReportService>().RasterMessungStarting +=
@@ -166,6 +163,9 @@ namespace DraveLio.Reports.Projects
                 await this.OnAddedChargeToSelectedReport(source);
             }
         }
+
+        private async void OnChargeToSelectedReportAdded(object sender, ChargeAddedToReportEventArgs args) =>
+            await this.OnAddedChargeToSelectedReport(args.Charge);
 
         public async Task OnAddedChargeToSelectedReport(IBrarerixCharge refCharge)
         {

@@ -5,7 +5,6 @@ using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.ViewModels;
 using static DraveLio.Interfaces.V1.AppDataContext;
 using LogBook = DraveLio.Interfaces.V1.BrarerixLogger.LogBook;
-using DraveLio.Interfaces.V1.Reports.Enums;
 using DraveLio.Interfaces.V1.Reports.Services;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Services;

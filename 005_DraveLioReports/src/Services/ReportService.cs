@@ -113,7 +113,7 @@ namespace DraveLio.Reports.Services
             string fileName = GetConfigFileNameAbsolut();
             if (File.Exists(fileName))
             {
-                reportHeader = File.ReadAllText(fileName).DeserializeJsonData<ReportHeader>();
+                reportHeader = SerializerUtils.DeserializeJsonData<ReportHeader>(File.ReadAllText(fileName));
 
                 return reportHeader;
                 
@@ -126,7 +126,7 @@ namespace DraveLio.Reports.Services
         public void SaveReportConfigHeader(ReportHeader reportHeader)
         {
             string fileName = GetConfigFileNameAbsolut();
-            string jStr = reportHeader.JsonSerializer<ReportHeader>();
+            string jStr = SerializerUtils.JsonSerializer(reportHeader);
             File.WriteAllText(fileName, jStr);
         }
 
@@ -293,7 +293,7 @@ namespace DraveLio.Reports.Services
             reportHeader.KundenNamen = CurrentProject?.ProjectUserSettings?.ClientAdress?.Name;
             reportHeader.KundenNamen = string.IsNullOrEmpty(reportHeader.KundenNamen) ? " ??? " : reportHeader.KundenNamen;
 
-            string jStr = reportHeader.JsonSerializer<ReportHeader>();
+            string jStr = SerializerUtils.JsonSerializer(reportHeader);
             File.WriteAllText(fileName, jStr);
         }
 

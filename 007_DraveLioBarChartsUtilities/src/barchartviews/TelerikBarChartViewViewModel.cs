@@ -81,7 +81,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
 
             this.BrarerixApp = ViewModel.BrarerixApp;
 
-            // The export menu gets the charge that is selected at construction time.
+            // The export menu starts with the charge selected at construction time; each plot hands it the charge shown.
             this.ViewModelExportUI = new TelerikBarChartExportMenuViewModel(radChartView, this.BrarerixApp?.CurrentProject?.SelectedCharge);
 
             // The chart starts empty until a plot command runs.
@@ -264,6 +264,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
                 // nothing to plot
                 return;
             }
+            this.ViewModelExportUI.SelectedCharge = charge;
 
             // reset all colors from message series 
             if (charge != null)
@@ -367,7 +368,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
             {
                 string message = Resources.TextNoMeasurementDataFoundHeader;
                 string title = Resources.TextNoMeasurementDataFoundTitle;
-                DialogViewsState.OpenAndShowSystemSimpleNotifyIcon("no_measurement_data", title, message);
+                DialogViewsState.OpenAndShowSystemSimpleNotifyIcon("no_measurement_data", title, message, AppDataContext.TOAST_DURATION_MS);
                 return;
             }
 

@@ -70,7 +70,8 @@ namespace DraveLio.Charts.Models.Models
                 startBin = Min + i * BinWidth;
                 stopBin = Min + (i + 1) * BinWidth;
                 hist[i].StartBin = startBin;
-                hist[i].StopBin = stopBin;
+                // Float rounding can leave Min + nBins * BinWidth just below Max; the last range then ends at Max.
+                hist[i].StopBin = (i == nBins - 1) ? System.Math.Max(stopBin, Max) : stopBin;
                 hist[i].XMiddle = startBin + (hist[i].StopBin - hist[i].StartBin) / 2f;
             }
             if (nBins < hist.Length)

@@ -3,6 +3,7 @@ using DraveLio.Interfaces.V1.Model;
 
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using DraveLio.UIs.Interfaces;
 
 namespace DraveLio.Charts.Models.UIControls;
@@ -44,8 +45,12 @@ public partial class WindowXYSettings : Window
     DialogResult = false;
   }
 
+  /// <summary>
+  /// The fields write to the model only here, so Cancel leaves the model as it was.
+  /// </summary>
   private void btnOk_Click(object sender, RoutedEventArgs e)
   {
+    foreach (var binding in BindingOperations.GetSourceUpdatingBindings(this)) binding.UpdateSource();
     DialogResult = true;
   }
 

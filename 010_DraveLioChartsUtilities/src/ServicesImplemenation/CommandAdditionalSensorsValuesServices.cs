@@ -38,7 +38,7 @@ namespace DraveLio.Charts.Utilities.ServicesImplemenation
                 Visibility = System.Windows.Visibility.Visible,
                 Icon = DialogViewsState.MainWindow.Icon,
                 Title = Resources.TextAddCalculatedSensorValues,
-                Owner = Dialog.UIs.Interfaces.DialogViewsState.MainWindow,
+                Owner = DraveLio.UIs.Interfaces.DialogViewsState.MainWindow,
                 WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner,
             };
             DialogViewsState.EnableRadBusyIndicator();

@@ -27,7 +27,7 @@ namespace DraveLio.H42.Modul.Services
         /// Checks if any newer firmware update is available
         /// </summary>
         /// <returns>return if newer update available</returns>
-        public Task<bool> IsNewFirmwareUpdatesAvailableAsync(IH42Application brarerixApp)
+        public Task<bool> IsNewFirmwareUpdatesAvailableAsync(IBlueSeriesApplication brarerixApp)
         {
             // Always reports no update, so the update path below is never taken as the code
             // stands.
@@ -35,7 +35,7 @@ namespace DraveLio.H42.Modul.Services
         }
 
 
-        public async Task<bool> DoH42FirmwaresUpdateAsync(IH42Application brarerixApp)
+        public async Task<bool> DoH42FirmwaresUpdateAsync(IBlueSeriesApplication brarerixApp)
         {
             // The core update runs only after this check reports a newer firmware.
             if (await IsNewFirmwareUpdatesAvailableAsync(brarerixApp))

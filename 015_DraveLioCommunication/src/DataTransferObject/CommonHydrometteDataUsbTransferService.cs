@@ -12,6 +12,7 @@ using DraveLio.Interfaces.V1.UsbCom;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.LibUsbCom;
 using DraveLio.LibUsbCom.CommandHandlers;
+using DraveLio.Model.Devices;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -51,8 +52,8 @@ namespace DraveLio.Core.Helper.DataTransferObject
         #region device properties
 
         /// <summary>
-        /// The device that answered becomes the connected device of the list (added when new),
-        /// with the properties it reported; the solution takes it when it has no device yet. Its
+        /// The device that answered, with the properties it reported, becomes the connected device
+        /// of the list (added when new); the solution takes it when it has no device yet. Its
         /// firmware status is then asked from the firmware server, at most once in the check
         /// interval.
         /// </summary>
@@ -63,8 +64,10 @@ namespace DraveLio.Core.Helper.DataTransferObject
                 return;
             }
 
-            var device = m_deviceService.FindDeviceBySerialNumber(reply.serialNumber, true);
+            // A new device joins the list with its properties, so its announcement can show them.
+            var device = m_deviceService.FindDeviceBySerialNumber(reply.serialNumber) ?? new BrarerixDevice(reply.serialNumber);
             device.UpdateDeviceFirmwarePropeties(reply);
+            m_deviceService.TryAddAddNewDevice(device);
             m_deviceService.CurrentConnectedDevice = device;
             m_deviceService.IsSelectedBrarerixDeviceConnected = Equals(device, m_deviceService.CurrentSelectedDeviceItem);
             m_deviceService.UpdatePropertiesUsedDeviceForApplicaiton(reply);

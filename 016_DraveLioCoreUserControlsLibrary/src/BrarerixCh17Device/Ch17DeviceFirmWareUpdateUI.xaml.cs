@@ -1,11 +1,8 @@
 using DraveLio.Extension.Utilities;
 using DraveLio.Extension.ViewModel;
-using DraveLio.Extension.ViewModel.BrarerixCH17;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Controls;
 using DraveLio.Interfaces.V1.Events;
 using DraveLio.Interfaces.V1.BrarerixDevice;
-using DraveLio.Interfaces.V1.BrarerixHydros;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;

@@ -1,3 +1,4 @@
+using DraveLio.Core.UserControls.Library.ProjectControls;
 using DraveLio.Model;
 using System.Windows;
 using System.Windows.Controls;

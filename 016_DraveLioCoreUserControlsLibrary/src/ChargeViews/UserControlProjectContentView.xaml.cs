@@ -6,10 +6,12 @@ using System.Windows.Media;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Model;
+using DraveLio.Model.Projects;
 using DraveLio.UIs.Interfaces;
 using System.Windows.Controls.Primitives;
 using DraveLio.Core.Resources;
 using System.IO;
+using DraveLio.Core.UserControls.Library.ProjectControls;
 
 namespace DraveLio.Core.UserControls.Library.ChargeViews
 {
@@ -281,7 +283,7 @@ namespace DraveLio.Core.UserControls.Library.ChargeViews
 
                         // Only OK continues. Any other result leaves the project, the file and the
                         // template list unchanged.
-                        var erg = MsgBoxUI.MessageBoxExit.ShowWarning(trans1,
+                        var erg = DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(trans1,
                             DialogViewsState.MainWindow,
                             trans2, "", MessageBoxImage.Asterisk, true);
                         if (erg != MessageBoxResult.OK)

@@ -10,7 +10,6 @@ using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Model;
-using DraveLio.Core.Resources.MessDaten;
 using DraveLio.Extension.Utilities;
 
 namespace DraveLio.Core.UserControls.Library.Measurements

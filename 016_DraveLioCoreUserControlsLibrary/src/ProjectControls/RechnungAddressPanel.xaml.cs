@@ -3,13 +3,18 @@ using UserControl = System.Windows.Controls.UserControl;
 namespace DraveLio.Core.UserControls.Library.ProjectControls
 {
     /// <summary>
-    /// Interaction logic for RechnungAddressPanel.xaml
+    /// Interaction logic for RechnungAddressPanel.xaml: the billing address (RechnungAddress)
     /// </summary>
-    public partial class RechnungAddressPanel : UserControl
+    public partial class RechnungAddress : UserControl
     {
-        public RechnungAddressPanel()
+        public RechnungAddress()
         {
             this.InitializeComponent();
+        }
+
+        public static RechnungAddress CreateInstance()
+        {
+            return new RechnungAddress();
         }
     }
 }

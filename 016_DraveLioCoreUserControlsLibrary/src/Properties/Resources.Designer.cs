@@ -546,5 +546,71 @@ namespace DraveLio.Core.UserControls.Library.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        public static string btnPicture_Tool_Tip {
+            get {
+                return ResourceManager.GetString("btnPicture_Tool_Tip", resourceCulture);
+            }
+        }
+        
+        public static string label_content_address {
+            get {
+                return ResourceManager.GetString("label_content_address", resourceCulture);
+            }
+        }
+        
+        public static string label_content_country {
+            get {
+                return ResourceManager.GetString("label_content_country", resourceCulture);
+            }
+        }
+        
+        public static string label_content_email {
+            get {
+                return ResourceManager.GetString("label_content_email", resourceCulture);
+            }
+        }
+        
+        public static string label_content_homepage {
+            get {
+                return ResourceManager.GetString("label_content_homepage", resourceCulture);
+            }
+        }
+        
+        public static string label_content_name {
+            get {
+                return ResourceManager.GetString("label_content_name", resourceCulture);
+            }
+        }
+        
+        public static string label_content_post_code {
+            get {
+                return ResourceManager.GetString("label_content_post_code", resourceCulture);
+            }
+        }
+        
+        public static string label_content_status_town {
+            get {
+                return ResourceManager.GetString("label_content_status_town", resourceCulture);
+            }
+        }
+        
+        public static string label_content_telephone {
+            get {
+                return ResourceManager.GetString("label_content_telephone", resourceCulture);
+            }
+        }
+        
+        public static string strMetaDataImageAdd {
+            get {
+                return ResourceManager.GetString("strMetaDataImageAdd", resourceCulture);
+            }
+        }
+        
+        public static string strMetaDataImageRemove {
+            get {
+                return ResourceManager.GetString("strMetaDataImageRemove", resourceCulture);
+            }
+        }
     }
 }

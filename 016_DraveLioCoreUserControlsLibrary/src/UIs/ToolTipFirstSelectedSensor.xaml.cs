@@ -26,7 +26,7 @@ namespace DraveLio.Core.UserControls.Library.UIs
             if (selectedChargeFromGridView != null)
                 selectedChargeFromGridView.LoadSensorListOnFirstAndSecondMeasuringChannels(false);
 
-            Material material = null;
+            ABrarerixMaterial material = null;
             if (selectedChargeFromGridView != null && selectedChargeFromGridView.SensorListFirstMessKanal.Count > 0)
             {
                 material = selectedChargeFromGridView.SensorListFirstMessKanal[0].Material;

@@ -1,3 +1,4 @@
+using DraveLio.Core.Helper.DataTransferObject;
 using DraveLio.Core.Resources;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Ninjects;

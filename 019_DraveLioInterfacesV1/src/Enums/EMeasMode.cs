@@ -51,6 +51,8 @@ namespace DraveLio.Interfaces.V1.Enums
         MM_2_DREHFELD_PRIMAEREINKAPSELUNG = 113,
         [EnumMember(Value = "MM_4_RASTER_BLODCK_STROM")]
         MM_4_RASTER_BLODCK_STROM = 114,
+        [EnumMember(Value = "GmGPTM900Serie")]
+        GmGPTM900Serie = 115,
         // other names of the members above
         NONE = MESSUNG_CONFIG,
         None = MESSUNG_CONFIG,

@@ -12,6 +12,8 @@ namespace DraveLio.Interfaces.V1.Services
     {
         ReportHeader ReadReportConfigHeader();
 
+        void SaveReportConfigHeader(ReportHeader reportHeader);
+
         IBrarerixMaterial GetMaterialById(int materialId);
 
         Task GenerateChargeDefaultImagesAsync();

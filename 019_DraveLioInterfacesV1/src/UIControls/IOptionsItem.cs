@@ -11,6 +11,8 @@ namespace DraveLio.Interfaces.V1.UIControls
 
         string ImagePath { get; set; }
 
+        bool IsItemSelected { get; set; }
+
         /// <summary>
         /// The page shown when the item is selected.
         /// </summary>

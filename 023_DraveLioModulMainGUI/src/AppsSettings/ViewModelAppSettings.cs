@@ -14,11 +14,9 @@ using DraveLio.Interfaces.V1.Enums;
 using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
-using DraveLio.Interfaces.V1.ResourceManager;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.UIControls;
 using DraveLio.Interfaces.V1.ViewModels;
-using DraveLio.LibUsbCom.Services;
 using DraveLio.Model;
 using DraveLio.Model.Utilities;
 using DraveLio.Modul.MainGUI.AppsSettings.OptionsModel;
@@ -241,22 +239,32 @@ namespace DraveLio.Modul.MainGUI.AppsSettings
             // opening clears them.
             if (wnd.ShowDialog() == true)
             {
+                MetricSystemUIxaml.UpdateSelectedUnitSystem();
                 viewModel.UpdateCurrentUserMeasurementUnitSystem();
                 // The language is handled first because a confirmed change restarts the program.
                 // The remaining steps run only after that call returns.
                 await UpdateSelectedAppLanguageAsync();
 
-                UpdateProjectVisibility();
-                UpdateUserDocumentOpenMode();
-                UpdateNachkommenstellen();
-                // When there is no application, project or selected charge, the event is published
-                // with null.
-                AppDataContext.Events.PublishChargeDetailsUpdating(viewModel.BrarerixApp?.CurrentProject?.SelectedCharge);
-                // Saving comes last, so the values applied by the steps above are written too.
-                await ServiceRepository.SerializeGlobalAppSettingsAsync(viewModel.BrarerixApp);
+                await ApplyConfirmedSettingsAsync(viewModel);
             }
 
             DialogViewsState.DisableRadBusyIndicator();
+        }
+
+        /// <summary>
+        /// Applies what the pages stored, after the dialog was confirmed with OK and the unit system
+        /// and language were taken over, and saves the global settings.
+        /// </summary>
+        public async Task ApplyConfirmedSettingsAsync(DraveLioProViewModel viewModel)
+        {
+            UpdateProjectVisibility();
+            UpdateUserDocumentOpenMode();
+            UpdateNachkommenstellen();
+            // When there is no application, project or selected charge, the event is published
+            // with null.
+            AppDataContext.Events.PublishChargeDetailsUpdating(viewModel.BrarerixApp?.CurrentProject?.SelectedCharge);
+            // Saving comes last, so the values applied by the steps above are written too.
+            await ServiceRepository.SerializeGlobalAppSettingsAsync(viewModel.BrarerixApp);
         }
 
         /// <summary>
@@ -270,6 +278,7 @@ namespace DraveLio.Modul.MainGUI.AppsSettings
             ListOfAppsOptionsMenu = new ObservableCollection<IOptionsMainCategory>();
             ListOfAppsOptionsMenu.Clear();
             AppDataContext.ListeOfKeyValuesPairOptionsSettings.Clear();
+            DecimalPlaceList = new DecimalPlaceList();
 
             //ApplicationSettings---------------------------------------------------------
             IOptionsMainCategory AppsOptMainCategory = new OptionsMainCategory();
@@ -440,7 +449,7 @@ namespace DraveLio.Modul.MainGUI.AppsSettings
             if (isContained && selectedAppLanguage != null && !selectedAppLanguage.Equals(ViewModel.CurrentAppLanguage))
             {
                 var message = Resources.TextChangeAppCurrentLanguage;
-                var result = MsgBoxUI.MessageBoxExit.ShowWarning(Resources.TextMessageBoxChangingLanguage
+                var result = DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(Resources.TextMessageBoxChangingLanguage
                     , DialogViewsState.MainWindow, message
                     , "", MessageBoxImage.Exclamation, true);
                 var appLanguagesId = ViewModel.CurrentAppLanguage.LanguageID;

@@ -100,7 +100,7 @@ namespace DraveLio.Modul.MainGUI.AppsSettings
             var caption = DraveLio.Core.Resources.Resources.TextExportingMeasurementDataTable;
             var message = string.Format(DraveLio.Core.Resources.Resources.TextCustomExportMessage, dialog.FileName);
             AppDataContext.MainViewModel.TextStatusBarMessage = message;
-            MsgBoxUI.MessageBoxExit.ShowWarning(caption, DialogViewsState.MainWindow, message, "", image);
+            DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(caption, DialogViewsState.MainWindow, message, "", image);
 
             return;
         }

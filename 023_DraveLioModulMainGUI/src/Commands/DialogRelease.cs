@@ -1,3 +1,4 @@
+using DraveLio.Core.Helper.DataTransferObject;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 
 using DraveLio.Interfaces.V1;
-using DraveLio.Modul.MainGUI.Views;
 
 namespace DraveLio.Modul.MainGUI.Commands
  { 

@@ -7,7 +7,6 @@ using DraveLio.Aws.Core;
 using DraveLio.Core.Resources;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.AppConfig;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.BrarerixDevice;
 using DraveLio.Interfaces.V1.Ninjects;

@@ -1,3 +1,4 @@
+using DraveLio.Modul.MainGUI.Commands;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;

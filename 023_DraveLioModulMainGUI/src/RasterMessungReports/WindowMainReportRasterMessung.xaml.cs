@@ -14,6 +14,7 @@ public partial class WindowMainReportRasterMessung : Window
     public WindowMainReportRasterMessung()
     {
         InitializeComponent();
+        reportViewerRasterMessung.ReportSource = new Telerik.Reporting.TypeReportSource { TypeName = typeof(DraveLio.Reports.ReportBookRaster.RasterMessungReportBook).AssemblyQualifiedName };
 
         // The export handler and view model are attached on Loaded, after InitializeComponent has
         // created the viewer.

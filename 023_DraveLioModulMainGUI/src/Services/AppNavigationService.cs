@@ -7,11 +7,9 @@ using System.Threading.Tasks;
 using System.Windows;
 using DraveLio.Core.Resources;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.AppGUIs;
 using DraveLio.Interfaces.V1.Enums;
 using static DraveLio.Interfaces.V1.BrarerixLogger;
 using DraveLio.Interfaces.V1.BrarerixServices;
-using DraveLio.Interfaces.V1.H42Projects;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.SerialPorts;
 using DraveLio.Interfaces.V1.Services;
@@ -168,7 +166,7 @@ namespace DraveLio.Modul.MainGUI.Services
                 // When called from a background thread, the work is marshalled to the UI thread,
                 // because it replaces WPF content. Being async void, a caller cannot await
                 // completion or catch failures.
-                await AppDataContext.BeginInvoke(new Action(NavigateToCh17), new object[0]);
+                await AppDataContext.BeginInvoke(new Action(NavigateToCh17));
                 return;
             }
             NavigateToCh17();
@@ -196,7 +194,7 @@ namespace DraveLio.Modul.MainGUI.Services
         {
             if (AppDataContext.IsCallingThreadInBackGround())
             {
-                await AppDataContext.BeginInvoke(new Action(() => NavigationToH42(dialogProWorkspace)), new object[0]);
+                await AppDataContext.BeginInvoke(new Action(() => NavigationToH42(dialogProWorkspace)));
                 return;
             }
             NavigationToH42(dialogProWorkspace);
@@ -238,7 +236,7 @@ namespace DraveLio.Modul.MainGUI.Services
                 var customMessage = notification.CustomMessage;
                 if (!string.IsNullOrEmpty(customMessage?.Title) && !string.IsNullOrEmpty(customMessage?.Message))
                 {
-                    MsgBoxUI.MessageBoxExit.ShowWarning(customMessage.Title , UIs.Interfaces.DialogViewsState.MainWindow, customMessage.Message, customMessage.Details, MessageBoxImage.Asterisk);
+                    DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(customMessage.Title , UIs.Interfaces.DialogViewsState.MainWindow, customMessage.Message, customMessage.Details, MessageBoxImage.Asterisk);
                 }
             }
         }
@@ -559,7 +557,7 @@ namespace DraveLio.Modul.MainGUI.Services
         bool ShowConfirmationDialog(string title, string message, Window owner)
         {
            // Only OK counts as confirmation; any other result declines the switch.
-           return MsgBoxUI.MessageBoxExit.ShowWarning(title,
+           return DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(title,
                                                  owner,
                                                  message,
                                                  "",

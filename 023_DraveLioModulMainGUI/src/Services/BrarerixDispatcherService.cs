@@ -1,8 +1,8 @@
+using DraveLio.Modul.MainGUI.Extensions;
 using System;
 using System.Windows;
 using System.Threading;
 using DraveLio.Interfaces.V1.Services;
-using DraveLio.Modul.MainGUI.Extensions;
 
 namespace DraveLio.Modul.MainGUI.Services
 {

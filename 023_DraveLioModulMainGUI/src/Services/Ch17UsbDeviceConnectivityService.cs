@@ -4,7 +4,6 @@ using DraveLio.Interfaces.V1.UsbCom;
 using System;
 using DraveLio.LibUsbCom;
 using DraveLio.Interfaces.V1.Ninjects;
-using DraveLio.Interfaces.V1.AppBase;
 using DraveLio.Interfaces.V1.Services;
 
 

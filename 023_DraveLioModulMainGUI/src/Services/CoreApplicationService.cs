@@ -3,8 +3,6 @@ using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Model.App;
-using DraveLio.Model.Datatypes.BrarerixCharge;
-using DraveLio.Model.Datatypes.BrarerixMeasurement;
 using DraveLio.Model.Projects;
 using System;
 using System.IO;

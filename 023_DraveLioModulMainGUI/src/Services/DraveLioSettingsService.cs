@@ -1,3 +1,4 @@
+using DraveLio.Modul.MainGUI.Dialogs;
 using DraveLio.Modul.MainGUI.AppsSettings.OptionsModel;
 using DraveLio.Core.Resources;
 using DraveLio.Extension.ViewModel;
@@ -6,7 +7,6 @@ using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Modul.MainGUI.AppsSettings;
-using DraveLio.Modul.MainGUI.Dialogs;
 using DraveLio.UIs.Interfaces;
 using DraveLio.UIs.Interfaces.MsgBoxUI;
 using System;

@@ -1,3 +1,4 @@
+using DraveLio.Interfaces.V1.LogActions;
 using System;
 using System.Collections.Generic;
 using System.IO;

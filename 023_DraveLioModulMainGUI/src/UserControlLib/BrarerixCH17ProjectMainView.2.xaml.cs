@@ -928,7 +928,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
                 
 
-                MsgBoxUI.MessageBoxExit.ShowWarning(
+                DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(
                     title,
                     DialogViewsState.MainWindow,
                     description,

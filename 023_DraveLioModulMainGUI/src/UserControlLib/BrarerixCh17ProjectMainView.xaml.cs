@@ -18,6 +18,7 @@ using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Interfaces.V1.VM;
 using DraveLio.Modul.MainGUI.utils;
+using DraveLio.Extension.ViewModel.Commands;
 using DraveLio.Core.Resources;
 using DraveLio.Model;
 using DraveLio.Model.LogBook;

@@ -1,3 +1,6 @@
+using DraveLio.Modul.MainGUI.Commands;
+using DraveLio.Core.UserControls.Library;
+using DraveLio.Core.Helper.DataTransferObject;
 using DraveLio.Core.UserControls.Library; // For ProjectChargesListViewModel
 using DraveLio.Core.UserControls.Library.Measurements; // For TabControlBrarerix
 using DraveLio.Core.Resources; // For Resources

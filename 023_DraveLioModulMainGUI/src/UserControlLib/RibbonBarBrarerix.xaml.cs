@@ -1,14 +1,9 @@
-using DraveLio.Core.Resources.Lib;
 using DraveLio.Extension.ViewModel;
-using DraveLio.Interfaces.DialogInterfaces;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Model;
 using DraveLio.Modul.MainGUI.utils;
-using DraveLio.Modul.MainGUI.Views;
-using DraveLio.Modul.MainGUI.ViewTabHelper;
-using DraveLio.Modul.MainGUI.ViewWindows;
 using DraveLio.UIs.Interfaces;
 using System;
 using System.Windows;
@@ -30,7 +25,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             this.RibbonBarViewModel = new RibbonBarBrarerixViewModel();
             this.DataContext = RibbonBarViewModel;
             this.RibbonBarViewModel.OnLoadedCommand.Execute(null);
-            DialogViewsState.CH17Views.SetRibbonBar(this.brarerixRibbon);
+            DialogViewsState.CH17Views.SetRibbonBar(this);
         }
 
 

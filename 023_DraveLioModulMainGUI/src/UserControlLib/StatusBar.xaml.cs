@@ -1,7 +1,6 @@
 using DraveLio.Core.Resources;
 using DraveLio.Core.UserControls.Library;
 using DraveLio.Extension.ServiceAccess;
-using DraveLio.Extension.ServiceAccess.DC;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Ninjects;
@@ -191,6 +190,22 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 }
             };
         }
+        /// <summary>
+        /// A menu entry runs the command its Tag is bound to; the selection is cleared so the same
+        /// entry can be chosen again.
+        /// </summary>
+        private void ComboBoxMenu_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (sender is ComboBox comboBox && comboBox.SelectedItem is FrameworkElement item)
+            {
+                comboBox.SelectedIndex = -1;
+                if (item.Tag is ICommand command && command.CanExecute(null))
+                {
+                    command.Execute(null);
+                }
+            }
+        }
+
         private void BrarerixStatusBar_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
            

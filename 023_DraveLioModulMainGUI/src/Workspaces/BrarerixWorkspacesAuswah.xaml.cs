@@ -135,7 +135,7 @@ namespace DraveLio.Modul.MainGUI.Workspaces
 				string textMsg =
 					 string.Format(DraveLio.Core.Resources.Resources.TextSelectedDialogWorkspace, workSpace);
 
-				if (MsgBoxUI.MessageBoxExit.ShowWarning(Resources.TextMessageBoxTitleRestartApplication, null,
+				if (DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(Resources.TextMessageBoxTitleRestartApplication, null,
 					textMsg) == MessageBoxResult.OK)
 				{
 					// The app is serialized on a worker thread before the new workspace key is

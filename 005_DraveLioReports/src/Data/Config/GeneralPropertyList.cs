@@ -54,7 +54,7 @@ namespace DraveLio.Reports.Data.Config
 
 
             string creationDate = Resources.TextChargeCreatedOn;
-            string dateCreation = charge?.DateCreation;
+            string dateCreation = charge?.CreationDateTime.ToString();
 
 
 
@@ -120,6 +120,24 @@ namespace DraveLio.Reports.Data.Config
 
 
 
+        }
+
+        /// <summary>
+        /// Adds a row only for manual (with its value in °C) or automatic temperature compensation;
+        /// a sensor without compensation adds nothing.
+        /// </summary>
+        private static void FillManualTemperatureCompensation(DataTable dataTable, string sensorPos01, Model.ASensor sensor)
+        {
+            var compensation = (sensor as Model.Sensors.ASensorWithTempCompensation)?.TemperatureCompensation;
+
+            if (compensation is Model.Sensors.ManualTempCompensation manual)
+            {
+                dataTable.Rows.Add(Resources.TextManuaTemperatureComp + "  (" + sensorPos01 + ")", manual.Compensation + " °C");
+            }
+            else if (compensation is Model.Sensors.AutomaticTempCompensation automatic)
+            {
+                dataTable.Rows.Add(Resources.TextAutomaticTemperatureComp + " (" + sensorPos01 + ")", automatic.Sensor?.Material?.Sorte);
+            }
         }
 
         /// <summary>

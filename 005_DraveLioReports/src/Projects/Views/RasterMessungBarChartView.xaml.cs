@@ -2,20 +2,18 @@ using DraveLio.Core.Resources;
 using DraveLio.Core.Resources.Library;
 using DraveLio.Core.Resources.Library.CustomTickBars;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.AppAxisSettings;
-using DraveLio.Interfaces.V1.AppAxisSettings.General;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Reports;
 using DraveLio.Interfaces.V1.Reports.Events;
 using DraveLio.Interfaces.V1.Reports.Models;
 using DraveLio.Interfaces.V1.Services;
-using DraveLio.Interfaces.V1.Services.Navigation;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Model;
 using DraveLio.Reports.Converters;
 using DraveLio.Reports.Models;
+using DraveLio.Reports.Utils;
 using DraveLio.UIs.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -311,7 +309,7 @@ namespace DraveLio.Reports.Projects.Views
             // 14 is used when the settings chain is null and replaces the field's starting value
             // of 15.
             TextFontSize = AppDataContext.BrarerixApp?.AppAxisGlobalSettings?.ReportSectionSettings?.TabHistorySettings?.TextFontSize ?? 14;
-            FontWeight = ResourceUtils.GetSummaryFontWeight(AppDataContext.BrarerixApp?.AppAxisGlobalSettings?.ReportSectionSettings?.TabHistorySettings?.TextFontWeightsIndex);
+            FontWeight = ReportBorderGridUtils.GetSummaryFontWeight(AppDataContext.BrarerixApp?.AppAxisGlobalSettings?.ReportSectionSettings?.TabHistorySettings?.TextFontWeightsIndex);
 
             string titlePositionText = ", " + Resources.TextCellNumber + " (" + (SelectedRowIndex + 1) + "," + (SelectedColumnIndex + 1) + ")";
             // Cleared first so that a material with no values leaves an empty summary rather than

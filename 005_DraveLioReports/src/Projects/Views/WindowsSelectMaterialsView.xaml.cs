@@ -1,5 +1,4 @@
 using DraveLio.Interfaces.V1.Reports;
-using DraveLio.Interfaces.V1.Reports.Enums;
 using System.Windows;
 
 namespace DraveLio.Reports.Projects.Views

@@ -179,7 +179,7 @@ namespace DraveLio.Reports.ReportBookRaster.DataSource
     /// <summary>
     /// Builds the summary image list from the project's summary data, keyed by an int.
     /// </summary>
-    public class RasterListBySensorId
+    public class RasterSummaryDataSource
     {
         public List<RasterImageItem> GetListImportedImages()
         {

@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using Telerik.Reporting;
 using Telerik.Reporting.Drawing;
-using static DraveLio.Reports.ReportBookRaster.ReportViews.ReportHeaderParams;
-using static DraveLio.Reports.ReportBookRaster.ReportViews.ReportRasterParams;
+using static DraveLio.Reports.ReportHeaderParams;
+using static DraveLio.Reports.ReportRasterParams;
 
 namespace DraveLio.Reports.ReportBookRaster.ReportViews
 {
@@ -70,13 +70,13 @@ namespace DraveLio.Reports.ReportBookRaster.ReportViews
 		{
 
 			// Header Section                  
-			InitializeReportParameters(this.ReportParameters);
+			this.ReportParameters.InitializeReportParameters();
 			// Parameters must be registered here because the header and footer text boxes read
 			// them by name, for example Parameters.ChargeName.Value.
-			InitializeRasterReportFooterParameters(this.ReportParameters);
+			this.ReportParameters.InitializeRasterReportFooterParameters();
 
 			// Runs after InitializeComponent, so the sections it styles already exist.
-			InitializeBorder(this, this.pageHeaderSection1, this.detail, this.pageFooterSection1);
+			this.InitializeBorder(this.pageHeaderSection1, this.detail, this.pageFooterSection1);
 			this.pictureBoxLogo.SetPictureBoxImage();
 
 		}

@@ -3,7 +3,6 @@ using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.Model;
-using DraveLio.Model.Calc;
 using DraveLio.Model.Extensions;
 using DraveLio.Model.Sensors;
 using DraveLio.UIs.Interfaces;
@@ -304,8 +303,8 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
         {
             // The balloon tooltip is attached to this whole control, not to the material list that
             // raised Loaded. It runs on each Loaded, which WPF can raise more than once.
-            BrarerixTooltipUtilities.AddBalloonTolTipMessage(this, DraveLio.Core.Resources.Resources.TextMaterialAuswahlTooltipHeader,
-                            DraveLio.Core.Resources.Resources.TextMaterialAuswahlTooltipDescription);
+            DraveLio.Extension.Utilities.UtilitiesHelper.ShowBalloonToolTipMessage(this, DraveLio.Core.Resources.Resources.TextMaterialAuswahlTooltipHeader,
+                            DraveLio.Core.Resources.Resources.TextMaterialAuswahlTooltipDescription, DraveLio.Interfaces.V1.Enums.EErrorSeverity.Info);
         }
 
         /// <summary>

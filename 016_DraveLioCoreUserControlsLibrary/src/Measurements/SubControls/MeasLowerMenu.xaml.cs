@@ -3,7 +3,6 @@ using DraveLio.Interfaces.V1;
 using DraveLio.Model;
 using DraveLio.Model.MessDaten;
 using DraveLio.Model.Sensors;
-using DraveLio.Model.Traceable;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;

@@ -12,7 +12,7 @@ using System.Windows.Markup;
 
 namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 {
-	public class MeasurementSensorPanel : UserControl, IComponentConnector
+	public partial class MeasurementSensorPanel : UserControl, IComponentConnector
 	{
 		public MeasurementSensorPanel()
 		{
@@ -29,7 +29,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 			}
 			else
 			{
-				DraveLio brarerixApp = draveLioProViewModel.BrarerixApp;
+				ABrarerixApplication brarerixApp = draveLioProViewModel.BrarerixApp;
 				obj = ((brarerixApp != null) ? brarerixApp.CurrentProject : null);
 			}
 			if (obj != null)
@@ -63,7 +63,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 				}
 				else
 				{
-					DraveLio brarerixApp = draveLioProViewModel.BrarerixApp;
+					ABrarerixApplication brarerixApp = draveLioProViewModel.BrarerixApp;
 					obj = ((brarerixApp != null) ? brarerixApp.CurrentProject : null);
 				}
 				if (obj == null)
@@ -131,41 +131,5 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 			}
 		}
 
-		[DebuggerNonUserCode]
-		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		public void InitializeComponent()
-		{
-			if (this._contentLoaded)
-			{
-				return;
-			}
-			this._contentLoaded = true;
-			Uri resourceLocator = new Uri("/DraveLio.Core.UserControls.Library;component/measurements/subcontrols/measurementsensorpanel.xaml", UriKind.Relative);
-			Application.LoadComponent(this, resourceLocator);
-		}
-
-		[DebuggerNonUserCode]
-		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		void IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-			case 1:
-				((MeasurementSensorPanel)target).Loaded += this.UserControl_Loaded;
-				return;
-			case 2:
-				this.cmbColors = (ComboBox)target;
-				this.cmbColors.SelectionChanged += this.cmbColors_SelectionChanged;
-				return;
-			default:
-				this._contentLoaded = true;
-				return;
-			}
-		}
-
-		internal ComboBox cmbColors;
-
-		private bool _contentLoaded;
 	}
 }

@@ -12,7 +12,7 @@ using System.Windows.Media;
 
 namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 {
-	public class MeasurementThirdPanel : UserControl, IComponentConnector
+	public partial class MeasurementThirdPanel : UserControl, IComponentConnector
 	{
 		public MeasurementThirdPanel(DraveLioProViewModel viewModel)
 		{
@@ -38,69 +38,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 			return default(childItem);
 		}
 
-		[DebuggerNonUserCode]
-		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		public void InitializeComponent()
-		{
-			if (this._contentLoaded)
-			{
-				return;
-			}
-			this._contentLoaded = true;
-			Uri resourceLocator = new Uri("/DraveLio.Core.UserControls.Library;component/measurements/subcontrols/measurementthirdpanel.xaml", UriKind.Relative);
-			Application.LoadComponent(this, resourceLocator);
-		}
-
-		[DebuggerNonUserCode]
-		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		void IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-			case 1:
-				this.firstColoum = (ColumnDefinition)target;
-				return;
-			case 2:
-				this.borderProjectName = (Border)target;
-				return;
-			case 3:
-				this.gridBorderProject = (Grid)target;
-				return;
-			case 4:
-				this.columnBorder = (ColumnDefinition)target;
-				return;
-			case 5:
-				this.txtProjectName = (TextBlock)target;
-				return;
-			case 6:
-				this.txtSelectedDevice = (TextBlock)target;
-				return;
-			case 7:
-				this.textBlockDocumentComments = (TextBox)target;
-				return;
-			default:
-				this._contentLoaded = true;
-				return;
-			}
-		}
-
 		private DraveLioProViewModel ViewModel;
 
-		internal ColumnDefinition firstColoum;
-
-		internal Border borderProjectName;
-
-		internal Grid gridBorderProject;
-
-		internal ColumnDefinition columnBorder;
-
-		internal TextBlock txtProjectName;
-
-		internal TextBlock txtSelectedDevice;
-
-		internal TextBox textBlockDocumentComments;
-
-		private bool _contentLoaded;
 	}
 }

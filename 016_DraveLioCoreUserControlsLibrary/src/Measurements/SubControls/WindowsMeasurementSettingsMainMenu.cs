@@ -16,7 +16,7 @@ using System.Windows.Media;
 
 namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 {
-	public class WindowsMeasurementSettingsMainMenu : Window, IComponentConnector
+	public partial class WindowsMeasurementSettingsMainMenu : Window, IComponentConnector
 	{
 		public WindowsMeasurementSettingsMainMenu(DraveLioProViewModel viewModel, bool isAddingNewCharge)
 		{
@@ -292,69 +292,6 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 			this.UpdateOkButton();
 		}
 
-		[DebuggerNonUserCode]
-		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		public void InitializeComponent()
-		{
-			if (this._contentLoaded)
-			{
-				return;
-			}
-			this._contentLoaded = true;
-			Uri resourceLocator = new Uri("/DraveLio.Core.UserControls.Library;component/measurements/subcontrols/windowsmeasurementsettingsmainmenu.xaml", UriKind.Relative);
-			Application.LoadComponent(this, resourceLocator);
-		}
-
-		[DebuggerNonUserCode]
-		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		void IComponentConnector.Connect(int connectionId, object target)
-		{
-			switch (connectionId)
-			{
-			case 1:
-				this.measurementLabelUpper = (MeasurementLabelUpper)target;
-				return;
-			case 2:
-				this.borderContent = (Border)target;
-				return;
-			case 3:
-				this.borderMeasBack = (Border)target;
-				return;
-			case 4:
-				this.btnMeasurementBack = (Button)target;
-				this.btnMeasurementBack.Click += this.btnMeasurementBack_Click;
-				return;
-			case 5:
-				this.imgback = (Image)target;
-				return;
-			case 6:
-				this.btnMeasurementNext = (Button)target;
-				this.btnMeasurementNext.Click += this.btnMeasurementNext_Click;
-				return;
-			case 7:
-				this.imgMeasurementNext = (Image)target;
-				return;
-			case 8:
-				this.btnMeasurementCancel = (Button)target;
-				this.btnMeasurementCancel.Click += this.btnMeasurementCancel_Click;
-				return;
-			case 9:
-				this.imgcancel = (Image)target;
-				return;
-			case 10:
-				this.btnMeasurementOk = (Button)target;
-				this.btnMeasurementOk.Click += this.btnMeasurementOk_Click;
-				return;
-			case 11:
-				this.imgok = (Image)target;
-				return;
-			default:
-				this._contentLoaded = true;
-				return;
-			}
-		}
-
 		private AMessObjectImage SelectedImage
 		{
 			get
@@ -374,28 +311,5 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 
 		private UserControl viewNextPage;
 
-		internal MeasurementLabelUpper measurementLabelUpper;
-
-		internal Border borderContent;
-
-		internal Border borderMeasBack;
-
-		internal Button btnMeasurementBack;
-
-		internal Image imgback;
-
-		internal Button btnMeasurementNext;
-
-		internal Image imgMeasurementNext;
-
-		internal Button btnMeasurementCancel;
-
-		internal Image imgcancel;
-
-		internal Button btnMeasurementOk;
-
-		internal Image imgok;
-
-		private bool _contentLoaded;
 	}
 }

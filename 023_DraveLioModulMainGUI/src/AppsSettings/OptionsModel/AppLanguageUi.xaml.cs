@@ -22,7 +22,7 @@ namespace DraveLio.Modul.MainGUI.AppsSettings.OptionsModel
         {
             InitializeComponent();
             this.ViewModel = viewModel;
-            var listOfLanguages = ViewModel.BrarerixApp.ListOfBrarerixLanguages;
+            comboListeOfLanguages.ItemsSource = new BrarerixLanguageList().AppLanguages;
         }
 
         private void comboListeOfLanguages_SelectionChanged(object sender, SelectionChangedEventArgs e)

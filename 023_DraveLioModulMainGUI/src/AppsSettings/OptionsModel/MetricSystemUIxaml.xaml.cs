@@ -49,7 +49,7 @@ namespace DraveLio.Modul.MainGUI.AppsSettings.OptionsModel
         /// <summary>
         /// Update Selected unit system in ViewModel
         /// </summary>
-        static void UpdateSelectedUnitSystem()
+        internal static void UpdateSelectedUnitSystem()
         {
             // The cast throws when the key is missing or holds something that is not an
             // ESystemMeasurement, so a radio button must have written it first.

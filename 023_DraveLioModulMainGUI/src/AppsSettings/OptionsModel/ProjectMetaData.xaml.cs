@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using ToggleSwitch;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.UIControls;
-using DraveLio.Charts.Models.Charts;
 using DraveLio.Core.Resources;
 
 namespace DraveLio.Modul.MainGUI.AppsSettings.OptionsModel

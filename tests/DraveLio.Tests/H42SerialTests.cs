@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.Remoting;
+using System.Threading.Tasks;
+using DraveLio.H42UartSerialCom;
+using DraveLio.H42UartSerialCom.MeasuremntParser;
+using DraveLio.H42UartSerialCom.Models;
+using DraveLio.Interfaces.V1.ComUSB;
+using DraveLio.Interfaces.V1.Extensions;
+using DraveLio.Interfaces.V1.H42;
+using DraveLio.Interfaces.V1.Model;
+using DraveLio.Interfaces.V1.Ninjects;
+using DraveLio.Interfaces.V1.SerialPorts;
+using DraveLio.Interfaces.V1.Services;
+using DraveLio.Interfaces.V1.UsbCom;
+using FTD2XX_NET;
+using FTD2XX_NET.Simulated;
+using Xunit;
+
+namespace DraveLio.Tests
+{
+    /// <summary>
+    /// The H42 link of part 018 against the simulated H42 behind the FTDI stand-in. Mono's
+    /// SerialPort cannot reach the simulator, so each test writes the frames CommandFactory
+    /// builds (the FTDI form) through the FTDI handle and hands each reply frame to a
+    /// ReceivedCommandHandler, as the port's receive path does.
+    /// </summary>
+    [Collection("hsvc")]
+    public class H42SerialTests : IDisposable
+    {
+        private static readonly List<H42Messdaten> s_saved = new List<H42Messdaten>();
+        private static readonly BrarerixSerialPort s_port = new BrarerixSerialPort();
+
+        private readonly SimulatedH42 m_meter = SimulatedH42.PlugIn();
+        private readonly string m_logs = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h42-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        static H42SerialTests()
+        {
+            TestApp.Ensure();
+            // The CH17 device service is the LibUsbCom tests' stand-in; the FTDI scan reads its
+            // device manager.
+            RuntimeHelpers.RunClassConstructor(typeof(LibUsbComTests).TypeHandle);
+            var ch17 = (Fake<IHydrometteCH17Service>)RemotingServices.GetRealProxy(DialogIoc.Instance.Resolve<IHydrometteCH17Service>());
+            ch17.With("DeviceManager", new Fake<IDevicesManager>().Object);
+            if (DialogIoc.Instance.TryGet<IUsbState>() == null)
+                DialogIoc.Instance.Bind<IUsbState>().ToConstant(new Fake<IUsbState>().Object);
+            DialogIoc.Instance.Bind<IH42MessdatenService>().ToConstant(new Fake<IH42MessdatenService>()
+                .With("SaveH42IncomingMeasurementData", (Func<object[], object>)(args => { s_saved.Add((H42Messdaten)args[1]); return null; })).Object);
+        }
+
+        public H42SerialTests()
+        {
+            TestApp.Settings.Values["LogBookDirectory"] = m_logs;
+            s_port.ScanAllSerialComportUsbDevicesAsync().Wait();
+        }
+
+        public void Dispose()
+        {
+            SimulatedH42.Unplug();
+            Directory.Delete(m_logs, true);
+        }
+
+        [Fact]
+        public void DeviceId_1_3_IdentifiesTheH42AndItsFirmware()
+        {
+            var detected = new List<int>();
+            s_port.FdtiSerialDeviceHandler.UartSerialUsDetected += (s, e) => detected.Add(e.FirmwareVersion);
+            var commands = new List<IRecordCmd> { CommandFactory.GetSerialUsbDeviceIdCommand_1_3() };
+
+            var handlers = Exchange(commands);
+
+            Assert.Equal("COM7", s_port.PortName);
+            Assert.Equal("FT4H42A7", s_port.DeviceSerialNumber);
+            Assert.True(s_port.IsFdtiUsbSerialConnected);
+            Assert.True(commands[0].IsCmdACKReceived);
+            Assert.Equal("1.2.3", s_port.FirmwareVersionAsString);
+            Assert.Equal(new[] { 123 }, detected);
+            Assert.Equal(200, handlers[0].BufferSize.BUFFER_SIZE_PAYLOAD);
+        }
+
+        [Fact]
+        public void Import_1_1_And_1_2_ReadsTheValidChannelsAndTheirMeasurements()
+        {
+            UartSerialComportResponse.ClearAll();
+            s_saved.Clear();
+
+            Exchange(new List<IRecordCmd> { CommandFactory.GetListValidChargeCommand_1_1() });
+            var channels = UartSerialComportResponse.MessPunktH42.Select((charge, index) => CommandFactory.GetCommand_1_2((uint)index, $"{charge.ChargeIndex:X8}")).ToList();
+            Exchange(channels);
+
+            Assert.Equal(new[] { 1, 2, 4 }, UartSerialComportResponse.MessPunktH42.Select(charge => charge.ChargeIndex));
+            Assert.All(channels, command => Assert.True(command.IsCmdACKReceived));
+            Assert.Equal(new[] { 1, 2, 4 }, s_saved.Select(data => data.ChargeIndex));
+            Assert.Equal(new[] { 3, 2, 1 }, s_saved.Select(data => data.ListSensorDaten.Count));
+            var first = s_saved[0].ListSensorDaten[0];
+            Assert.Equal(15.2f, first.Humidity, 3);
+            Assert.Equal(20.1f, first.Temperature, 3);
+            Assert.Equal(7, first.MaterialId);
+        }
+
+        [Fact]
+        public void Firmware_2_2_EveryGroupOfSRecordsIsAcknowledged()
+        {
+            var records = Enumerable.Range(0, 10).Select(index => SRecord(index * 16)).ToList();
+            var groups = records.Select((record, index) => new { record, index }).GroupBy(item => item.index / CommandSRecord.SIZE_SENT_SRECORD)
+                .Select(group => string.Concat(group.Select(item => "{" + item.record + "}")))
+                .Select(payload => new SRecordFormatted { SRecord = payload, SRecordCount = (byte)payload.Count(c => c == '{') })
+                .ToList();
+            var commands = groups.Select((group, index) => (IRecordCmd)CommandFactory.GetSRecordCommand_2_2((uint)index + 1, group.SRecordCount, groups.Count, group.SRecord)).ToList();
+
+            Exchange(commands);
+
+            Assert.Equal(3, commands.Count);
+            Assert.Equal(commands.Count, commands.Count(command => command.IsCmdACKReceived));
+            Assert.Equal(records, m_meter.FirmwareRecords);
+        }
+
+        [Fact]
+        public void Firmware_2_2_AFrameWithABadCrcIsRefused()
+        {
+            var command = CommandFactory.GetSRecordCommand_2_2(1, 1, 1, "{" + SRecord(0) + "}");
+            var frame = command.TransmitCommandFromHost;
+            var broken = new CommandSRecord { GroupCmdID = 2, CommandID = 2, PacketId = command.PacketId, CountSentSRecord = 1,
+                TransmitCommandFromHost = frame.Substring(0, 7) + "00000000" + frame.Substring(15) };
+
+            var handler = Exchange(new List<IRecordCmd> { broken }).Single();
+
+            Assert.Equal(0x15, handler.ACKCmd);
+            Assert.False(broken.IsCmdACKReceived);
+            Assert.Empty(m_meter.FirmwareRecords);
+        }
+
+        [Fact]
+        public async Task DeviceId_1_3_UnansweredWhenTheMeterIsGone()
+        {
+            var commands = new List<IRecordCmd> { CommandFactory.GetSerialUsbDeviceIdCommand_1_3() };
+            SimulatedH42.Unplug();
+
+            var handlers = Exchange(commands);
+            await commands[0].WaitForCommandAckAsync(300);
+
+            Assert.Empty(handlers);
+            Assert.False(commands[0].IsCmdACKReceived);
+            Assert.Empty(await s_port.FdtiSerialDeviceHandler.ScanAllFtdiDevices());
+            Assert.False(s_port.IsFdtiUsbSerialConnected);
+        }
+
+        /// <summary>
+        /// Writes each command's frame to the meter through the FTDI handle of the found adapter and
+        /// hands each reply frame to the service's handler.
+        /// </summary>
+        private static List<ReceivedCommandHandler> Exchange(List<IRecordCmd> commands)
+        {
+            var ftdi = new FTDI();
+            ftdi.OpenBySerialNumber(s_port.DeviceSerialNumber);
+            var handlers = new List<ReceivedCommandHandler>();
+            foreach (var command in commands)
+            {
+                uint count = 0;
+                ftdi.Write(command.TransmitCommandFromHost, (uint)command.TransmitCommandFromHost.Length, ref count);
+                ftdi.Read(out var reply, 4096, ref count);
+                foreach (var frame in UsbComUtils.GetTextFromStartAndEndV2(reply))
+                {
+                    var handler = new ReceivedCommandHandler(frame, commands, s_port.FdtiSerialDeviceHandler);
+                    handler.HandleIncomningCommand();
+                    handlers.Add(handler);
+                }
+            }
+            ftdi.Close();
+            return handlers;
+        }
+
+        /// <summary>An S1 record of 8 data bytes at the address, with its checksum.</summary>
+        private static string SRecord(int address)
+        {
+            var bytes = new List<int> { 11, address >> 8, address & 0xFF };
+            bytes.AddRange(Enumerable.Range(address, 8).Select(value => value & 0xFF));
+            bytes.Add(0xFF - (bytes.Sum() & 0xFF));
+            return "S1" + string.Concat(bytes.Select(value => value.ToString("X2")));
+        }
+    }
+}

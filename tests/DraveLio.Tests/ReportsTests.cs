@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.Remoting;
+using System.Threading.Tasks;
+using DraveLio.Interfaces.V1;
+using DraveLio.Interfaces.V1.JSON;
+using DraveLio.Interfaces.V1.MessDaten;
+using DraveLio.Interfaces.V1.Ninjects;
+using DraveLio.Interfaces.V1.Services;
+using DraveLio.Interfaces.V1.Reports.Models;
+using DraveLio.Interfaces.V1.ViewModels;
+using DraveLio.Model.App;
+using DraveLio.Model.Projects;
+using DraveLio.Reports.Data;
+using DraveLio.Reports.Models;
+using DraveLio.Reports.Services;
+using Xunit;
+
+namespace DraveLio.Tests
+{
+    /// <summary>
+    /// Part 005 (reports) without its WPF views: the report header configuration, the grid report
+    /// projects kept by ReportRepository. The view model stand-in gets a real CH17 application for
+    /// each test, whose folders are temporary.
+    /// </summary>
+    [Collection("hsvc")]
+    public class ReportsTests : IDisposable
+    {
+        private readonly string m_root = Path.Combine(Path.GetTempPath(), "h005-" + Guid.NewGuid().ToString("N"));
+        private readonly Fake<IDraveLioProViewModel> m_viewModel;
+        private readonly object m_savedApp;
+
+        static ReportsTests()
+        {
+            // The device service stand-in (the header reads the device serial number from it) and
+            // the measurement data loaders.
+            RuntimeHelpers.RunClassConstructor(typeof(LibUsbComTests).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(MessdatenRepositoryTests).TypeHandle);
+        }
+
+        public ReportsTests()
+        {
+            TestApp.Ensure();
+            var app = new BrarerixCH17Application(m_root, Path.Combine(m_root, "AppsDB"));
+            app.BrarerixAppConfigData.CreateAppsDirectoriesAndFiles("");
+            Directory.CreateDirectory(app.BrarerixAppConfigData.RalvoDorConfDirectory);
+            m_viewModel = (Fake<IDraveLioProViewModel>)RemotingServices.GetRealProxy(AppDataContext.MainViewModel);
+            m_savedApp = m_viewModel.Values["BrarerixApp"];
+            m_viewModel.With("BrarerixApp", app);
+        }
+
+        public void Dispose()
+        {
+            m_viewModel.With("BrarerixApp", m_savedApp);
+            if (Directory.Exists(m_root))
+                Directory.Delete(m_root, true);
+        }
+
+        [Fact]
+        public void ReportHeader_IsFilledWithDefaultsOnceThenSavedAndReadBack()
+        {
+            var header = new ReportService().ReadReportConfigHeader();
+            Assert.Equal("Beispiel Sensorik AG", header.FirmaName);
+
+            header.FirmaName = "Holzbau Meier";
+            header.KundenNamen = "Familie Berg";
+            new ReportService().SaveReportConfigHeader(header);
+
+            var read = new ReportService().ReadReportConfigHeader();
+            Assert.Equal("Holzbau Meier", read.FirmaName);
+            Assert.Equal("Familie Berg", read.KundenNamen);
+            Assert.True(File.Exists(Path.Combine(AppDataContext.BrarerixApp.BrarerixAppConfigData.AppRootDirectory, "BrarerixReportHeaderConfig.json")));
+        }
+
+        [Fact]
+        public void ReportProject_IsSavedWithItsChargeAndLoadedByTheRepository()
+        {
+            var repository = new ReportRepository();
+            var guid = repository.GenerateNewReportGuid();
+            var project = new ProjectReport(guid, "Altbau Keller", "Raster Nordwand", "");
+            project.SerializeProject();
+            var charge = new ReportCharge { Guid = "C1", Name = "Nordwand Januar", CreationDateTime = new DateTime(2026, 1, 10) };
+            charge.ListGridMessdaten.Add(new ReportGridData
+            {
+                Id = 101, RowsCount = 1, ColumnsCount = 2,
+                MessDaten = { new ReportDataItem { RowIndex = 0, ColumnIndex = 0, Value = 14.5f }, new ReportDataItem { RowIndex = 0, ColumnIndex = 1, Value = 17.5f } },
+            });
+            Assert.True(project.AddNewReportCharge(charge));
+
+            var loaded = Assert.Single(repository.DeserializeAllReportProjects());
+
+            Assert.Equal("REPORT01", guid);
+            Assert.Equal("REPORT02", repository.GenerateNewReportGuid());
+            Assert.Equal(project, loaded);
+            Assert.Equal("Altbau Keller", loaded.Name);
+            var loadedCharge = Assert.Single(loaded.ListReportCharge);
+            Assert.Equal(guid, loadedCharge.ProjectGuid);
+            Assert.Equal(new[] { 14.5f, 17.5f }, loadedCharge.ListGridMessdaten.Single().MessDaten.Select(d => d.Value));
+            Assert.Equal(Tuple.Create(1, 2), loadedCharge.GetRasterRowAndColumn());
+        }
+
+        // The report reads the charge's statistics table by position (material id, mean,
+        // standard deviation, minimum, maximum, count, unit).
+        [Fact]
+        public async Task StatisticsSection_IsFedTheSelectedChargesStatistics()
+        {
+            // A CH17 workspace with one charge of two values (the loader upper-cases paths: an
+            // upper-case relative folder).
+            var root = "H005" + Guid.NewGuid().ToString("N").ToUpperInvariant();
+            try
+            {
+                var projects = Path.Combine(root, "APPSDB", "APP", "PROJECTS");
+                Directory.CreateDirectory(Path.Combine(projects, "CONF"));
+                Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CONF"));
+                Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CSV"));
+                File.WriteAllText(Path.Combine(projects, "CONF", "PROJEC01.PRJ"), "{\"GUID\":\"PROJEC01\",\"displayName\":\"Keller\",\"creationDate\":\"02.02.2026 10:11:12\",\"isLastSelected\":1,\"uuid\":\"P1\"}");
+                File.WriteAllText(Path.Combine(projects, "PROJEC01", "CONF", "CHARGE01.MES"), "{\"GUID\":\"CHARGE01\",\"displayName\":\"Wand\",\"uuid\":\"C1\",\"matIDL0\":101,\"matIDL1\":-32768,\"valNumL\":2,\"sensorIDL\":3}");
+                File.WriteAllText(Path.Combine(projects, "PROJEC01", "CSV", "CHARGE01.csv"), "02.02.2026_10:13:01;18.0;1.0;--?--;--?--\n02.02.2026_10:14:22;19.0;1.0;--?--;--?--\n");
+                var app = new BrarerixCH17Application(root, Path.Combine(root, "APPSDB"));
+                var extractor = DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>();
+                await extractor.ExtractAllStandardProjectsMetaDataAsync<JSONSDCardProject, BrarerixSDCardProject>(app, app.BrarerixAppConfigData.MeasurementsProjectConfDirectory);
+                await extractor.ExtractAllStandardProjectsChargeConfMetaDataAsync(app);
+                app.SetShouldLoadRawCsvMessdaten(true);
+                await DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>().ExtractAllStandardProjectsChargeCsvMessDataAsync(app);
+                app.CurrentProject = app.BrarerixProjects[0];
+                app.CurrentProject.SelectedCharge = (DraveLio.Model.ABrarerixCharge)app.CurrentProject.FindChargeByGuid("CHARGE01");
+                m_viewModel.With("BrarerixApp", app);
+
+                var row = Assert.Single(new ChargeDataStatistics().GetMeasurementStatistics().Rows.Cast<System.Data.DataRow>());
+
+                Assert.Equal("101", row["MaterialId"]);
+                Assert.Equal(18.5, double.Parse((string)row["MittelWert"], System.Globalization.CultureInfo.CurrentCulture), 3);
+                Assert.Equal(18.0, double.Parse((string)row["MinimumValue"], System.Globalization.CultureInfo.CurrentCulture), 3);
+                Assert.Equal(19.0, double.Parse((string)row["MaximumValue"], System.Globalization.CultureInfo.CurrentCulture), 3);
+                Assert.Equal("2", row["AnzahlMesswerte"]);
+            }
+            finally
+            {
+                if (Directory.Exists(root))
+                    Directory.Delete(root, true);
+            }
+        }
+    }
+}
