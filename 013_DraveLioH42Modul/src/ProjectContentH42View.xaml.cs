@@ -380,7 +380,7 @@ DependencyProperty.Register("WidthSubItem", typeof(double), typeof(ProjectConten
                 return;
             }
 
-            var treeItem = ModelViewService.FindAnchestor<TreeViewItem>((DependencyObject)e.OriginalSource);
+            var treeItem = DraveLio.Extension.Utilities.UIFindChildrenHelper.TryFindParent<TreeViewItem>((DependencyObject)e.OriginalSource);
             if (treeItem == null)
             {
                 isDragDropStarted = false;

@@ -243,6 +243,23 @@ namespace DraveLio.Model
         }
 
         /// <summary>
+        /// Gives the project a new GUID, in the form CreateAProject gives one.
+        /// </summary>
+        public void CreateAProjectGuid(ABrarerixProject project)
+        {
+            if (project != null)
+                project.GUID = Guid.NewGuid().ToString("N").ToUpper();
+        }
+
+        /// <summary>
+        /// Marks the workspace's project folder as read (or, with false, as to be read again).
+        /// </summary>
+        public void SetCurrentProjectAsLoaded(bool isLoaded)
+        {
+            IsProjectFolderAlreadyLoaded = isLoaded;
+        }
+
+        /// <summary>
         /// Position of the project in the workspace; -1 when it is not there.
         /// </summary>
         public int this[ABrarerixProject project] => BrarerixProjects.IndexOf(project);
@@ -633,6 +650,18 @@ namespace DraveLio.Model
             NameSolution = string.IsNullOrEmpty(device.DeviceSerialNumber) ? TextSelectedDeviceType : device.DeviceSerialNumber;
         }
 
+        /// <summary>
+        /// The application header (the solution caption): the solution takes the device the
+        /// service holds for it, and is named after that device while it has no name.
+        /// </summary>
+        public void InitializeDraveLioHeader()
+        {
+            var service = Service;
+            service?.InitializeDraveLioHeader();
+            if (string.IsNullOrEmpty(NameSolution))
+                SetSolutionName(CurrentDeviceUsedForSolution ?? service?.CurrentDeviceUsedForSolution);
+        }
+
         #endregion
 
         #region Display
@@ -695,6 +724,16 @@ namespace DraveLio.Model
         {
             get => m_progressBar ?? (m_progressBar = new Com.ProgressBar());
             set => SetProperty(ref m_progressBar, value);
+        }
+
+        /// <summary>
+        /// The languages the program offers; filled by InitializeListeOfBrarerixLanguages.
+        /// </summary>
+        public List<Utilities.BrarerixLanguage> ListOfBrarerixLanguages { get; private set; }
+
+        public void InitializeListeOfBrarerixLanguages()
+        {
+            ListOfBrarerixLanguages = new Utilities.BrarerixLanguageList().AppLanguages;
         }
 
         public IUnZipArchivedBrarerixAppList UnzippedBrarerixApp => m_unzippedBrarerixApp ?? (m_unzippedBrarerixApp = new UnZipArchivedBrarerixAppList());

@@ -350,8 +350,9 @@ namespace DraveLio.Model
 
         /// <summary>
         /// Takes over what the charge configuration read from the device or from a .MES file
-        /// says: mode, grid size, selection, description and template, and keeps the
-        /// configuration with the sensors of the charge.
+        /// says: mode, grid size, selection, description, template and display name, and keeps
+        /// the configuration with the sensors of the charge (those it names, when the charge has
+        /// none yet).
         /// </summary>
         public Task FillNewChargeWithConfigData(AJsonChargeConfig chargeConfig)
         {
@@ -375,14 +376,47 @@ namespace DraveLio.Model
                 CreationDateTime = creationDate.Value;
 
             SetChargeColumnAndRowNumber(chargeConfig.columns, chargeConfig.rows);
+            if (!string.IsNullOrEmpty(chargeConfig.GetDisplayName()))
+                SetProperty(ref m_name, chargeConfig.GetDisplayName(), nameof(Name));
+
+            if (SensorFirstMessKanal == null && SensorSecondMessKanal == null)
+            {
+                SetSensorOnLeftAxis(CreateSensorFromConfig(chargeConfig, chargeConfig.sensorIDL, chargeConfig.matIDL0, ESensorSide.LEFT_CHANNEL));
+                SetSensorOnRightAxis(CreateSensorFromConfig(chargeConfig, chargeConfig.sensorIDR, chargeConfig.matIDR0, ESensorSide.RIGHT_CHANNEL));
+                LoadSensorListOnFirstAndSecondMeasuringChannels();
+            }
+
             ChargeFileConfigData = new ChargeConfData(chargeConfig, SensorFirstMessKanal, SensorSecondMessKanal, CreationDateTime);
             return Task.FromResult(0);
         }
 
+        /// <summary>
+        /// The sensor the configuration names for a channel, with its material and compensation.
+        /// </summary>
+        private static ASensor CreateSensorFromConfig(AJsonChargeConfig chargeConfig, int sensorId, int materialId, ESensorSide sensorSide)
+        {
+            var sensor = new Sensors.ConverterESondeTypeToSensorObject().ConverterSensor((ESondeTyp)sensorId, sensorSide);
+            sensor.Material = BrarerixHolzListe.GetMaterialObjectByMaterialId(materialId);
+            sensor.HasAdditonalSetting = Utilities.ModelUtilities.HasSensorAdditionalSettings(chargeConfig, sensorSide);
+            DataExtractionHelper.OnExtractTemperatureCompensation(chargeConfig, sensor);
+            DataExtractionHelper.OnExtractSensorAirFlowProperties(chargeConfig, sensor);
+            return sensor;
+        }
+
+        /// <summary>
+        /// Keeps the measurement data read from the charge's CSV file. The derived values and
+        /// sorption curves its sensors offer are listed on the first load; a later load keeps the
+        /// lists and so the user's selection in them.
+        /// </summary>
         public void SetChargeFileCsvData(ChargeCsvData csvData)
         {
             ChargeFileCsvData = csvData;
             SetReadDataPoints(csvData?.DataTable?.Rows.Count ?? 0);
+            if (csvData?.DataTable != null && ListeOfCalculatedSensors.Count == 0 && ListeOfSorptionKennlinien.Count == 0)
+            {
+                ListeOfCalculatedSensors = BrarerixHolzListe.GetListeOfAdditionalMaterial(csvData);
+                ListeOfSorptionKennlinien = BrarerixHolzListe.GetListeOfSensorsSorptionsKennlinien(csvData);
+            }
         }
 
         public void SetIsMeasurementDataAlreadyExtracted(bool v)
@@ -946,9 +980,14 @@ namespace DraveLio.Model
             return sharedFolder ? Path.Combine(projectDirectory, kind) : Path.Combine(projectDirectory, project.GUID, kind);
         }
 
+        /// <summary>
+        /// CONF\&lt;GUID&gt;.MES; the log and graph charges of the device memory have CONF\&lt;GUID&gt;.CON.
+        /// </summary>
         public string GetChargeConfigFileNameAbsolut(IBrarerixProject project)
         {
-            return Path.Combine(GetChargeDirectory(project.AppDBSettings, project, "CONF"), (GUID + ".MES").ToUpper());
+            var configType = project.GetChargeConfigurationType();
+            var extension = configType == EChargeConfigType.LOG_CONFIG || configType == EChargeConfigType.GRAPH_CONFIG ? ".CON" : ".MES";
+            return Path.Combine(GetChargeDirectory(project.AppDBSettings, project, "CONF"), (GUID + extension).ToUpper());
         }
 
         public string GetChargeCSVAbsolutFileName(IAppDBSettings settings, IBrarerixProject project)
@@ -1094,6 +1133,7 @@ namespace DraveLio.Model
                 clone.ChargeFileCsvData = charge.ChargeFileCsvData;
                 clone.ChargeFileConfigData = charge.ChargeFileConfigData;
                 clone.ListeOfCalculatedSensors = new ObservableCollection<IBrarerixMaterial>(charge.ListeOfCalculatedSensors);
+                clone.ListeOfSorptionKennlinien = new ObservableCollection<IBrarerixMaterial>(charge.ListeOfSorptionKennlinien);
                 return clone;
             }
         }

@@ -269,6 +269,25 @@ namespace DraveLio.Model
         /// </summary>
         public bool IsItemAdded { get; set; }
 
+        /// <summary>
+        /// Label and title of the project's grid measurement view; a change notifies the grid to
+        /// redraw its labels.
+        /// </summary>
+        public string CustomLabelGridData
+        {
+            get => m_customLabelGridData;
+            set => SetProperty(ref m_customLabelGridData, value);
+        }
+
+        public string CustomTitleGridData
+        {
+            get => m_customTitleGridData;
+            set => SetProperty(ref m_customTitleGridData, value);
+        }
+
+        private string m_customLabelGridData;
+        private string m_customTitleGridData;
+
         public bool IsLoadMeasurementStarted => m_isLoadMeasurementStarted;
 
         [DataMember(Name = "IsaTemplate")]

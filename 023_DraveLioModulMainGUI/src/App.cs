@@ -350,7 +350,7 @@ public partial class App : Application
         {
             // In the CRQS viewer workspace the archive backup and settings models are not created,
             // but the main window controller is still set below.
-            if (ViewModel.CurrentWorkspaceView == EBrarerixWorskpaceView.CrqsViewerView)
+            if (ViewModel.CurrentWorkspaceView == EDialogWorkspace.CrqsViewerView)
                 return;
 
             ViewModel.ArchiveBackupModel = new ArchiveBackupListUtils(ViewModel);
@@ -535,6 +535,8 @@ public partial class App : Application
             DialogIoc.Instance.Bind<IMainDraveLioView>()
                 .To<BrarerixMainWindow>()
                 .InSingletonScope();
+
+            DialogIoc.Instance.LoadModule<BarCharts.Utilities.DIModules.TabItemMainBartTelerikViewModule>();
 
             DialogIoc.Instance.Bind<IBrarerixMainWindowViewModel>()
                 .To<BrarerixMainWindowViewModel>()

@@ -467,6 +467,7 @@ namespace DraveLio.Modul.MainGUI
       mainWindow.CommandBindings.Add(copyToClipBoardCmdBind);
       mainWindow.CommandBindings.Add(exportChargeCmdBind);
       mainWindow.CommandBindings.Add(columnsRowsLabelsCmdBind);
+      mainWindow.CommandBindings.Add(newCommand);
     }
 
     /// <summary>

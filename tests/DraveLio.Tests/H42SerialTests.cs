@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using DraveLio.H42UartSerialCom;
 using DraveLio.H42UartSerialCom.MeasuremntParser;
 using DraveLio.H42UartSerialCom.Models;
+using DraveLio.H42UartSerialCom.Services.Ftdi;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Extensions;
 using DraveLio.Interfaces.V1.H42;
@@ -24,15 +25,15 @@ namespace DraveLio.Tests
 {
     /// <summary>
     /// The H42 link of part 018 against the simulated H42 behind the FTDI stand-in. Mono's
-    /// SerialPort cannot reach the simulator, so each test writes the frames CommandFactory
-    /// builds (the FTDI form) through the FTDI handle and hands each reply frame to a
-    /// ReceivedCommandHandler, as the port's receive path does.
+    /// SerialPort cannot reach the simulator, so each test writes the frames the FTDI service
+    /// builds through the FTDI handle and hands each reply frame to the service's
+    /// ReceivedCommandHandler, as the service's receive path does.
     /// </summary>
     [Collection("hsvc")]
     public class H42SerialTests : IDisposable
     {
         private static readonly List<H42Messdaten> s_saved = new List<H42Messdaten>();
-        private static readonly BrarerixSerialPort s_port = new BrarerixSerialPort();
+        private static readonly UsbFtdiSerialDeviceService s_service;
 
         private readonly SimulatedH42 m_meter = SimulatedH42.PlugIn();
         private readonly string m_logs = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h42-" + Guid.NewGuid().ToString("N"))).FullName;
@@ -49,12 +50,13 @@ namespace DraveLio.Tests
                 DialogIoc.Instance.Bind<IUsbState>().ToConstant(new Fake<IUsbState>().Object);
             DialogIoc.Instance.Bind<IH42MessdatenService>().ToConstant(new Fake<IH42MessdatenService>()
                 .With("SaveH42IncomingMeasurementData", (Func<object[], object>)(args => { s_saved.Add((H42Messdaten)args[1]); return null; })).Object);
+            s_service = new UsbFtdiSerialDeviceService();
         }
 
         public H42SerialTests()
         {
             TestApp.Settings.Values["LogBookDirectory"] = m_logs;
-            s_port.ScanAllSerialComportUsbDevicesAsync().Wait();
+            s_service.SerialPort.ScanAllSerialComportUsbDevicesAsync().Wait();
         }
 
         public void Dispose()
@@ -67,16 +69,16 @@ namespace DraveLio.Tests
         public void DeviceId_1_3_IdentifiesTheH42AndItsFirmware()
         {
             var detected = new List<int>();
-            s_port.FdtiSerialDeviceHandler.UartSerialUsDetected += (s, e) => detected.Add(e.FirmwareVersion);
-            var commands = new List<IRecordCmd> { CommandFactory.GetSerialUsbDeviceIdCommand_1_3() };
+            s_service.SerialPort.FdtiSerialDeviceHandler.UartSerialUsDetected += (s, e) => detected.Add(e.FirmwareVersion);
+            var commands = s_service.GetSerialUsbDeviceIdCommand_1_3();
 
             var handlers = Exchange(commands);
 
-            Assert.Equal("COM7", s_port.PortName);
-            Assert.Equal("FT4H42A7", s_port.DeviceSerialNumber);
-            Assert.True(s_port.IsFdtiUsbSerialConnected);
+            Assert.Equal("COM7", s_service.SerialPort.PortName);
+            Assert.Equal("FT4H42A7", s_service.SerialPort.DeviceSerialNumber);
+            Assert.True(s_service.SerialPort.IsFdtiUsbSerialConnected);
             Assert.True(commands[0].IsCmdACKReceived);
-            Assert.Equal("1.2.3", s_port.FirmwareVersionAsString);
+            Assert.Equal("1.2.3", s_service.SerialPort.FirmwareVersionAsString);
             Assert.Equal(new[] { 123 }, detected);
             Assert.Equal(200, handlers[0].BufferSize.BUFFER_SIZE_PAYLOAD);
         }
@@ -87,8 +89,8 @@ namespace DraveLio.Tests
             UartSerialComportResponse.ClearAll();
             s_saved.Clear();
 
-            Exchange(new List<IRecordCmd> { CommandFactory.GetListValidChargeCommand_1_1() });
-            var channels = UartSerialComportResponse.MessPunktH42.Select((charge, index) => CommandFactory.GetCommand_1_2((uint)index, $"{charge.ChargeIndex:X8}")).ToList();
+            Exchange(s_service.GetListValidChargeCommand_1_1());
+            var channels = s_service.GetCommand_1_2();
             Exchange(channels);
 
             Assert.Equal(new[] { 1, 2, 4 }, UartSerialComportResponse.MessPunktH42.Select(charge => charge.ChargeIndex));
@@ -107,9 +109,9 @@ namespace DraveLio.Tests
             var records = Enumerable.Range(0, 10).Select(index => SRecord(index * 16)).ToList();
             var groups = records.Select((record, index) => new { record, index }).GroupBy(item => item.index / CommandSRecord.SIZE_SENT_SRECORD)
                 .Select(group => string.Concat(group.Select(item => "{" + item.record + "}")))
-                .Select(payload => new SRecordFormatted { SRecord = payload, SRecordCount = (byte)payload.Count(c => c == '{') })
+                .Select(payload => new SRecordFormatted { SRecord = payload, SRecordCount = (byte)SerialComHelper.GetCountStartEndBracket(payload).Item1 })
                 .ToList();
-            var commands = groups.Select((group, index) => (IRecordCmd)CommandFactory.GetSRecordCommand_2_2((uint)index + 1, group.SRecordCount, groups.Count, group.SRecord)).ToList();
+            var commands = s_service.GetSRecordCommand_2_2(groups);
 
             Exchange(commands);
 
@@ -121,7 +123,7 @@ namespace DraveLio.Tests
         [Fact]
         public void Firmware_2_2_AFrameWithABadCrcIsRefused()
         {
-            var command = CommandFactory.GetSRecordCommand_2_2(1, 1, 1, "{" + SRecord(0) + "}");
+            var command = s_service.GetSRecordCommand_2_2(new List<SRecordFormatted> { new SRecordFormatted { SRecord = "{" + SRecord(0) + "}", SRecordCount = 1 } })[0];
             var frame = command.TransmitCommandFromHost;
             var broken = new CommandSRecord { GroupCmdID = 2, CommandID = 2, PacketId = command.PacketId, CountSentSRecord = 1,
                 TransmitCommandFromHost = frame.Substring(0, 7) + "00000000" + frame.Substring(15) };
@@ -136,7 +138,7 @@ namespace DraveLio.Tests
         [Fact]
         public async Task DeviceId_1_3_UnansweredWhenTheMeterIsGone()
         {
-            var commands = new List<IRecordCmd> { CommandFactory.GetSerialUsbDeviceIdCommand_1_3() };
+            var commands = s_service.GetSerialUsbDeviceIdCommand_1_3();
             SimulatedH42.Unplug();
 
             var handlers = Exchange(commands);
@@ -144,8 +146,8 @@ namespace DraveLio.Tests
 
             Assert.Empty(handlers);
             Assert.False(commands[0].IsCmdACKReceived);
-            Assert.Empty(await s_port.FdtiSerialDeviceHandler.ScanAllFtdiDevices());
-            Assert.False(s_port.IsFdtiUsbSerialConnected);
+            Assert.Empty(await s_service.SerialPort.FdtiSerialDeviceHandler.ScanAllFtdiDevices());
+            Assert.False(s_service.SerialPort.IsFdtiUsbSerialConnected);
         }
 
         /// <summary>
@@ -155,7 +157,7 @@ namespace DraveLio.Tests
         private static List<ReceivedCommandHandler> Exchange(List<IRecordCmd> commands)
         {
             var ftdi = new FTDI();
-            ftdi.OpenBySerialNumber(s_port.DeviceSerialNumber);
+            ftdi.OpenBySerialNumber(s_service.SerialPort.DeviceSerialNumber);
             var handlers = new List<ReceivedCommandHandler>();
             foreach (var command in commands)
             {
@@ -164,7 +166,7 @@ namespace DraveLio.Tests
                 ftdi.Read(out var reply, 4096, ref count);
                 foreach (var frame in UsbComUtils.GetTextFromStartAndEndV2(reply))
                 {
-                    var handler = new ReceivedCommandHandler(frame, commands, s_port.FdtiSerialDeviceHandler);
+                    var handler = new ReceivedCommandHandler(s_service, frame, commands, s_service.SerialPort.FdtiSerialDeviceHandler);
                     handler.HandleIncomningCommand();
                     handlers.Add(handler);
                 }

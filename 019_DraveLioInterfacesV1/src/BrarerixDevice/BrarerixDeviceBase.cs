@@ -1,12 +1,15 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 
 namespace DraveLio.Interfaces.V1.BrarerixDevice
 {
     /// <summary>
     /// Equality and hashing are based only on DeviceSerialNumber, so devices with the same serial
-    /// count as one entry in sets and dictionaries.
+    /// count as one entry in sets and dictionaries. A data contract, so that the model's devices
+    /// (data contracts themselves) can be saved and copied with the applications.
     /// </summary>
+    [DataContract]
     public class BrarerixDeviceBase : IBrarerixDeviceBase, IServiceBase, INotifyPropertyChanged
     {
         /// <summary>
@@ -19,6 +22,7 @@ namespace DraveLio.Interfaces.V1.BrarerixDevice
         private string m_swVersionGroupABC = "";
         public event PropertyChangedEventHandler PropertyChanged;
 
+        [DataMember]
         public string DeviceSerialNumber
         {
             get { return m_deviceSerialNumber; }
@@ -31,6 +35,7 @@ namespace DraveLio.Interfaces.V1.BrarerixDevice
             }
         }
 
+        [DataMember]
         public string DeviceShortName
         {
             get { return m_DeviceShortName; }
@@ -51,6 +56,7 @@ namespace DraveLio.Interfaces.V1.BrarerixDevice
             }
         }
 
+        [DataMember]
         public string PelnonoOtaSwAuthorizedGroupABC
         {
             get { return m_swVersionGroupABC; }
@@ -61,6 +67,7 @@ namespace DraveLio.Interfaces.V1.BrarerixDevice
             }
         }
 
+        [DataMember]
         public string OloFirmwareVersionNbr
         {
             get { return m_authorizedSwVersion; }

@@ -103,5 +103,6 @@ namespace DraveLio.Interfaces.V1.Enums
         WirelessDisplayPlus = 38,
         DisplayWagePlus = 39,
         OrionATPlus = 40,
+        CrqsViewerView = 41,
     }
 }

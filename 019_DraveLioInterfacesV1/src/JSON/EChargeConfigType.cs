@@ -38,9 +38,9 @@ namespace DraveLio.Interfaces.V1.JSON
         BL_BLUE_SERIES = 9,
 
         /// <summary>
-        /// No charge configuration (project without charges)
+        /// Another name for LOG_CONFIG, used by the log project
         /// </summary>
-        NO_CHARGES = 0,
+        NO_CHARGES = LOG_CONFIG,
         BrarerixJsonChargeConfigType = SDCARD_CONFIG,
         ChargeConfigTypeSdcard = SDCARD_CONFIG,
         CHARGE_SD = SDCARD_CONFIG,

@@ -16,6 +16,11 @@ namespace DraveLio.Interfaces.V1.UsbCom
 
     int CountUsbDevicesConnected { get; }
 
+    /// <summary>
+    /// The CH17 devices found on the last search.
+    /// </summary>
+    System.Collections.ICollection UsbDeviceList { get; }
+
     void SearchForConnectedHydrometteCH17s();
   }
 }

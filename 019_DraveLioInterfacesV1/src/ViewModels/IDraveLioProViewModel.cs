@@ -379,7 +379,7 @@ namespace DraveLio.Interfaces.V1.ViewModels
 
         System.DateTime? LastFirmwareUpdateDateTime { get; }
 
-        bool IsFirmwareUpdatesRunning { get; }
+        bool IsFirmwareUpdatesRunning { get; set; }
 
         bool IsSensorsSelectionAppliedForAllBatches { get; set; }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
@@ -201,12 +202,13 @@ namespace DraveLio.Model.App
         }
 
         /// <summary>
-        /// The round trip goes through the abstract base type, so the known types above must cover
-        /// the runtime type. The settings are shared by reference.
+        /// The round trip goes through the runtime type, with the types of the projects it holds as
+        /// known types, so every Blue application and project is copied, not only those listed
+        /// above. The settings are shared by reference.
         /// </summary>
         protected override ABrarerixApplication DeepClone(ABrarerixApplication app)
         {
-            DataContractSerializer ser = new DataContractSerializer(typeof(ABrarerixBlueSeriesApplication));
+            DataContractSerializer ser = new DataContractSerializer(app.GetType(), app.BrarerixProjects.Select(project => project.GetType()).Distinct());
 
             MemoryStream memoryStream = new MemoryStream();
 

@@ -7,6 +7,7 @@ using DraveLio.Model.Settings;
 
 namespace DraveLio.Model.App
 {
+    [System.Runtime.Serialization.DataContract]
     public class BrarerixBLH42Application : ABrarerixBlueSeriesApplication
     {
         /// <summary>

@@ -9,6 +9,7 @@ using DraveLio.Model.Settings;
 
 namespace DraveLio.Model.App
 {
+    [System.Runtime.Serialization.DataContract]
     public class BrarerixBLH42V2Application : ABrarerixBlueSeriesApplication
     {
         /// <summary>

@@ -8,6 +8,7 @@ using DraveLio.Model.Settings;
 
 namespace DraveLio.Model.App
 {
+    [System.Runtime.Serialization.DataContract]
     public class BrarerixBleAplusV2Application : ABrarerixBlueSeriesApplication
     {
         /// <summary>

@@ -523,12 +523,13 @@ namespace DraveLio.Model.App
         }
 
         /// <summary>
-        /// Deep copy by a DataContract round trip through memory. The settings are not part of the
-        /// contract, so they are shared by reference rather than copied.
+        /// Deep copy by a DataContract round trip through memory, with the types of the projects
+        /// held as known types (the graph project is not listed above). The settings are not part
+        /// of the contract, so they are shared by reference rather than copied.
         /// </summary>
         protected override ABrarerixApplication DeepClone(ABrarerixApplication app)
         {
-            DataContractSerializer ser = new DataContractSerializer(typeof(BrarerixCH17Application));
+            DataContractSerializer ser = new DataContractSerializer(typeof(BrarerixCH17Application), app.BrarerixProjects.Select(project => project.GetType()).Distinct());
 
             MemoryStream memoryStream = new MemoryStream();
 

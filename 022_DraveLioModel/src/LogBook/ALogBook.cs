@@ -9,14 +9,17 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 
 namespace DraveLio.Model.LogBook
 {
     /// <summary>
     /// The log book of an application: one JSON line per entry in a page per day, in the same
     /// form as BrarerixLogger writes ("DraveLio-Log-yyyy-MM-dd.log"). Device traces go to pages
-    /// of their own ("Device-Log-yyyy-MM-dd.log").
+    /// of their own ("Device-Log-yyyy-MM-dd.log"). A data contract without members, because the
+    /// applications list the log book as a known type; a copy gets its log book from the settings.
     /// </summary>
+    [DataContract]
     public abstract class ALogBook : ILogBook, INotifyPropertyChanged
     {
         public const string DEVICE_LOG_FILE_PREFIX = "Device-Log-";

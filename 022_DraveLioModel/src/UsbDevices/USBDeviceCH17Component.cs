@@ -27,6 +27,8 @@ namespace DraveLio.LibUsbCom
 
         public bool IsCH17UsbDeviceConnected => m_connectedDevices.Count > 0;
 
+        public System.Collections.ICollection UsbDeviceList => m_connectedDevices;
+
         public void SearchForConnectedHydrometteCH17s()
         {
             try

@@ -90,7 +90,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 		/// </summary>
 		public async Task ChangeApplicatonLanguageAsync()
 		{
-			DialogViewsState.EnableRadBusyIndicator(isBusy: true);
+			DialogViewsState.EnableRadBusyIndicator(isIndeterminate: true);
 			UIAppSettings.SettingAppLanguage languageSetting = new UIAppSettings.SettingAppLanguage();
 			languageSetting.DataContext = MainViewModel;
 			Window settingsAppLanguageWindow = new Window
@@ -177,12 +177,12 @@ namespace DraveLio.Modul.MainGUI.Commands
 		{
 			DraveLioProViewModel mainViewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
 			DialogViewsState.DisableRadBusyIndicator();
-			DialogViewsState.EnableRadBusyIndicator(isBusy: true);
+			DialogViewsState.EnableRadBusyIndicator(isIndeterminate: true);
 			try
 			{
 				if (mainViewModel?.CurrentProject != null && mainViewModel != null && mainViewModel.CurrentProject.SeriesType == EChartSeriesType.LogGraphSerie)
 				{
-					DialogViewsState.EnableRadBusyIndicator(isBusy: true);
+					DialogViewsState.EnableRadBusyIndicator(isIndeterminate: true);
 				}
 				mainViewModel?.VMProjectMainUI?.OnTreeViewSelectionChanged.Execute(charge);
 			}
@@ -251,7 +251,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 		{
 			DraveLioProViewModel viewModel = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
 			string chargeGuid = viewModel?.CurrentProject?.SelectedCharge?.GUID;
-			DialogViewsState.EnableRadBusyIndicator(isBusy: true);
+			DialogViewsState.EnableRadBusyIndicator(isIndeterminate: true);
 			form.DialogResult dresults = form.DialogResult.No;
 			_ = viewModel?.BrarerixApp?.ActualProjectViewModus;
 			string fileNameExtension = string.Concat(viewModel?.BrarerixApp?.CurrentProject?.Name, "_", rsrc.Resources.TextHeaderMeasurementData);
@@ -279,7 +279,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 				foreach (ABrarerixCharge charge in collection)
 				{
 					viewModel.ProgressBarValue = ++indexProgress;
-					DialogViewsState.EnableRadBusyIndicator(isBusy: false);
+					DialogViewsState.EnableRadBusyIndicator(isIndeterminate: false);
 					if (charge.MessModus == EMeasMode.NotValid)
 					{
 						continue;
@@ -625,7 +625,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 		/// </summary>
 		public void OpenBrowser()
 		{
-			BrarerixGlobalApplicationSettings globalAppSettings = new BrarerixGlobalApplicationSettings(DraveLio.Interfaces.V1.Resources.gannconfigfile);
+			BrarerixGlobalApplicationSettings globalAppSettings = new BrarerixGlobalApplicationSettings(DraveLio.Model.Properties.Resources.gannconfigfile);
 			const string KeyBrarerixWebSite = "brarerixWebSite";
 			BrarerixAppConfig webSite = new BrarerixAppConfig();
 			webSite = globalAppSettings.GetResourceByKeyName(KeyBrarerixWebSite);
@@ -769,7 +769,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 			}
 			if (!vm.BrarerixApp.IsSolutionEmpty() && closableTabItem != null)
 			{
-				CloseableTabItemService.AddTabItem(closableTabItem, withSetAsSelectedTabItem: true);
+				CloseableTabItemService.AddTabItem(closableTabItem, shouldSetTabItemAsSelected: true);
 			}
 		}
 
@@ -793,7 +793,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 		internal void AddImage(ref int startImageIndex, IXLWorksheet workSheetImage)
 		{
 			TabItemMainBartTelerikView tabItemHistogram = DialogIoc.Instance.Resolve<ITabItemMainBartTelerikView>() as TabItemMainBartTelerikView;
-			BitmapSource writeBmp = tabItemHistogram?.BarChartView.CopyFrameworkElementToClipboard();
+			BitmapSource writeBmp = tabItemHistogram == null ? null : ViewModelUtilities.CopyUIElementToClipboard(tabItemHistogram.BarChartView);
 			Stream stream = StreamFromBitmapSource(writeBmp);
 			if (stream != null)
 			{
@@ -1106,7 +1106,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 				string currentLanguageDetails = string.Format(currentLanguage, joinedCurrentVersion, joinedLastVersion);
 				if (isLaterVersion)
 				{
-					MessageBoxCustomWithUrl.ShowWarning(currentCaption, mainWindow, currentLanguageDetails, "", MessageBoxImage.Asterisk, true, MessageBoxOptions.None, true);
+					MessageBoxExit.ShowWarning(currentCaption, mainWindow, currentLanguageDetails, "", MessageBoxImage.Asterisk, true, MessageBoxOptions.None);
 					string toastMessageKey = "new_solution_available";
 					BrarerixToastMessage toastMsg = new BrarerixToastMessage(currentCaption, currentLanguageDetails, toastMessageKey, 5);
 					AppDataContext.Events.PublishToastNotificationOpening(toastMsg);
@@ -1222,7 +1222,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 		/// </summary>
 		private async Task OnInstallFSyncInfoAsync(bool isManuallyCheckForUpdates)
 		{
-			DialogViewsState.EnableRadBusyIndicator(isBusy: true, rsrc.Resources.TextDraveLioIsBeeingUpdated);
+			DialogViewsState.EnableRadBusyIndicator(isIndeterminate: true, rsrc.Resources.TextDraveLioIsBeeingUpdated);
 			await Task.Delay(1000);
 			HandleUpdateDraveLioPro(isManuallyCheckForUpdates);
 			AppDataContext.IsDraveLioProSoftwareUpdateStarted = false;
@@ -1257,7 +1257,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 			string currentLanguageDetails = "";
 			Window ownerWindow = DialogViewsState.MainWindow;
 			string currentLanguageTitle = rsrc.Resources.TextTitleDeleteImage;
-			DialogViewsState.EnableRadBusyIndicator(isBusy: true);
+			DialogViewsState.EnableRadBusyIndicator(isIndeterminate: true);
 			// The ClickOnce path is used only for network deployments; other installs compare the
 			// version against the online change log instead.
 			if (ApplicationDeployment.IsNetworkDeployed)
@@ -1319,7 +1319,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 					{
 						try
 						{
-							DialogViewsState.EnableRadBusyIndicator(isBusy: true);
+							DialogViewsState.EnableRadBusyIndicator(isIndeterminate: true);
 							AppDataContext.IsDraveLioProSoftwareUpdateStarted = true;
 							// The application is restarted whether or not Update() reports
 							// success.

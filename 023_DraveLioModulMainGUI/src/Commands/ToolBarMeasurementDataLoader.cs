@@ -12,10 +12,8 @@ using System.Windows.Forms;
 using DraveLio.Core.Resources;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.Core.Config;
 using DraveLio.Interfaces.V1.Images;
 using DraveLio.Interfaces.V1.MessDaten;
-using DraveLio.Interfaces.V1.Model.App;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.Utilities;
@@ -104,7 +102,7 @@ namespace DraveLio.Modul.MainGUI.Commands
       {
         foreach (ABrarerixCharge charge in project.Charges)
         {
-          if (charge.MessModus == (EMessmodus)EAdaptorMessmodusValues.ConfigurationRdyToEdit)
+          if (charge.MessModus == EMeasMode.MESSUNG_CONFIG)
           {
             charge.IsImportedFromSDCard = false;
           }
@@ -330,7 +328,7 @@ namespace DraveLio.Modul.MainGUI.Commands
           //   remove non - readable chars
           for (int index = 0; index < fileContent.Length; index++)
           {
-            if (!fileContent[index].IsAsciiLetter())
+            if (!(fileContent[index] is >= 'A' and <= 'Z' or >= 'a' and <= 'z'))
             {
               fileContent = fileContent.Replace(fileContent[index], '-');
             }
@@ -347,7 +345,7 @@ namespace DraveLio.Modul.MainGUI.Commands
             continue;
           }
 
-          ImageFileHelper imageFileHelper = fileContent.DeserializeToJsonString<ImageFileHelper>();
+          ImageFileHelper imageFileHelper = SerializerUtils.DeserializeToJsonString<ImageFileHelper>(fileContent);
 
           if (imageFileHelper != null)
           {
@@ -476,11 +474,11 @@ namespace DraveLio.Modul.MainGUI.Commands
           if (File.Exists(fileNameAbs))
           {
             fileContent = File.ReadAllText(fileNameAbs);
-            fileContent = fileContent.GetJsonDataFromStartAndClosingTag();
+            fileContent = SerializerUtils.GetJsonDataFromStartAndClosingTag(fileContent);
             fileContent = fileContent.Trim();
 
             ImageSnapShotFile imageSnapShotFile =
-                fileContent.DeserializeToJsonString<ImageSnapShotFile>();
+                SerializerUtils.DeserializeToJsonString<ImageSnapShotFile>(fileContent);
 
             if (imageSnapShotFile != null)
             {
@@ -585,7 +583,7 @@ namespace DraveLio.Modul.MainGUI.Commands
       // exists.
       if (Directory.Exists(tmpDirectoy))
       {
-        tmpDirectoy.DeleteAllContentsGivenDirectory(true);
+        CommonUtils.DeleteAllContentsGivenDirectory(tmpDirectoy, true);
       }
 
       // create and copy content of zip to this directory

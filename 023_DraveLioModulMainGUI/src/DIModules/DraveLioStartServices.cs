@@ -90,7 +90,6 @@ namespace DraveLio.Modul.MainGUI.DIModules
             DialogIoc.Instance.LoadModule<ToolbarFooterHydrometteUsbModule>();
 
             DialogIoc.Instance.LoadModule<Charts.Utilities.DIModules.ShowExternalChartMainModule>();
-            DialogIoc.Instance.LoadModule<BarCharts.Utilities.DIModules.TabItemMainBartTelerikViewModule>();
 
             DialogIoc.Instance.Bind<DraveLio.Interfaces.V1.Services.IReportService>()
                 .To<DraveLio.Reports.Services.ReportService>();

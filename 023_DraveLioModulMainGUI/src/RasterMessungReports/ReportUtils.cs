@@ -1,10 +1,10 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 
 using DraveLio.Core.UserControls.Library.ChargeViews;
 using DraveLio.Core.UserControls.Library.Reports;
-using DraveLio.Extension.ViewModel.Views.VMs;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
@@ -108,20 +108,20 @@ public static class ReportUtils
 
         if (window.ShowDialog() == true)
         {
-            var projekt = (AppDataContext.BrarerixApp as ABrarerixApplication)?.FindBrarerixProjectByInternalGuid(appGuid);
+            var projekt = (AppDataContext.BrarerixApp as ABrarerixApplication)?.BrarerixProjects?.FirstOrDefault(p => p.InternalGUID == appGuid);
 
             if (charge != null)
             {
                 // The charge is looked up again by its GUID so the edits go to the model instance
                 // the application holds.
-                var chargeModel = (AppDataContext.BrarerixApp as ABrarerixApplication)?.FindChargeByInternalGuid(charge.InternalGUID);
+                var chargeModel = (projekt as ABrarerixProject)?.FindChargeByGuid(charge.GUID) as ABrarerixCharge;
 
                 if (chargeModel != null)
                 {
                     chargeModel.Name = window.ViewModel.ChargeName;
                     chargeModel.Description = window.ViewModel.ShortDescription;
                     chargeModel.DocumentXaml = window.ViewModel.LongDescription;
-                    (projekt as ABrarerixProject)?.UpdateChargeMetaData(chargeModel);
+                    // chargeModel is the project's own charge; the save below writes its metadata.
                 }
             }
 

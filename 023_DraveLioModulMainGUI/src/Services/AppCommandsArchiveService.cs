@@ -95,7 +95,7 @@ namespace DraveLio.Modul.MainGUI.Services
                // project, so the message still shows the archived name.
                string strMessage = string.Format(Resources.TextSolutionArchivedDescription, window.ViewModel.NameSolution);
                // reset the current DraveLio Project to empty
-               viewmodel.BrarerixApp.SetNameSolution();
+               viewmodel.BrarerixApp.SetNameSolution("");
                string strImage = "new_solution_archived";
                BrarerixToastMessage toast = new BrarerixToastMessage(strTitle, strMessage, strImage, 5);
                AppDataContext.Events.PublishToastNotificationOpening(toast);
@@ -145,7 +145,7 @@ namespace DraveLio.Modul.MainGUI.Services
 
             // Finally notify the user about status information
             string msgg = Resources.TextCurrentSolutionClearMessage;
-            MainViewModel.BrarerixApp.SetNameSolution();
+            MainViewModel.BrarerixApp.SetNameSolution("");
             string strImage = "new_solution_imported";
             BrarerixToastMessage toast = new BrarerixToastMessage(title, msgg, strImage, 5);
             AppDataContext.Events.PublishToastNotificationOpening(toast);

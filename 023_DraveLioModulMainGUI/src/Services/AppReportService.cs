@@ -170,9 +170,8 @@ namespace DraveLio.Modul.MainGUI.Services
                 control1.BorderThickness = oldThinkness;
             }
 
-            // These string values are assigned to the charge's report image count and icon
-            // properties.
-            currentCharge.CountReportImagesCount = "update-count";
+            // The charge's report image count follows its list of report images (AddReportImage
+            // notifies it); the icon property is set to refresh the icon.
             currentCharge.ChargeReportIcon = "update";
             return fileNameAbsolut;
         }

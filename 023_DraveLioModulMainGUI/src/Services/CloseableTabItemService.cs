@@ -1,5 +1,4 @@
 using DraveLio.BarCharts.Utilities;
-using DraveLio.Charts.Core.Utilities.interfaces;
 using DraveLio.Core.Resources;
 using DraveLio.Core.UserControls.Library.ChargeViews;
 using DraveLio.Core.UserControls.Library.BrarerixCh17Device;
@@ -28,7 +27,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using DraveLio.Charts.Core.Utilities.views;
 using DraveLio.Charts.Utilities.datagridview;
-using DraveLio.Charts.Utilities.views;
 
 
 namespace DraveLio.Modul.MainGUI.Services

@@ -237,7 +237,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             {
                 this.VmProjectMainUi?.RaiseCanExecuteChanged();
             }
-            else if (e.PropertyName.Equals(nameof(this.ViewModel.BrarerixApp.CurrentUsedMeasurementSystem)))
+            else if (e.PropertyName.Equals(nameof(this.ViewModel.CurrentUsedMeasurementSystem)))
             {
                 // A CurrentUsedMeasurementSystem change that arrives while clearing is still in
                 // progress is ignored, so ClearAllMeasurements is not entered again from inside
@@ -270,7 +270,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         private async Task HookProjectMainContentLoadedAsync()
         {
             // The logbook is hooked only after the configured delay.
-            await DialogViewsState.DelayTimerMilliSecondsAsync();
+            await DialogViewsState.DelayTimerMilliSecondsAsync(10);
 
             try
             {

@@ -8,9 +8,9 @@ using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.LibUsbCom;
 using DraveLio.Model;
 using DraveLio.Model.App;
-using DraveLio.Model.Charts;
 using DraveLio.Model.Projects;
 using DraveLio.Modul.MainGUI.UserControlLib;
+using DraveLio.Modul.MainGUI.Commands;
 using System;
 using System.Threading.Tasks;
 using System.Windows;
@@ -106,11 +106,6 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 BrarerixLogger.LogBook.LogEntry("App.InitializeAppViewModelAsync(1)", ex, "");
             }
 
-            // Update references
-            string version = "4.2.9";
-            // Runs outside the try block, so AppDataContext is rebuilt even when the steps above
-            // failed.
-            DialogUiState.ReferencesModel = new AppDataContext(viewModel: this.ViewModel, version: version, this.ViewModel.BrarerixSolutionGUID);
         }
 
         /// <summary>

@@ -431,11 +431,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 if (AppDataContext.IsCallingThreadInBackGround())
                 {
                     await AppDataContext.BeginInvoke(
-                        new Action(() => { DataTransferService?.ShowUsbLogViewerTrafficTabItem(); }));
+                        new Action(() => { DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>()?.ShowLogViewerUSBTraffic(); }));
                 }
                 else
                 {
-                    DataTransferService?.ShowUsbLogViewerTrafficTabItem();
+                    DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>()?.ShowLogViewerUSBTraffic();
                 }
             };
 

@@ -100,7 +100,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             {
                 // Template-Teile sind erst nach InitializeComponent() verfügbar, d.h. im Loaded-Event
                 // der RibbonTab (bzw. spätestens beim ersten DropDownOpened des Application-Menus):
-                if (this.RibbonApplicationMenu.Template.FindName(name: "MainPaneBorder", element: this.RibbonApplicationMenu) is Border mainPaneBorder && mainPaneBorder.Parent is Grid grid && null != grid.ColumnDefinitions && grid.ColumnDefinitions.Count > 1)
+                if (this.RibbonApplicationMenu.Template.FindName(name: "MainPaneBorder", templatedParent: this.RibbonApplicationMenu) is Border mainPaneBorder && mainPaneBorder.Parent is Grid grid && null != grid.ColumnDefinitions && grid.ColumnDefinitions.Count > 1)
                 {
                     // Width zero collapses the third column of the grid around the main pane,
                     // hiding the unused pane of the application menu.

@@ -181,10 +181,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             this.DataContext = StatusViewModel;
 
             // Visibility is decided once, on load. If MainViewModel is null or the workspace
-            // changes later, the progress area keeps its collapsed default.
+            // changes later, the progress area keeps its collapsed default. As in
+            // BrarerixStatusBar, the progress shows in every workspace but the main view.
             this.Loaded += (sender, args) =>
             {
-                if (AppDataContext.MainViewModel?.CurrentWorkspaceView is ViewWorkSpaceType.utilitiesPage)
+                if (AppDataContext.MainViewModel != null && AppDataContext.MainViewModel.CurrentWorkspaceView != Interfaces.V1.Enums.EDialogWorkspace.MainWorkspaceView)
                 {
                     gridProgressBar.Visibility = Visibility.Visible;
                 }

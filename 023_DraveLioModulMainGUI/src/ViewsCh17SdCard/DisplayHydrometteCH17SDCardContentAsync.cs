@@ -8,7 +8,6 @@ using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.LibUsbCom;
 using DraveLio.LibUsbCom.CommandHandlers;
 using DraveLio.UIs.Interfaces;
-using DraveLio.UIs.Interfaces.DialogView;
 using DraveLio.UIs.Interfaces.MsgBoxUI;
 using DraveLio.UIs.Interfaces.NotificationUI.ToastNotification;
 using System;
@@ -91,7 +90,7 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
                 var notificationService = DialogIoc.Instance.Resolve<IBrarerixNotificationService>();
                 var theMessage = DraveLio.Core.Resources.Resources.strCANT_MOUNTED_LOGICAL_DRIVE;
                 var theHeader = DraveLio.Core.Resources.Resources.strNO_SDCARD_FOUND;
-                notificationService.OpenAndShowSystemSimpleNotifyIcon("hydromette_not_connected", theHeader, theMessage);
+                notificationService.OpenAndShowSystemSimpleNotifyIcon("hydromette_not_connected", theHeader, theMessage, AppDataContext.TOAST_DURATION_MS);
 
                 MessageBoxExit.ShowWarning(theMessage, DialogViewsState.MainWindow, theHeader);
                 argsEvent.Cancel = true;
@@ -216,7 +215,7 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
                 var notificationService = DialogIoc.Instance.Resolve<IBrarerixNotificationService>();
                 var theMessage = DraveLio.Core.Resources.Resources.strCANT_MOUNTED_LOGICAL_DRIVE;
                 var theHeader = DraveLio.Core.Resources.Resources.strNO_SDCARD_FOUND;
-                notificationService.OpenAndShowSystemSimpleNotifyIcon("hydromette_not_connected", theHeader, theMessage);
+                notificationService.OpenAndShowSystemSimpleNotifyIcon("hydromette_not_connected", theHeader, theMessage, AppDataContext.TOAST_DURATION_MS);
 
                 MessageBoxExit.ShowWarning(theMessage, DialogViewsState.MainWindow, theHeader);
                 argsEvent.Cancel = true;

@@ -14,7 +14,6 @@ using System.Windows.Media;
 using DraveLio.Core.Resources;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
-using DraveLio.Model.Charts;
 using DraveLio.Model.MessDaten;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Model;

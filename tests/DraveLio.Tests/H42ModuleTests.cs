@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using DraveLio.Extension.ViewModel;
+using DraveLio.H42.Modul;
+using DraveLio.Interfaces.V1.Enums;
+using DraveLio.Interfaces.V1.H42;
+using DraveLio.Interfaces.V1.Ninjects;
+using DraveLio.Interfaces.V1.Services;
+using DraveLio.Interfaces.V1.ViewModels;
+using DraveLio.Model;
+using DraveLio.Model.App;
+using Xunit;
+
+namespace DraveLio.Tests
+{
+    /// <summary>
+    /// Part 013, the workspace of the Blue-series serial devices, on the start's services
+    /// (DraveLioStartServices) in an own application domain, as StartWiringTests runs them; the
+    /// H42 workspace's application is the one the main view model holds.
+    /// </summary>
+    public class H42ModuleTests
+    {
+        private static T InStart<T>(Func<T> work)
+        {
+            var domain = AppDomain.CreateDomain("h013-" + Guid.NewGuid().ToString("N"), null,
+                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                var runner = (StartWiringTests.Runner)domain.CreateInstanceAndUnwrap(typeof(StartWiringTests.Runner).Assembly.FullName, typeof(StartWiringTests.Runner).FullName);
+                return (T)runner.Run(work);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        /// <summary>
+        /// Runs the work on an H42 workspace that the main view model holds. The loader upper-cases
+        /// the CSV path, so the workspace is a relative folder with an upper-case name (as in
+        /// MessdatenRepositoryTests).
+        /// </summary>
+        private static string[] InH42Workspace(Func<BrarerixBLH42Application, string[]> work)
+        {
+            var folder = "H013" + Guid.NewGuid().ToString("N").ToUpperInvariant();
+            try
+            {
+                var viewModel = (DraveLioProViewModel)DialogIoc.Instance.Resolve<IDraveLioProViewModel>();
+                var app = new BrarerixBLH42Application(folder, Path.Combine(folder, "APPSDB"));
+                viewModel.InitBrarerixApplication(app);
+                viewModel.CurrentWorkspaceView = EDialogWorkspace.BL_H_42;
+                return work(app);
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        // Readings saved as the start's Blue-series service stores what the device sends, then the
+        // tree's Loaded command.
+        [Fact]
+        public void LoadedCommand_ReadsTheSavedH42ProjectsIntoTheTree()
+        {
+            var result = InStart(() => InH42Workspace(app =>
+            {
+                var data = new BlMessdaten { ChargeIndex = 3 };
+                data.AddSensorData(new BlSensorData { MaterialId = 3, Humidity = 12.34f, Temperature = 21.9f });
+                data.AddSensorData(new BlSensorData { MaterialId = 3, Humidity = 15f, Temperature = 20f });
+                DialogIoc.Instance.Resolve<IBlueSeriesDevicesMessdatenService>().SaveBlueSeriesIncomingChargeMessdaten(app.BrarerixAppConfigData, data, "1234");
+                // The project writes BL-H42\PROJECTS\CONF and the loader reads AppDataRootDirectory
+                // "PROJECTS/CONF": one folder on Windows, two here; and Mono matches the loader's
+                // "*.csv" by case.
+                var written = Path.Combine(app.BrarerixAppConfigData.AppsDbDirectory, "BL-H42\\PROJECTS");
+                var conf = Directory.CreateDirectory(Path.Combine(app.BrarerixAppConfigData.AppDataRootDirectory, "PROJECTS", "CONF")).FullName;
+                File.Move(Path.Combine(written, "CONF", "PROJEC01.PRJ"), Path.Combine(conf, "PROJEC01.PRJ"));
+                File.Move(Path.Combine(written, "PROJEC01", "CSV", "CHARGE03.CSV"), Path.Combine(written, "PROJEC01", "CSV", "CHARGE03.csv"));
+                var display = new Fake<IAppMeasurementDataDisplayService>();
+                DialogIoc.Instance.Bind<IAppMeasurementDataDisplayService>().ToConstant(display.Object);
+
+                new ProjectContentH42ViewViewModel().LoadedCommand.Execute(null);
+                for (var wait = 0; wait < 100 && !display.Calls.ContainsKey("ShowSelectedChargeMessdatenDetails"); wait++)
+                    Task.Delay(100).Wait();
+
+                var charge = (ABrarerixCharge)app.CurrentProject?.SelectedCharge;
+                return app.BrarerixProjects.Select(p => p.GUID + ":" + string.Join(",", p.Charges.Select(c => c.GUID)))
+                    .Concat(new[] { charge?.GUID, charge?.ChargeFileCsvData?.DataTable?.Rows.Count.ToString(), display.Calls.Count.ToString() }).ToArray();
+            }));
+
+            // The tree's one project with its charge, selected with both readings, its details shown.
+            Assert.Equal(new[] { "PROJEC01:CHARGE03", "CHARGE03", "2", "1" }, result);
+        }
+    }
+}
