@@ -175,7 +175,7 @@ public static class SerialComHelper
     public static Tuple<int, int> GetCountStartEndBracket(string payload)
     {
         int startCount = payload.Count(f => f == '{');
-        int endCount = payload.Count(f => f == '{');
+        int endCount = payload.Count(f => f == '}');
         return Tuple.Create(startCount, endCount);
     }
 

@@ -72,6 +72,9 @@ namespace DraveLio.Model
         private IProgressBar m_progressBar;
         private IUnZipArchivedBrarerixAppList m_unzippedBrarerixApp;
         private double m_widthSubItem;
+        private ObservableCollection<ProjectUserSetting> m_projectTemplates;
+        private ObservableCollection<ASensor> m_listofSensors;
+        private ObservableCollection<ASensor> m_listofSensorsConstruction;
 
         #endregion
 
@@ -163,6 +166,40 @@ namespace DraveLio.Model
         }
 
         public int MaxSizeRecentProjects { get; set; } = 5;
+
+        /// <summary>
+        /// The project-settings templates offered for a new project.
+        /// </summary>
+        public ObservableCollection<ProjectUserSetting> ProjectTemplates =>
+            m_projectTemplates ?? (m_projectTemplates = new ObservableCollection<ProjectUserSetting>());
+
+        /// <summary>
+        /// The sensors offered on the material tabs (the wood materials' until the construction tab
+        /// sets its own): no type first, which filters no material, then one sensor per sensor type
+        /// the materials name.
+        /// </summary>
+        public ObservableCollection<ASensor> ListofSensors
+        {
+            get => m_listofSensors ?? (m_listofSensors = CreateSensorList(BrarerixHolzListe.GetWoodMaterials()));
+            set => SetProperty(ref m_listofSensors, value);
+        }
+
+        public ObservableCollection<ASensor> ListofSensorsConstruction =>
+            m_listofSensorsConstruction ?? (m_listofSensorsConstruction = CreateSensorList(BrarerixHolzListe.GetConstructionMaterials()));
+
+        private static ObservableCollection<ASensor> CreateSensorList(IEnumerable<BrarerixMaterial> materials)
+        {
+            var converter = new Sensors.ConverterESondeTypeToSensorObject();
+            var sensors = new ObservableCollection<ASensor> { new Sensors.SensorNoType() };
+            foreach (var sondeTyp in materials.Where(material => material != null).Select(material => material.ESondeTyp).Distinct())
+            {
+                var sensor = converter.ConverterSensor(sondeTyp, ESensorSide.LEFT_CHANNEL);
+                if (sensors.All(item => item.GetType() != sensor.GetType()))
+                    sensors.Add(sensor);
+            }
+
+            return sensors;
+        }
 
         public ABrarerixProject CurrentProject
         {

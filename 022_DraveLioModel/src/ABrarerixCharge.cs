@@ -84,6 +84,8 @@ namespace DraveLio.Model
         private int m_markerSize;
         private int m_seriesLineWidth;
         private ChartAxisModel m_chartAxisModel;
+        private ObservableCollection<ChartGridTypeItem> m_chartGridTypeItems;
+        private ObservableCollection<ChartZoomTypeMenuItem> m_chartZoomTypeMenuItems;
         private ChargeColumnGrid m_columnGrid;
 
         protected bool m_isMeasurementDataAlreadyExtracted;
@@ -871,6 +873,39 @@ namespace DraveLio.Model
         /// Axis, title and series settings of the charge's line chart.
         /// </summary>
         public ChartAxisModel ChartAxisModel => m_chartAxisModel ?? (m_chartAxisModel = new ChartAxisModel());
+
+        /// <summary>
+        /// The grid choices of the chart toolbar; FindChartGridItem returns one of these.
+        /// </summary>
+        public ObservableCollection<ChartGridTypeItem> ChartGridTypeItems => m_chartGridTypeItems ?? (m_chartGridTypeItems = new ObservableCollection<ChartGridTypeItem>
+        {
+            new ChartGridTypeItem { GridType = EChartGridMenuType.NO_CHART_GRID, Content = Resources.TextDisableChartGridLines, SubContent = Resources.TextDisableChartGridLinesSubContent },
+            new ChartGridTypeItem { GridType = EChartGridMenuType.CHART_GRID_01, Content = Resources.TextChartGridLinesMode01, SubContent = Resources.TextChartGridLinesMode01SubContent },
+            new ChartGridTypeItem { GridType = EChartGridMenuType.CHART_GRID_02, Content = Resources.TextChartGridLinesMode02, SubContent = Resources.TextChartGridLinesMode02SubContent },
+            new ChartGridTypeItem { GridType = EChartGridMenuType.CHART_GRID_03, Content = Resources.TextChartGridLinesMode03, SubContent = Resources.TextChartGridLinesMode03SubContent }
+        });
+
+        /// <summary>
+        /// The zoom choices of the chart toolbar, "no zoom" first; FindZoomCategoryItem returns one of these.
+        /// </summary>
+        public ObservableCollection<ChartZoomTypeMenuItem> ChartZoomTypeMenuItems => m_chartZoomTypeMenuItems ?? (m_chartZoomTypeMenuItems = new ObservableCollection<ChartZoomTypeMenuItem>
+        {
+            new ChartZoomTypeMenuItem { ZoomType = EChartZoomCategory.Kein, Content = Resources.TextNoZoom, SubContent = Resources.TextNoZoomSubContent },
+            new ChartZoomTypeMenuItem { ZoomType = EChartZoomCategory.ZoomHorizontal, Content = Resources.TextZoomXAxis, SubContent = Resources.TextZoomXAxisSubContent },
+            new ChartZoomTypeMenuItem { ZoomType = EChartZoomCategory.ZoomVertikal, Content = Resources.TextZoomYAxis, SubContent = Resources.TextZoomYAxisSubContent },
+            new ChartZoomTypeMenuItem { ZoomType = EChartZoomCategory.ZoomBeide, Content = Resources.TextZoomBothXYAxis, SubContent = Resources.TextZoomBothXYAxisSubContent },
+            new ChartZoomTypeMenuItem { ZoomType = EChartZoomCategory.AllLinesChartOnly, Content = Resources.TextResetZoom, SubContent = Resources.TextResetZoomSubContent }
+        });
+
+        public ChartGridTypeItem FindChartGridItem(EChartGridMenuType? gridType)
+        {
+            return ChartGridTypeItems.FirstOrDefault(item => item.GridType == gridType);
+        }
+
+        public ChartZoomTypeMenuItem FindZoomCategoryItem(EChartZoomCategory? zoomType)
+        {
+            return ChartZoomTypeMenuItems.FirstOrDefault(item => item.ZoomType == zoomType);
+        }
 
         public BrarerixChartColorFactory ChartColorFactory
         {

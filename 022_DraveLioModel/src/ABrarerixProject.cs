@@ -493,6 +493,28 @@ namespace DraveLio.Model
             return Task.FromResult(charge);
         }
 
+        /// <summary>
+        /// A new charge with the given sensors and mode, a GUID and UUID of its own and the next free
+        /// charge name; the configuration is kept with it. The caller adds it to the project.
+        /// </summary>
+        public ABrarerixCharge CreateNewCharge(AJsonChargeConfig chargeConfig, ASensor sensorLeft, ASensor sensorRight, EMeasMode messModus)
+        {
+            var charge = new BrarerixCharge(this, sensorLeft, sensorRight, DateTime.Now, messModus)
+            {
+                GUID = GenerateNewUUID(),
+                UUID = GenerateNewUUID(),
+                Name = GenerateNewChargeName(),
+                IsCreatedByDraveLio = true
+            };
+
+            chargeConfig.GUID = charge.GUID;
+            chargeConfig.uuid = charge.UUID;
+            chargeConfig.mode = (int)messModus;
+            chargeConfig.isCreatedByDraveLio = 1;
+            charge.ChargeFileConfigData = new ChargeConfData(chargeConfig, sensorLeft, sensorRight, charge.CreationDateTime);
+            return charge;
+        }
+
         public Task<List<ABrarerixCharge>> GetAllCharges()
         {
             return Task.FromResult(Charges.ToList());

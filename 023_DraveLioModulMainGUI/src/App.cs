@@ -567,6 +567,14 @@ public partial class App : Application
                 .To<AppNavigationService>()
                 .InSingletonScope();
 
+            // One instance holds the tabs of the main tab control.
+            DialogIoc.Instance.Bind<ICloseableTabItemService>()
+                .To<CloseableTabItemService>()
+                .InSingletonScope();
+
+            // Chart views, the measurement data display and the archive folders reader.
+            DialogIoc.Instance.LoadModule<CH17UsbCommunicationModule>();
+
             DialogIoc.Instance.LoadModule<DraveLio.H42.Modul.Modul.H42UartSerialComModul>();
         }
         catch (Exception e)

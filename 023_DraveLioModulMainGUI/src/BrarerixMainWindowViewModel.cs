@@ -256,7 +256,7 @@ namespace DraveLio.Modul.MainGUI
       {
         try
         {
-          _mVmProjectMainUi = ViewModel.VMProjectMainUI as ProjectMainContentViewModel;
+          _mVmProjectMainUi = DialogIoc.Instance.Resolve<IProjectMainContentViewModel>() as ProjectMainContentViewModel;
         }
         catch (Exception ex)
         {

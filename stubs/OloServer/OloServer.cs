@@ -149,7 +149,7 @@ namespace DraveLio.Stubs.Olo
             lock (Data)
             {
                 if (Match(segments, "api", "olo", "ping") && method == "GET")
-                    return Json(new { Content = "ping", StatusCode = 200 });
+                    return Json(new { Content = "OK", StatusCode = 200 });
 
                 if (Match(segments, "api", "v1", "dialogpro", "notification") && method == "GET")
                 {

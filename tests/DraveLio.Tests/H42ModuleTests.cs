@@ -4,6 +4,11 @@ using System.Linq;
 using System.Threading.Tasks;
 using DraveLio.Extension.ViewModel;
 using DraveLio.H42.Modul;
+using DraveLio.H42.Modul.Modul;
+using DraveLio.H42UartSerialCom.Services;
+using DraveLio.Stubs.Olo;
+using DraveLio.Model.H42;
+using FTD2XX_NET.Simulated;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.Ninjects;
@@ -92,6 +97,62 @@ namespace DraveLio.Tests
 
             // The tree's one project with its charge, selected with both readings, its details shown.
             Assert.Equal(new[] { "PROJEC01:CHARGE03", "CHARGE03", "2", "1" }, result);
+        }
+
+        /// <summary>
+        /// Loads the H42 module as App does, plugs in the simulated H42 and gives the serial
+        /// service the module binds, once it has found the meter's adapter.
+        /// </summary>
+        private static IUsbBlueSeriesSerialDeviceService FoundMeter()
+        {
+            DialogIoc.Instance.LoadModule<H42UartSerialComModul>();
+            SimulatedH42.PlugIn();
+            var service = DialogIoc.Instance.ResolveByWorkSpaceId<IUsbBlueSeriesSerialDeviceService>();
+            service.SerialPort.ScanAllSerialComportUsbDevicesAsync().Wait();
+            return service;
+        }
+
+        // 1/1 and 1/2 from the meter, saved through the module's IH42MessdatenService.
+        [Fact]
+        public void ImportFromDevice_SavesEachValidChannelAsAChargeOfTheBlueSeriesProject()
+        {
+            var result = InStart(() => InH42Workspace(app =>
+            {
+                var service = FoundMeter();
+                H42Exchange.Run(service, service.GetListValidChargeCommand_1_1());
+                H42Exchange.Run(service, service.GetCommand_1_2());
+
+                var project = Path.Combine(app.BrarerixAppConfigData.AppsDbDirectory, "BL-H42\\PROJECTS", "PROJEC01");
+                return Directory.GetFiles(Path.Combine(project, "CSV")).OrderBy(f => f)
+                    .Select(f => Path.GetFileName(f) + ":" + (File.ReadAllLines(f).Length - 1))
+                    .Concat(new[] { File.ReadAllText(Path.Combine(project, "CONF", "CHARGE01.MES")).Contains("\"devSerNum\":\"FT4H42A7\"").ToString() })
+                    .ToArray();
+            }));
+
+            Assert.Equal(new[] { "CHARGE01.CSV:3", "CHARGE02.CSV:2", "CHARGE04.CSV:1", "True" }, result);
+        }
+
+        // The ribbon's firmware checks show their outcome in WPF message boxes (no PresentationFramework
+        // here), so their service calls run one by one: the manual check (ping, then the server's
+        // version against the identified meter's) and the automatic one (against the stored devices).
+        [Fact]
+        public void RibbonFirmwareCheck_FindsTheMeterAndTheLatestVersionOnTheFirmwareServer()
+        {
+            var result = InStart(() => InH42Workspace(app =>
+            {
+                DraveLio.Interfaces.V1.Services.OloServerSettings.BASE_URI = OloServer.Start(TestApp.FreePort()).BaseUri;
+                var service = FoundMeter();
+                H42Exchange.Run(service, service.GetSerialUsbDeviceIdCommand_1_3());
+                app.SerialUsbDeviceManager.AddDevice(new H42Device { SerialNumber = service.SerialPort.DeviceSerialNumber, FirmwareVersion = service.SerialPort.FirmwareVersion });
+
+                var manual = service.IsNewFirmwareUpdatesAvailableAsync(EDialogWorkspace.BL_H_42).Result;
+                var automatic = service.IsNewFirmwareUpdatesAvailableAsync(app.SerialUsbDeviceManager).Result;
+                return new[] { service.PingAsync().Result.Content, service.SerialPort.FirmwareVersionAsString, manual.Item2 + ":" + manual.Item1.FirmwareVersion,
+                    automatic.Item2 + ":" + automatic.Item1.FirmwareVersion + ">" + automatic.Item1.NewFirmwareVersion,
+                    service.DeviceFirmwareAvailabilityChecks(EDialogWorkspace.BL_H_42).IsFirmwareChecked.ToString() };
+            }));
+
+            Assert.Equal(new[] { "OK", "1.2.3", "True:215", "True:123>215", "False" }, result);
         }
     }
 }

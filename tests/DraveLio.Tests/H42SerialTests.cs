@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using DraveLio.H42UartSerialCom;
 using DraveLio.H42UartSerialCom.MeasuremntParser;
 using DraveLio.H42UartSerialCom.Models;
+using DraveLio.H42UartSerialCom.Services;
 using DraveLio.H42UartSerialCom.Services.Ftdi;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Extensions;
@@ -150,30 +151,7 @@ namespace DraveLio.Tests
             Assert.False(s_service.SerialPort.IsFdtiUsbSerialConnected);
         }
 
-        /// <summary>
-        /// Writes each command's frame to the meter through the FTDI handle of the found adapter and
-        /// hands each reply frame to the service's handler.
-        /// </summary>
-        private static List<ReceivedCommandHandler> Exchange(List<IRecordCmd> commands)
-        {
-            var ftdi = new FTDI();
-            ftdi.OpenBySerialNumber(s_service.SerialPort.DeviceSerialNumber);
-            var handlers = new List<ReceivedCommandHandler>();
-            foreach (var command in commands)
-            {
-                uint count = 0;
-                ftdi.Write(command.TransmitCommandFromHost, (uint)command.TransmitCommandFromHost.Length, ref count);
-                ftdi.Read(out var reply, 4096, ref count);
-                foreach (var frame in UsbComUtils.GetTextFromStartAndEndV2(reply))
-                {
-                    var handler = new ReceivedCommandHandler(s_service, frame, commands, s_service.SerialPort.FdtiSerialDeviceHandler);
-                    handler.HandleIncomningCommand();
-                    handlers.Add(handler);
-                }
-            }
-            ftdi.Close();
-            return handlers;
-        }
+        private static List<ReceivedCommandHandler> Exchange(List<IRecordCmd> commands) => H42Exchange.Run(s_service, commands);
 
         /// <summary>An S1 record of 8 data bytes at the address, with its checksum.</summary>
         private static string SRecord(int address)
@@ -182,6 +160,34 @@ namespace DraveLio.Tests
             bytes.AddRange(Enumerable.Range(address, 8).Select(value => value & 0xFF));
             bytes.Add(0xFF - (bytes.Sum() & 0xFF));
             return "S1" + string.Concat(bytes.Select(value => value.ToString("X2")));
+        }
+    }
+
+    internal static class H42Exchange
+    {
+        /// <summary>
+        /// Writes each command's frame to the meter through the FTDI handle of the adapter the
+        /// service found and hands each reply frame to the service's handler.
+        /// </summary>
+        public static List<ReceivedCommandHandler> Run(IUsbBlueSeriesSerialDeviceService service, List<IRecordCmd> commands)
+        {
+            var ftdi = new FTDI();
+            ftdi.OpenBySerialNumber(service.SerialPort.DeviceSerialNumber);
+            var handlers = new List<ReceivedCommandHandler>();
+            foreach (var command in commands)
+            {
+                uint count = 0;
+                ftdi.Write(command.TransmitCommandFromHost, (uint)command.TransmitCommandFromHost.Length, ref count);
+                ftdi.Read(out var reply, 4096, ref count);
+                foreach (var frame in UsbComUtils.GetTextFromStartAndEndV2(reply))
+                {
+                    var handler = new ReceivedCommandHandler(service, frame, commands, service.SerialPort.FdtiSerialDeviceHandler);
+                    handler.HandleIncomningCommand();
+                    handlers.Add(handler);
+                }
+            }
+            ftdi.Close();
+            return handlers;
         }
     }
 }

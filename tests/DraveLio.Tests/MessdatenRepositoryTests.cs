@@ -9,7 +9,6 @@ using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.MessDaten;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
-using DraveLio.Messdaten.Repository.Module;
 using DraveLio.Messdaten.Repository.Services;
 using DraveLio.Model;
 using DraveLio.Model.App;
@@ -34,7 +33,6 @@ namespace DraveLio.Tests
         static MessdatenRepositoryTests()
         {
             TestApp.Ensure();
-            DialogIoc.Instance.LoadModule<MessdatenExtractorModule>();
             DialogIoc.Instance.Bind<IProjectMessdatenExtractor>().To<ProjectMessdatenExtractor>();
         }
 

@@ -135,6 +135,7 @@ namespace DraveLio.Tests
                 DialogIoc.Instance.Bind<IDraveLioProViewModel>().ToConstant(new Fake<IDraveLioProViewModel>().With("BrarerixApp", app.Object).Object);
                 DialogIoc.Instance.Bind<IUsersCRQSActionsService>().ToConstant(new Fake<IUsersCRQSActionsService>()
                     .With("GetAllActionsFiles", (Func<object[], object>)(args => new List<string>())).Object);
+                DialogIoc.Instance.LoadModule<DraveLio.Messdaten.Repository.Module.MessdatenExtractorModule>();
                 _bound = true;
             }
         }

@@ -49,6 +49,7 @@ namespace DraveLio.Tests
             typeof(IReportRepository), typeof(IReportService), typeof(IUsersCRQSActionsService),
             typeof(IUsbCommunicationService), typeof(IUsbCoreComService), typeof(IAddAdditionalSensorValuesService),
             typeof(IBrarerixNotificationService), typeof(IShowExternalChartDiagramService), typeof(IExportMessdatenService),
+            typeof(IAppCommandsArchiveService), typeof(IProjectChargesManagementService),
         };
 
         private static T InOwnDomain<T>(Func<T> work)

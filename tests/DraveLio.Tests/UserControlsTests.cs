@@ -5,6 +5,9 @@ using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Model;
 using DraveLio.Model.App;
 using DraveLio.Model.Projects;
+using DraveLio.Model.Sensors;
+using DraveLio.Interfaces.V1.JSON;
+using System.Linq;
 using Xunit;
 
 namespace DraveLio.Tests
@@ -65,6 +68,32 @@ namespace DraveLio.Tests
 
             AddCharges(second, 1);
             Assert.False(tree.AddNewChargeCommand.CanExecute(null));
+        }
+
+        [Fact]
+        public void NewChargeDialogGetsAFreshUnaddedChargeAndTheMaterialTabsSensors()
+        {
+            var app = NewWorkspace();
+            var project = app.CreateAProject<BrarerixSDCardProject>(DateTime.Now, "PRJ1");
+            AddCharges(project, 1);
+            var left = new SensorMoistureWood();
+            var config = new JsonSDCardChargeConfig();
+
+            var charge = project.CreateNewCharge(config, left, new SensorNoType(), EMeasMode.MESSUNG_LIST);
+
+            Assert.DoesNotContain(charge, project.Charges);
+            Assert.Same(left, charge.SensorFirstMessKanal);
+            Assert.Equal(EMeasMode.MESSUNG_LIST, charge.MessModus);
+            Assert.Equal(project.GenerateNewChargeName(), charge.Name);
+            Assert.Same(config, charge.ChargeFileConfigData.JsonConfig);
+            Assert.Equal(charge.GUID, config.GUID);
+            project.AddNewBrarerixCharge(charge);
+            Assert.NotEqual(charge.Name, project.CreateNewCharge(new JsonSDCardChargeConfig(), left, left, EMeasMode.MESSUNG_LIST).Name);
+
+            Assert.IsType<SensorNoType>(app.ListofSensors[0]);
+            Assert.Contains(app.ListofSensors, sensor => sensor is SensorMoistureWood);
+            Assert.DoesNotContain(app.ListofSensors, sensor => sensor is SensorMoistureBuilding);
+            Assert.Contains(app.ListofSensorsConstruction, sensor => sensor is SensorMoistureBuilding);
         }
     }
 }

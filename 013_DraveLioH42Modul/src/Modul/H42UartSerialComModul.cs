@@ -3,8 +3,10 @@ using DraveLio.H42UartSerialCom.Services;
 using DraveLio.H42UartSerialCom.Services.Ftdi;
 using DraveLio.H42UartSerialCom.Services.MicroChip;
 using DraveLio.Interfaces.V1.ComUSB;
+using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
+using DraveLio.Model.H42;
 using Ninject.Modules;
 
 namespace DraveLio.H42.Modul.Modul;
@@ -28,6 +30,8 @@ public class H42UartSerialComModul : NinjectModule
         DialogIoc.Instance.Bind<IUsbBlueSeriesSerialDeviceService>().To<UsbFtdiSerialDeviceService>().InSingletonScope().Named("FtdiSerialDeice");
 
         DialogIoc.Instance.Bind<IUsbBlueSeriesSerialDeviceService>().To<UsbMicroChipSerialDeviceService>().InSingletonScope().Named("MicrochipSerialDevice");
+
+        DialogIoc.Instance.Bind<IH42MessdatenService>().To<BlueSeriesDevicesMessdatenService>().InSingletonScope();
     }
 
     #endregion Public and private methods

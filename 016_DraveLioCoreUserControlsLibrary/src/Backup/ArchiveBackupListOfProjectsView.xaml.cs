@@ -1,7 +1,6 @@
 using CoreResources = DraveLio.Core.Resources.Resources;
 using DraveLio.Core.UserControls.Library.ChargeViews;
 using DraveLio.Extension.Utilities.Formular;
-using DraveLio.Extension.Utilities.LogViewer;
 using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Ninjects;

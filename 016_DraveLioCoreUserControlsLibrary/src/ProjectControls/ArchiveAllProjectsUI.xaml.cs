@@ -64,7 +64,7 @@ namespace DraveLio.Core.UserControls.Library.ProjectControls
             // marked as selected.
             InitViewModel();
             if (ViewModel == null) return;
-            ViewModel.UnzippedBrarerixApp.SetCurrentArchiveBrarerixAppAsSelected(idx: 0);
+            ViewModel.UnzippedBrarerixApp.SetCurrentArchiveBrarerixAppAsSelected(selectedIndex: 0);
         }
 
         private void InitializeProperty()

@@ -342,7 +342,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
         eChargeConfigType = EChargeConfigType.Aufnahme; //eChargeConfigType Import wird im JSON Projekt nicht mit einem Wert versorgt
       else if (project.GetType() == typeof(BrarerixGraphProject))
         eChargeConfigType = EChargeConfigType.SpeicherVerlaufGrafik;
-      else if (project.GetType() == typeof(BrarerixH42Project))
+      else if (project.GetType() == typeof(DraveLio.Model.Projects.BlueDevices.BrarerixBLH42Project))
         eChargeConfigType = EChargeConfigType.SpeicherH42Speicher;
       else if (project.GetType() == typeof(BrarerixLogProject))
         eChargeConfigType = EChargeConfigType.SpeicherMessKurve;

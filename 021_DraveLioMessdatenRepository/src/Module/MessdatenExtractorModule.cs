@@ -17,6 +17,7 @@ namespace DraveLio.Messdaten.Repository.Module
         public override void Load()
         {
             DialogIoc.Instance.Bind<IChargeMessdatenExtractorService>().To<ChargeMessDataExtractorService>();
+            DialogIoc.Instance.Bind<IChargeMessDataExtractor>().To<ChargeMessDataExtractorService>();
             DialogIoc.Instance.Bind<IMessdatenExtractorService>().To<MessdatenExtractorService>();
             DialogIoc.Instance.Bind<IProjectMetaRepository>().To<BrarerixProjectMetaRepository>();
         }

@@ -27,7 +27,7 @@ namespace DraveLio.Messdaten.Repository.Services
     /// configs (.MES, and .CON for the log and graph memory) and the charge CSV files, whose rows
     /// are "date;L0;L1;...;--?--;R0;R1;...;--?--" after an optional JSON header.
     /// </summary>
-    public class ChargeMessDataExtractorService : IChargeMessdatenExtractorService
+    public class ChargeMessDataExtractorService : IChargeMessdatenExtractorService, IChargeMessDataExtractor
     {
         #region Fields
 

@@ -1,6 +1,8 @@
+using DraveLio.H42UartSerialCom.Services;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.Model;
+using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Model.App;
 using DraveLio.Model.Projects.BlueDevices;
 using System;
@@ -10,9 +12,9 @@ namespace DraveLio.Model.H42
 {
     /// <summary>
     /// Stores measurements from a connected instrument in the fixed project "PROJEC01" and writes
-    /// the diagnostic log of serial traffic.
+    /// the diagnostic log of serial traffic; the H42 1/2 import (IH42MessdatenService) saves there too.
     /// </summary>
-    public class BlueSeriesDevicesMessdatenService : IBlueSeriesDevicesMessdatenService
+    public class BlueSeriesDevicesMessdatenService : IBlueSeriesDevicesMessdatenService, IH42MessdatenService
     {
 
         /// <summary>
@@ -103,5 +105,22 @@ namespace DraveLio.Model.H42
 
         }
 
+        public void ResetH42ProjectDirectory(IAppDBSettings appSettings)
+        {
+            ResetBlueSeriesProjectDirectory(appSettings);
+        }
+
+        /// <summary>
+        /// Saves one charge read by 1/2 as Blue-series readings, under the serial number of the
+        /// adapter the serial service found.
+        /// </summary>
+        public void SaveH42IncomingMeasurementData(IAppDBSettings appSettings, H42Messdaten h42Messdaten)
+        {
+            var messdaten = new BlMessdaten { ChargeIndex = h42Messdaten.ChargeIndex };
+            foreach (var sensorData in h42Messdaten.ListSensorDaten)
+                messdaten.AddSensorData(new BlSensorData { MaterialId = sensorData.MaterialId, Humidity = sensorData.Humidity, Temperature = sensorData.Temperature });
+            var serialNumber = DialogIoc.Instance.ResolveByWorkSpaceId<IUsbBlueSeriesSerialDeviceService>().SerialPort.DeviceSerialNumber;
+            SaveBlueSeriesIncomingChargeMessdaten(appSettings, messdaten, serialNumber);
+        }
     }
 }

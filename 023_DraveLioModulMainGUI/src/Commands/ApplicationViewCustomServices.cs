@@ -11,6 +11,7 @@ using DraveLio.Interfaces.V1.Events;
 using DraveLio.Interfaces.V1.BrarerixDevice;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
+using DraveLio.Modul.MainGUI.UserControlLib;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.Utilities;
 using DraveLio.Interfaces.V1.UsbCom;
@@ -62,6 +63,10 @@ namespace DraveLio.Modul.MainGUI.Commands
 		private bool _isloading;
 
 		private bool _isUpdateTaskStarted;
+
+		// The program's config file (appSettings "DownloadLogsBaseUri") can point the notice and
+		// change-log downloads at another server.
+		private static readonly string DownloadLogsBaseUri = System.Configuration.ConfigurationManager.AppSettings["DownloadLogsBaseUri"] ?? "https://download-ota.vendor.example/logs/";
 		public event EventHandler<DeviceDateTimeSynchronisationRequestedEventArgs> DeviceDateTimeSynchronisatoinRequested;
 
 		public event EventHandler<DeviceDateTimeSynchronizedEventArgs> DeviceDateTimeSynchronized;
@@ -184,7 +189,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 				{
 					DialogViewsState.EnableRadBusyIndicator(isIndeterminate: true);
 				}
-				mainViewModel?.VMProjectMainUI?.OnTreeViewSelectionChanged.Execute(charge);
+				(DialogIoc.Instance.Resolve<IProjectMainContentViewModel>() as ProjectMainContentViewModel)?.OnTreeViewSelectionChanged.Execute(charge);
 			}
 			catch (Exception ex)
 			{
@@ -1014,7 +1019,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 			_ = DialogIoc.Instance.Resolve<IDraveLioProViewModel>() as DraveLioProViewModel;
 			_ = DialogViewsState.MainWindow;
 			string contents = "";
-			using (WebResponse response = WebRequest.Create("https://download-ota.vendor.example/logs/Dialog-Pro-Mandatory-Message.txt").GetResponse())
+			using (WebResponse response = WebRequest.Create(DownloadLogsBaseUri + "Dialog-Pro-Mandatory-Message.txt").GetResponse())
 			{
 				using Stream dataStream = response.GetResponseStream();
 				using StreamReader reader = new StreamReader(dataStream);
@@ -1081,7 +1086,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 			DialogIoc.Instance.Resolve<IDraveLioProViewModel>();
 			Window mainWindow = DialogViewsState.MainWindow;
 			string contents = "";
-			using (WebResponse response = WebRequest.Create("https://download-ota.vendor.example/logs/DialogChangeLog.txt").GetResponse())
+			using (WebResponse response = WebRequest.Create(DownloadLogsBaseUri + "DialogChangeLog.txt").GetResponse())
 			{
 				using Stream dataStream = response.GetResponseStream();
 				using StreamReader reader = new StreamReader(dataStream);

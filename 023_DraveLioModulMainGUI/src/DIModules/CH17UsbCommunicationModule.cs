@@ -22,17 +22,17 @@ namespace DraveLio.Modul.MainGUI.DIModules
         /// </summary>
         public override void Load()
         {
-            // Singletons here (app reference, external chart display) are shared by
-            // every resolver; the other bindings produce a new instance per resolution.
-            DialogIoc.Instance.Bind<IMainAppReference>().To<MainAppReference>().InSingletonScope();
+            // Singletons here (external chart display) are shared by every resolver; the other
+            // bindings produce a new instance per resolution. IMainAppReference/MainAppReference
+            // (older copy of DraveLioState) and IWindowCH17SprachenServiceView (defined nowhere)
+            // are resolved by nothing and are not bound.
             // The USB link and the settings service are bound in MainDraveLioModuleModule.
-            DialogIoc.Instance.Bind<IBrarerixRadChartView>().To<TabItemTelerikLinesChartView>();
+            DialogIoc.Instance.Bind<IBrarerixRadChartView>().To<TelerikLinesChartView>();
             DialogIoc.Instance.Bind<IWindowsExternalDisplayChartService>().To<OpenExternalDisplayChartService>().InSingletonScope();
             DialogIoc.Instance.Bind<IServiceDeserializedProjectFolders>().To<ServiceDeserializedProjectFolders>();
             DialogIoc.Instance.Bind<ISeriesExportToolBarExportViewService>().To<SeriesToolBarExportView>();
             DialogIoc.Instance.Bind<IBoxPlotToolbarExportView>().To<BoxPlotToolbarExportView>();
             DialogIoc.Instance.Bind<IBrarerixBoxPlotChartView>().To<TabItemBoxPlotChartView>();
-            DialogIoc.Instance.Bind<IWindowCH17SprachenServiceView>().To<WindowCH17SprachenService>();
             DialogIoc.Instance.Bind<IAppMeasurementDataDisplayService>().To<AppMeasurementDataDisplayService>();
         }
     }

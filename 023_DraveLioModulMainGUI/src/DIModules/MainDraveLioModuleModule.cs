@@ -23,6 +23,8 @@ namespace DraveLio.Modul.MainGUI.DIModules
             DialogIoc.Instance.Bind<IDraveLioProGlobalEventsService>().To<DraveLioProGlobalEventsService>().InSingletonScope();
             DialogIoc.Instance.Bind<IDraveLioSettingsService>().To<DraveLioSettingsService>().InSingletonScope();
             DialogIoc.Instance.Bind<ICoreDomainAppService>().To<CoreApplicationService>().InSingletonScope();
+            DialogIoc.Instance.Bind<IAppCommandsArchiveService>().To<AppCommandsArchiveService>();
+            DialogIoc.Instance.Bind<IProjectChargesManagementService>().To<ProjectChargesManagementService>();
 
             // The CH17 can be opened once, so one USB link serves both of its interfaces.
             var usbLink = new CMainHandleDataExchangeComEventDriven(new UsbProperties(AppDataContext.VendorId, AppDataContext.ProductId));

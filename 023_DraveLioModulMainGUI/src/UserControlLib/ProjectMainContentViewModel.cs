@@ -550,7 +550,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             charge = treeviewBrarerixProjects.SelectedItem as BrarerixCharge;
             if (charge != null)
             {
-                await ViewModel.VMProjectMainUI.TreeViewMeasurmentSelectedHelperMethodAsync(ViewModel, charge);
+                await TreeViewMeasurmentSelectedHelperMethodAsync(ViewModel, charge);
             }
         }
 
