@@ -75,6 +75,7 @@ namespace DraveLio.H42.Modul
             LoadedCommand = new BrarerixDelegateCommand(ExecuteLoadedCommand, (p) => true);
             ChargeReportCommand =
                 new BrarerixDelegateCommand(OnExecuteChargeReportCommand, param => { return true; });
+            OpenReportExplorerCommand = new BrarerixDelegateCommand(OnExecuteOpenReportExplorerCommand, CanExecuteOpenReportExplorerRastermessungenCommand);
             SwitchToCH17WorkspaceCommand = new BrarerixDelegateCommand(OnSwitchToCH17WorkspaceCommand, p => true);
             OpenMotFileCommand = new BrarerixDelegateCommand(OnOpenMotFileCommand, p => true);
             CloseDraveLioCommand = new BrarerixDelegateCommand(cmd => OnCloseDraveLioCommand(), p => true);

@@ -25,6 +25,7 @@ namespace DraveLio.Tests
     /// (DraveLioStartServices) in an own application domain, as StartWiringTests runs them; the
     /// H42 workspace's application is the one the main view model holds.
     /// </summary>
+    [Collection("domains")]
     public class H42ModuleTests
     {
         private static T InStart<T>(Func<T> work)

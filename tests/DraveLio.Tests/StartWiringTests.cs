@@ -30,8 +30,10 @@ namespace DraveLio.Tests
     /// <summary>
     /// The start's bindings and modules (DraveLioStartServices, as App calls it) loaded into the
     /// container. Each test runs in its own application domain, so the start has its own DialogIoc
-    /// beside the stand-ins the other test classes bind.
+    /// beside the stand-ins the other test classes bind. Domains are made one at a time (collection
+    /// "domains", with H42ModuleTests): Mono's CreateDomain fails now and then when run in parallel.
     /// </summary>
+    [Collection("domains")]
     public class StartWiringTests
     {
         /// <summary>The services the parts resolve that the start binds and that need no window.</summary>

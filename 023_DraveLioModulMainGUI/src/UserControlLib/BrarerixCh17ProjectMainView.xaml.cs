@@ -562,6 +562,16 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             }
         }
 
+        // The project buttons' tooltips are filled by the project list view model's commands,
+        // which take the SimpleToolTip itself (its DataContext is the project).
+        private void ToolTipCurrentProject_Loaded(object sender, RoutedEventArgs e) => this.VmProjectMainUi?.ProjectManagerVm?.OnLoadedProjectCurrentToolTip.Execute(sender);
+
+        private void ToolTipEditProject_Loaded(object sender, RoutedEventArgs e) => this.VmProjectMainUi?.ProjectManagerVm?.OnLoadedProjectEditToolTip.Execute(sender);
+
+        private void ToolTipDeleteProject_Loaded(object sender, RoutedEventArgs e) => this.VmProjectMainUi?.ProjectManagerVm?.OnLoadedProjectDeleteToolTip.Execute(sender);
+
+        private void ToolTipAddNewCharge_Loaded(object sender, RoutedEventArgs e) => this.VmProjectMainUi?.ProjectManagerVm?.OnLoadedAddNewChargeToolTip.Execute(sender);
+
         private void cxtMenuSelectedCharge_Loaded(object sender, RoutedEventArgs e)
         {
             try

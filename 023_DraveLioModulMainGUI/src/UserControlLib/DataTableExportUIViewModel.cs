@@ -23,7 +23,6 @@ using DraveLio.Messdaten.Repository;
 using DraveLio.UIs.Interfaces;
 using DraveLio.UIs.Interfaces.MsgBoxUI;
 using DraveLio.Core.Resources;
-using DraveLio.Charts.Models.ExcelTableExport;
 
 namespace DraveLio.Modul.MainGUI.UserControlLib
 {
@@ -162,7 +161,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             string filter = "xlsx Excel Files|*.xlsx";
             string defaultExt = ".xlsx";
 
-            var saveFileDialog = ViewModelUtilities.OpenSaveFileDialogUIControlMenu(vm, fileName, filter, defaultExt, out result);
+            var saveFileDialog = ViewModelUtilities.OpenSaveFileDialogUIControlMenu(vm, fileName, filter, defaultExt, ref result);
 
             if (result == DialogResult.OK)
             {
@@ -172,7 +171,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
                 var tableData = charge.GetDataTableByUnitSystem();
 
-                BrarerixCharge.CustomizesDataTableHeader(tableData);
+                tableData.CustomizesDataTableHeader();
 
                 // An empty project or batch name falls back to its GUID, so the sheet name is
                 // never built from an empty name.
@@ -261,15 +260,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 string filter = "Csv Files|*.csv";
                 string defaultExt = ".csv";
 
-                SaveFileDialog saveFileDialog = ViewModelUtilities.OpenSaveFileDialogUIControlMenu(this.MainViewModel, fileName, filter, defaultExt, out result);
+                SaveFileDialog saveFileDialog = ViewModelUtilities.OpenSaveFileDialogUIControlMenu(this.MainViewModel, fileName, filter, defaultExt, ref result);
 
                 if (result == DialogResult.OK)
                 {
-                    new DraveLio.Charts.Models.ExcelTableExport.ExcelTableExport()
-                    {
-                        Filename = saveFileDialog.FileName
-
-                    }.ExportDataGridToFile(dataGrid);
+                    _ = DialogIoc.Instance.Resolve<IExportMessdatenService>().ExportDatatableToCsvFileAsync((dataGrid.ItemsSource as DataView)?.ToTable(), saveFileDialog.FileName);
                 }
             }
         }
