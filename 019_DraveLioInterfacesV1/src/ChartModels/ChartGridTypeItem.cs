@@ -1,5 +1,3 @@
-using System.Collections;
-
 namespace DraveLio.Interfaces.V1.ChartModels
 {
     /// <summary>
@@ -8,23 +6,5 @@ namespace DraveLio.Interfaces.V1.ChartModels
     public class ChartGridTypeItem : ChartMenuItem
     {
         public EChartGridMenuType GridType { get; set; }
-
-        /// <summary>
-        /// Marks the given item as the only selected one of the items.
-        /// </summary>
-        public static void SetMenuItemAsSelected(ChartGridTypeItem selectedItem, IEnumerable items)
-        {
-            if (items == null)
-            {
-                return;
-            }
-            foreach (var item in items)
-            {
-                if (item is ChartGridTypeItem gridItem)
-                {
-                    gridItem.IsSelected = ReferenceEquals(gridItem, selectedItem);
-                }
-            }
-        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using DraveLio.Interfaces.V1.ViewModels;
 
 namespace DraveLio.Interfaces.V1.ChartModels
@@ -39,6 +40,24 @@ namespace DraveLio.Interfaces.V1.ChartModels
         {
             get { return m_isSelected; }
             set { SetProperty(ref m_isSelected, value); }
+        }
+
+        /// <summary>
+        /// Marks the given item as the only selected one of the items.
+        /// </summary>
+        public static void SetMenuItemAsSelected(ChartMenuItem selectedItem, IEnumerable items)
+        {
+            if (items == null)
+            {
+                return;
+            }
+            foreach (var item in items)
+            {
+                if (item is ChartMenuItem menuItem)
+                {
+                    menuItem.IsSelected = ReferenceEquals(menuItem, selectedItem);
+                }
+            }
         }
     }
 }
