@@ -51,6 +51,9 @@ namespace DraveLio.Extension.ServiceAccess
 
             var listArtikelnNummern = new List<string>();
             var listOloItems = new List<OlItem>();
+            // A fresh list for each device: on a server error no versions of the previous device
+            // are handed back.
+            AllInterneVersions = new List<InterneVersionDto>();
 
             try
             {

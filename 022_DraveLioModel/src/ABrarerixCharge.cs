@@ -632,7 +632,7 @@ namespace DraveLio.Model
 
             var headerIndex = SerializerUtils.GetIndexAtWhichTheFileHeaderBeginn(fileName);
             var lines = File.ReadLines(fileName).Count(line => !string.IsNullOrWhiteSpace(line));
-            SetReadDataPoints(Math.Max(0, lines - Math.Max(0, headerIndex)));
+            SetReadDataPoints(Math.Max(0, lines - Math.Max(0, headerIndex) - 1));
         }
 
         #endregion

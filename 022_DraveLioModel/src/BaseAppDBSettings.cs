@@ -148,8 +148,10 @@ namespace DraveLio.Model
             CreateIfMissing(AppSolutionMetaData);
             CreateIfMissing(AppImageDirectory);
             CreateIfMissing(AppsSettingsDirectory);
+            CreateIfMissing(ChangeLogsDirectory);
             CreateIfMissing(LogBookDirectory);
             CreateIfMissing(ProjectsTrashDirectory);
+            CreateIfMissing(RalvoDorConfDirectory);
             CreateIfMissing(TempDirectory);
             CreateIfMissing(TempImageDirectory);
         }

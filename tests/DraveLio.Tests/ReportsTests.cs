@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 using System.Threading.Tasks;
+using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.MessDaten;
@@ -12,10 +13,13 @@ using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.Reports.Models;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Model.App;
+using DraveLio.Reports;
 using DraveLio.Model.Projects;
 using DraveLio.Reports.Data;
 using DraveLio.Reports.Models;
+using DraveLio.Reports.Projects;
 using DraveLio.Reports.Services;
+using Telerik.Reporting;
 using Xunit;
 
 namespace DraveLio.Tests
@@ -45,7 +49,6 @@ namespace DraveLio.Tests
             TestApp.Ensure();
             var app = new BrarerixCH17Application(m_root, Path.Combine(m_root, "AppsDB"));
             app.BrarerixAppConfigData.CreateAppsDirectoriesAndFiles("");
-            Directory.CreateDirectory(app.BrarerixAppConfigData.RalvoDorConfDirectory);
             m_viewModel = (Fake<IDraveLioProViewModel>)RemotingServices.GetRealProxy(AppDataContext.MainViewModel);
             m_savedApp = m_viewModel.Values["BrarerixApp"];
             m_viewModel.With("BrarerixApp", app);
@@ -141,6 +144,84 @@ namespace DraveLio.Tests
                 if (Directory.Exists(root))
                     Directory.Delete(root, true);
             }
+        }
+    }
+    /// <summary>
+    /// Report jobs on the start's services (DraveLioStartServices) in an own application domain,
+    /// as StartWiringTests runs them, on a CH17 workspace the start has just made.
+    /// </summary>
+    [Collection("domains")]
+    public class ReportsStartTests
+    {
+        private static string[] InStart(Func<string[]> work)
+        {
+            var domain = AppDomain.CreateDomain("h005-" + Guid.NewGuid().ToString("N"), null,
+                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                var runner = (StartWiringTests.Runner)domain.CreateInstanceAndUnwrap(typeof(StartWiringTests.Runner).Assembly.FullName, typeof(StartWiringTests.Runner).FullName);
+                return (string[])runner.Run(work);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static string[] InNewWorkspace(Func<string[]> work)
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h005-" + Guid.NewGuid().ToString("N"))).FullName;
+            try
+            {
+                var viewModel = (DraveLioProViewModel)DialogIoc.Instance.Resolve<IDraveLioProViewModel>();
+                viewModel.PathAppDataFolder = folder;
+                viewModel.InitBrarerixApplication(new BrarerixCH17Application(folder, Path.Combine(folder, "AppsDB")));
+                return work();
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        // The raster report explorer's folder and its new-project dialog, then the change-log
+        // window's folder.
+        [Fact]
+        public void FreshWorkspace_ReportExplorerProposesReport01AndKeepsIt_ChangeLogFolderExists()
+        {
+            var result = InStart(() => InNewWorkspace(() =>
+            {
+                var folder = new ReportProjectFolder();
+                var name = new WindowsAddReportProjectViewModel().Name;
+                var project = new ProjectReport(name, name, "Nordwand", "");
+                project.SerializeProject();
+                folder.AddNewReport(project);
+                return new[] { name, new ReportProjectFolder().ListReportProjects.Single().Name,
+                    Directory.Exists(AppDataContext.BrarerixApp.BrarerixAppConfigData.ChangeLogsDirectory).ToString() };
+            }));
+
+            Assert.Equal(new[] { "REPORT01", "REPORT01", "True" }, result);
+        }
+
+        [Fact]
+        public void ReportParameters_CarryTheHeadersAuthorAndCompany()
+        {
+            var result = InStart(() => InNewWorkspace(() =>
+            {
+                var service = DialogIoc.Instance.Resolve<IReportService>();
+                var header = service.ReadReportConfigHeader();
+                header.Author = "Anna Berg";
+                header.FirmaName = "Holzbau Meier";
+                service.SaveReportConfigHeader(header);
+                var parameters = new ReportParameterCollection();
+
+                parameters.InitializeReportParameters();
+                parameters.InitializeReportFooterParameters();
+                return new[] { (string)parameters["CompanyName"].Value, (string)parameters["AuthorName"].Value };
+            }));
+
+            Assert.Contains("Holzbau Meier", result[0]);
+            Assert.Contains("Anna Berg", result[1]);
         }
     }
 }

@@ -103,6 +103,16 @@ namespace DraveLio.Tests
             await Service.ExtractCh17DeviceUpdateStatusFromOLOCloudAsync(device.Object);
             Assert.Equal(EFirmwareDeviceStatus.DEVICE_IS_NOT_IN_OLO_LIST, device.Calls["SetDeviceCurrentFirmwareStatus"][0]);
         }
+
+        // The service is one instance: a device the server does not know, asked after a known one,
+        // gets none of that device's versions and no firmware file.
+        [Fact]
+        public async Task UnknownDevice_AskedAfterAKnownOne_GetsNoFirmwareFile()
+        {
+            Assert.NotNull(await Service.GetSRecordContentDataAsync(Device("17000102").Object));
+
+            Assert.Null(await Service.GetSRecordContentDataAsync(Device("99999998").Object));
+        }
     }
 
     [CollectionDefinition("hsvc")]

@@ -74,7 +74,7 @@ namespace DraveLio.Core.UserControls.Library.BoxPlots
                 if (Project?.BoxPlotChartModel?.CurrentSelectedMessReihe != null && item.Equals(Project.BoxPlotChartModel.CurrentSelectedMessReihe))
                 {
                     item.BoxPlotDaten.YAxisLabelLegend = Project.BoxPlotChartModel.YLabelLegend;
-                    item.BoxPlotDaten.YAxisMaximum = Project.BoxPlotChartModel.YMinimum;
+                    item.BoxPlotDaten.YAxisMinimum = Project.BoxPlotChartModel.YMinimum;
                     item.BoxPlotDaten.YAxisMaximum = Project.BoxPlotChartModel.YMaximum;
                     item.BoxPlotDaten.MainAxisTitle = Project.BoxPlotChartModel.BoxPlotTitle;
 
@@ -88,7 +88,7 @@ namespace DraveLio.Core.UserControls.Library.BoxPlots
                         break;
                     }
                     messReihe.BoxPlotDaten.YAxisLabelLegend = Project.BoxPlotChartModel.YLabelLegend;
-                    messReihe.BoxPlotDaten.YAxisMaximum = Project.BoxPlotChartModel.YMinimum;
+                    messReihe.BoxPlotDaten.YAxisMinimum = Project.BoxPlotChartModel.YMinimum;
                     messReihe.BoxPlotDaten.YAxisMaximum = Project.BoxPlotChartModel.YMaximum;
                     messReihe.BoxPlotDaten.MainAxisTitle = Project.BoxPlotChartModel.BoxPlotTitle;
                     Project.BoxPlotChartModel.CurrentSelectedMessReihe = messReihe;

@@ -18,6 +18,10 @@ namespace DraveLio.Interfaces.V1.Utilities
         /// the lock object for the singleton implementation
         /// </summary>
         static object lockObject = new object();
+
+        // The program's config file (appSettings "DownloadLogsBaseUri") can point the change-log
+        // downloads at another server.
+        private static readonly string DownloadLogsBaseUri = System.Configuration.ConfigurationManager.AppSettings["DownloadLogsBaseUri"] ?? "https://download-ota.example/logs";
         /// <summary>
         /// the data as change log entries for the deutsch language
         /// </summary>
@@ -163,7 +167,7 @@ namespace DraveLio.Interfaces.V1.Utilities
 
             string currentTargetDir = AppDataContext.BrarerixApp.BrarerixAppConfigData.ChangeLogsDirectory;
 
-            string cloudUrl = @"https://download-ota.example/logs";
+            string cloudUrl = DownloadLogsBaseUri;
 
                 int maxRetries = 3;
 
@@ -231,7 +235,7 @@ namespace DraveLio.Interfaces.V1.Utilities
 
             int maxRetries = 3;
             string currentTargetDir = AppDataContext.BrarerixApp.BrarerixAppConfigData.ChangeLogsDirectory;
-            string cloudUrl = @"https://download-ota.example/logs";
+            string cloudUrl = DownloadLogsBaseUri;
             // One client is reused for all files and attempts.
             using (BrarerixWebClient client = new BrarerixWebClient())
             {
@@ -434,7 +438,7 @@ namespace DraveLio.Interfaces.V1.Utilities
             {
                 return false;
             }
-            string urlBase = "https://download-ota.example/logs";
+            string urlBase = DownloadLogsBaseUri;
 
             using (BrarerixWebClient client = new BrarerixWebClient())
             {

@@ -1,13 +1,14 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using DraveLio.Core.UserControls.Library.Validation;
 using DraveLio.Extension.ViewModel;
 
 namespace DraveLio.Modul.MainGUI.UserControlLib
 {
     /// <summary>
     /// The dialog that creates or edits a project: it shows the project held in the view model's
-    /// TempNewProject (type, name, device) and closes with true on OK.
+    /// TempNewProject (type, name, device) and closes with true on OK when the name is not empty.
     /// </summary>
     public partial class WindowCreateNewBrarerixProjectView : Window
     {
@@ -21,7 +22,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             // The name is edited on whichever project TempNewProject holds, also after the
             // project type was switched.
             createNewProjectView.textProjectName.SetBinding(TextBox.TextProperty,
-                new Binding("TempNewProject.Name") { Source = viewModel, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+                new Binding("TempNewProject.Name") { Source = viewModel, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged, ValidationRules = { new EmptyNameValidationRule() } });
         }
 
         public string ProjectAction
@@ -38,6 +39,14 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
+            // The name is pushed again so its rule is checked also when it was never edited; an
+            // invalid name keeps the dialog open.
+            createNewProjectView.textProjectName.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+            if (Validation.GetHasError(createNewProjectView.textProjectName))
+            {
+                createNewProjectView.textProjectName.Focus();
+                return;
+            }
             DialogResult = true;
         }
     }
