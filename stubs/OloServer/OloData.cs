@@ -91,11 +91,13 @@ namespace DraveLio.Stubs.Olo
         {
             AddArticle("30001001", ("1.9.3", "2025-03-10"), ("1.10.0", "2025-09-22"), ("2.0.1", "2026-05-04"));
             AddArticle("30001002", ("1.0.0", "2025-01-15"), ("1.1.0", "2025-11-03"));
+            AddArticle("30001004", ("3.1.0", "2026-04-02"), ("3.2.4", "2026-10-19"));
             AddArticle(ReportArticleNumber);
 
             AddDevice("17000101", "K10023", "RE-2025-0412", "2025-04-12 10:15", "30001001", "30001002");
             AddDevice("17000102", "K10087", "RE-2025-0733", "2025-07-01 08:40", "30001001").IsInResetList = true;
             AddDevice("17000103", "K10112", "RE-2026-0051", "2026-01-20 14:05", "30001001").IsLocked = true;
+            AddDevice("17000104", "K10140", "RE-2026-0420", "2026-04-20 09:30", "30001004");
 
             BlueSeries["H_42"] = new OloBlueSeriesFirmware { DeviceName = "H_42", DeviceId = 42, FirmwareVersion = 215, FileName = "BL_H_42_215.mot" };
             BlueSeries["BL_H42_V2"] = new OloBlueSeriesFirmware { DeviceName = "BL_H42_V2", DeviceId = 142, FirmwareVersion = 104, FileName = "BL_H42_V2_104.mot" };

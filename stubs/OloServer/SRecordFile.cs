@@ -1,5 +1,7 @@
 // Stands in for the firmware files (Motorola S-record, .mot) that the vendor's firmware server hands out:
 // builds a small, well-formed file (S0 header, S3 data records, S7 end record, each with its checksum).
+// The image begins with the firmware version in ASCII, NUL-ended: the simulated CH17 runs that version
+// after the file is flashed (the S0 header is not sent to the meter).
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -12,7 +14,10 @@ namespace DraveLio.Stubs.Olo
         private const int BytesPerRecord = 16;
         private const int RecordCount = 8;
 
-        /// <summary>The file's bytes come from a hash of its name, so each file is distinct and stable.</summary>
+        /// <summary>
+        /// The name is "article version" (or "device version"); the image starts with the version
+        /// and its other bytes come from a hash of the name, so each file is distinct and stable.
+        /// </summary>
         public static string Build(string name)
         {
             var text = new StringBuilder();
@@ -29,6 +34,8 @@ namespace DraveLio.Stubs.Olo
                     Array.Copy(block, 0, data, offset, Math.Min(32, data.Length - offset));
                 }
             }
+            var version = Encoding.ASCII.GetBytes(name.Substring(name.LastIndexOf(' ') + 1) + "\0");
+            Array.Copy(version, data, Math.Min(version.Length, data.Length));
 
             for (int i = 0; i < RecordCount; i++)
             {

@@ -87,6 +87,41 @@ namespace DraveLio.Tests
             Assert.Equal(EFirmwareDeviceStatus.UPDATE_DEVICE, device.CurrentFirmwareStatus);
         }
 
+        // The server offers 3.2.4 to meter 17000104: the update button's sequence flashes it, and
+        // the meter, read again, is up to date and not flashed a second time.
+        [Fact]
+        public async Task FirmwareUpdate_FlashesTheSelectedDeviceWithTheOfferedVersion()
+        {
+            var meter = ConnectMeterNeedingAnUpdate();
+            var device = await ReadDeviceAndItsFirmwareStatusAsync();
+
+            Assert.True(await m_service.UpdateFirmwareOfSelectedDeviceAsync());
+
+            Assert.Equal("3.2.4", meter.SoftVersion);
+            Assert.Equal("3.2.4", device.SwCurrentVersionNo);
+            Assert.Equal(EFirmwareDeviceStatus.ACTUAL, device.CurrentFirmwareStatus);
+            Assert.False(await m_service.UpdateFirmwareOfSelectedDeviceAsync());
+        }
+
+        // Unplugged once in its bootloader, the meter gets no block: the update ends at once with
+        // the USB communication reported broken, and the meter keeps its firmware.
+        [Fact]
+        public async Task FirmwareUpdate_OfAMeterUnpluggedInItsBootloader_EndsAsBroken()
+        {
+            var meter = ConnectMeterNeedingAnUpdate();
+            await ReadDeviceAndItsFirmwareStatusAsync();
+            var broken = 0;
+            m_service.DeviceChangedToBootLoader += (sender, e) => SimulatedDevices.Disconnect(meter);
+            m_service.UsbCommnunicationBrokenError += (sender, e) => broken++;
+
+            var update = m_service.UpdateFirmwareOfSelectedDeviceAsync();
+
+            Assert.Same(update, await Task.WhenAny(update, Task.Delay(20000)));
+            Assert.False(await update);
+            Assert.Equal(1, broken);
+            Assert.Equal("3.1.0", meter.SoftVersion);
+        }
+
         [Fact]
         public void NewDevice_IsAddedOnceAnnouncedAndSavedByTheRepository()
         {
@@ -169,6 +204,28 @@ namespace DraveLio.Tests
             Assert.Equal(new DateTime(2026, 2, 1), m_service.ConnectedCh17Hydromettes[0].DateTimeLastUsbConnection);
             Assert.Equal("Lager", m_service.ConnectedCh17Hydromettes[0].CustomName);
             Assert.Equal(1, m_service.GetIndexRecentlyConnectedDevice());
+        }
+
+        private static SimulatedCh17Device ConnectMeterNeedingAnUpdate()
+        {
+            SimulatedDevices.DisconnectAll();
+            var meter = SimulatedDevices.Connect(Vid, Pid, serialNumber: "17000104");
+            meter.SoftVersion = "3.1.0";
+            return meter;
+        }
+
+        /// <summary>As the main window and the firmware page do: the device read, checked with the server and selected.</summary>
+        private async Task<IBrarerixDevice> ReadDeviceAndItsFirmwareStatusAsync()
+        {
+            m_service.DeviceManager.UsbDeviceCH17.SearchForConnectedHydrometteCH17s();
+            await DialogIoc.Instance.Resolve<IHydrometteUSBComService>().ReadConnectedCH17PropertiesAsync();
+            new CommonHydrometteDataUsbTransferService(m_service).HandleIncomingDevicePropertiesCommand_3_2(CommandFactoryGroup2Handler.ResponseCmd32);
+            var device = m_service.CurrentConnectedDevice;
+            for (var wait = 0; wait < 100 && device.DateFirmwareCheck == null; wait++)
+                await Task.Delay(100);
+            Assert.Equal(EFirmwareDeviceStatus.UPDATE_DEVICE, device.CurrentFirmwareStatus);
+            m_service.CurrentSelectedDeviceItem = device;
+            return device;
         }
 
         private BrarerixCH17Application NewApp()

@@ -1,7 +1,9 @@
 using DraveLio.Communication;
+using DraveLio.Core.Helper.DataTransferObject;
 using DraveLio.Core.Resources;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.BrarerixDevice;
+using DraveLio.Interfaces.V1.BrarerixServices;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Events;
@@ -11,6 +13,7 @@ using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.UsbCom;
 using DraveLio.Interfaces.V1.ViewModels;
+using DraveLio.LibUsbCom;
 using DraveLio.Model.Devices;
 using DraveLio.Model.UsbDevices;
 using System;
@@ -439,6 +442,56 @@ namespace DraveLio.Model.Services
         public void SendCommandsToHydrometteCH17(BackgroundWorker backgroundWorker, DoWorkEventArgs eventArgs, List<IRecordCmd> listOfCommands)
         {
             DialogIoc.Instance.Resolve<IHydrometteUSBComService>().SendCommandsToHydrometteCH17(backgroundWorker, eventArgs, listOfCommands);
+        }
+
+        /// <summary>
+        /// Flashes the selected device when it is the one on the USB link and its status offers an
+        /// update or upgrade: the firmware file from the firmware server, the bootloader (6/4), the
+        /// S-record blocks (6/3), the close of the file (6/2) and the reboot (6/6); then its
+        /// properties (3/2) are read again, which gives its new version and firmware status. A
+        /// step without its answer ends the update and reports the USB communication as broken.
+        /// </summary>
+        public async Task<bool> UpdateFirmwareOfSelectedDeviceAsync()
+        {
+            var device = CurrentSelectedDeviceItem;
+            if (device == null || !device.IsAnUpdateOrUpGradeAvailable || !device.IsDeviceConnected || !Equals(device, CurrentConnectedDevice))
+            {
+                return false;
+            }
+
+            var firmwareServer = DialogIoc.Instance.TryGet<ICH17OLOFirmwareUpdateHttpApiService>();
+            var firmware = firmwareServer == null ? null : await firmwareServer.GetSRecordContentDataAsync(device);
+            if (firmware == null || !firmware.AreRetrievedSRecordValid())
+            {
+                return false;
+            }
+
+            var switchToBootLoader = CommandFactoryGroup6.GetCommand_SwitchToBootLoaderMode_6_4(device);
+            var commands = new List<IRecordCmd> { switchToBootLoader };
+            commands.AddRange(CommandFactoryGroup6.ExtractAllFirmwareSRecordsCommand_6_3(firmware.ListOfSRecord));
+            commands.Add(CommandFactoryGroup6.GetSoftwareFileCloseCommand_6_2());
+            commands.Add(CommandFactoryGroup6.GetCommand_RebootCurrentlyConnectedBrarerixDevice_6_6(device));
+            commands.Add(CommandFactoryGroup3.GetDevicePropertiesSingleCmd_3_2());
+
+            var usbService = DialogIoc.Instance.Resolve<IHydrometteUSBComService>();
+            foreach (var command in commands)
+            {
+                await usbService.SendCommandsToHydrometteCH17Async(new List<IRecordCmd> { command });
+                if (!command.IsCmdACKReceived)
+                {
+                    BroadUsbDeviceCommunicationBroken();
+                    return false;
+                }
+                if (command == switchToBootLoader)
+                {
+                    SetDeviceOperationMode(device, EDeviceStatus.BOOTLOADER_MODE);
+                    PublishEventOnDeviceChangedToBootLoader(device);
+                }
+            }
+
+            IsDeviceFirmwareUpdateNowCompleted = true;
+            new CommonHydrometteDataUsbTransferService(this).HandleIncomingDevicePropertiesCommand_3_2(CommandFactoryGroup2Handler.ResponseCmd32);
+            return true;
         }
     }
 }

@@ -94,6 +94,42 @@ namespace DraveLio.Core.UserControls.Library.BrarerixCh17Device
                 btnToolTipUpdateFirmware.DescriptionToolTip = needToupdateOrUpgrade;
             }
         }
+        /// <summary>
+        /// Flashes the selected device when an update is there, and tells how it ended.
+        /// </summary>
+        private async void btnServiceUpdater_Click(object sender, RoutedEventArgs e)
+        {
+            var selectedItem = Service.CurrentSelectedDeviceItem;
+            var title = Core.Resources.Resources.TextCh17FirmwareNoUpdateAvailableHeader;
+            var message = Core.Resources.Resources.TextCh17FirmwareNoUpdateAvailableContent;
+            try
+            {
+                if (selectedItem == null)
+                {
+                    title = Core.Resources.Resources.TextCh17FirmwareNoDeviceSelectedHeader;
+                    message = string.Format(Core.Resources.Resources.TextCh17FirmwareNoDeviceSelectedContent, "");
+                }
+                else if (selectedItem.IsAnUpdateOrUpGradeAvailable)
+                {
+                    btnServiceUpdater.IsEnabled = false;
+                    var isUpdated = await Service.UpdateFirmwareOfSelectedDeviceAsync();
+                    title = isUpdated ? Core.Resources.Resources.TextCh17FirmwareUpdateSuccessfullHeader : Core.Resources.Resources.TextTextFirmwareTaskAbortedTitle;
+                    message = isUpdated ? Core.Resources.Resources.TextCh17FirmwareUpdateSuccessfullContent : Core.Resources.Resources.TextTextFirmwareTaskAbortedMessage;
+                }
+            }
+            catch (Exception ex)
+            {
+                BrarerixLogger.LogBook.LogEntry("btnServiceUpdater_Click(CH17)", ex);
+                title = Core.Resources.Resources.TextTextFirmwareTaskAbortedTitle;
+                message = Core.Resources.Resources.TextTextFirmwareTaskAbortedMessage;
+            }
+            finally
+            {
+                btnServiceUpdater.IsEnabled = true;
+            }
+            DialogViewsState.OpenAndShowSystemSimpleNotifyIcon("firmware_update", message, title, AppDataContext.TOAST_DURATION_MS);
+        }
+
         private void dispatcherTimer_Tick(object sender, EventArgs e)
         {
             // Counts ticks since the last start; the timer stops on the second tick (about 600

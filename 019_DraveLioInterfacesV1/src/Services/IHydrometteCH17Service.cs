@@ -261,6 +261,12 @@ namespace DraveLio.Interfaces.V1.Services
             System.ComponentModel.DoWorkEventArgs eventArgs,
             System.Collections.Generic.List<DraveLio.Interfaces.V1.ComUSB.IRecordCmd> listOfCommands);
 
+        /// <summary>
+        /// Flashes the selected device with the firmware the server offers when its status says an
+        /// update or upgrade is there; true once the device has been flashed and read again.
+        /// </summary>
+        Task<bool> UpdateFirmwareOfSelectedDeviceAsync();
+
         #endregion METHODS
     }
 }

@@ -44,6 +44,11 @@ namespace DraveLio.LibUsbCom.CommandHandlers
                 {
                     OnHandleIncomingCommand_6_7(devicecmd, actualCommand);
                 }
+                else if (IsCommandGroup63(actualCommand) || (GroupCmdId == 6 && CmdId == 2))
+                {
+                    // A firmware block (6/3) and the close of the file (6/2) count once acknowledged.
+                    actualCommand.SetIsCmdACKReceived(true);
+                }
             }
 
             // Directories are set after dispatch, so the 6/x handlers above cannot use them.

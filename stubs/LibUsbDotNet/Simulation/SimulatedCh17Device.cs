@@ -3,6 +3,10 @@
 // EEPROM projects; loaded from SimulatedCh17/ and then kept in memory) and answers in the CH17
 // reply frame, computing payload, CRC-32 and echoing the packet id. Which request gets which
 // answer follows the protocol table of part note 020.
+// Firmware (group 6): after 6/4 the meter is in its bootloader and takes the S-record blocks (6/3)
+// in packet order, refusing a block out of order or with a record whose checksum fails; 6/2 closes
+// the file, whose image must begin with the new version in ASCII (NUL-ended) and hold an end
+// record; the reboot (6/6, 6/7) then runs that version, which 3/2 reports as softVersion.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,6 +40,10 @@ namespace LibUsbDotNet.Simulation
         private List<long> m_featurePattern;
         private TimeSpan m_clockOffset;
         private SimulatedFault m_fault;
+        private readonly SortedDictionary<uint, byte[]> m_firmwareImage = new SortedDictionary<uint, byte[]>();
+        private long m_nextFirmwarePacketId;
+        private bool m_hasFirmwareEndRecord;
+        private string m_closedFirmwareVersion;
 
         internal SimulatedCh17Device(int vendorId, int productId, string dataDirectory, string serialNumber)
         {
@@ -82,6 +90,13 @@ namespace LibUsbDotNet.Simulation
         {
             get { lock (m_lock) return (string)m_properties["swVersionGroup"]; }
             set { lock (m_lock) m_properties["swVersionGroup"] = value; }
+        }
+
+        /// <summary>The firmware version the meter runs (softVersion), from device.json until a flash.</summary>
+        public string SoftVersion
+        {
+            get { lock (m_lock) return (string)m_properties["softVersion"]; }
+            set { lock (m_lock) m_properties["softVersion"] = value; }
         }
 
         /// <summary>Whether an SD card is in the meter; without one, groups 2 and 7 are refused.</summary>
@@ -536,16 +551,27 @@ namespace LibUsbDotNet.Simulation
         {
             switch (request.Command)
             {
-                case 2: // close the firmware file
-                case 3: // firmware S-record block
-                    return Status == BootloaderMode ? "" : null;
-                case 4: // switch to bootloader mode
+                case 2: // close the firmware file: the image's version is taken for the reboot
+                    if (Status != BootloaderMode || !m_hasFirmwareEndRecord) return null;
+                    var version = Encoding.ASCII.GetString(m_firmwareImage.Values.SelectMany(data => data).TakeWhile(b => b != 0).ToArray());
+                    if (!System.Text.RegularExpressions.Regex.IsMatch(version, @"^\d+(\.\d+)*$")) return null;
+                    m_closedFirmwareVersion = version;
+                    return Json(new JObject { ["state"] = "fileTransClosed", ["firmwareSymLink"] = version });
+                case 3: // firmware S-record block, in packet order
+                    return Status == BootloaderMode && request.PacketId == m_nextFirmwarePacketId && TakeFirmwareBlock(request.Payload) ? "" : null;
+                case 4: // switch to bootloader mode: a new firmware file begins
                     Status = BootloaderMode;
+                    m_firmwareImage.Clear();
+                    m_nextFirmwarePacketId = 0;
+                    m_hasFirmwareEndRecord = false;
+                    m_closedFirmwareVersion = null;
                     return "";
                 case 5: // is the device in bootloader mode
                     return Status == BootloaderMode ? "guid_device_bootloader" : "guid_device_firmware";
                 case 6:
-                case 7: // reboot
+                case 7: // reboot: a closed firmware file becomes the running firmware
+                    if (m_closedFirmwareVersion != null) m_properties["softVersion"] = m_closedFirmwareVersion;
+                    m_closedFirmwareVersion = null;
                     Status = FirmwareMode;
                     return "";
                 case 8: // power off: answers, then leaves the bus
@@ -554,6 +580,47 @@ namespace LibUsbDotNet.Simulation
                 default:
                     return null;
             }
+        }
+
+        /// <summary>
+        /// Takes the S-records of one block ("\n" between them) when each is well formed with its
+        /// checksum: data records (S1 to S3) go into the image by address, an end record (S7 to S9)
+        /// ends it, header and count records are passed over. A bad block leaves the image as it was.
+        /// </summary>
+        private bool TakeFirmwareBlock(string payload)
+        {
+            var records = new List<KeyValuePair<uint, byte[]>>();
+            var hasEndRecord = false;
+            foreach (var line in payload.Split('\n'))
+            {
+                var record = line.Trim();
+                if (record.Length < 4 || record.Length % 2 != 0 || record[0] != 'S' || record[1] < '0' || record[1] > '9') return false;
+                var bytes = new byte[(record.Length - 2) / 2];
+                for (var i = 0; i < bytes.Length; i++)
+                {
+                    if (!byte.TryParse(record.Substring(2 + 2 * i, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out bytes[i])) return false;
+                }
+                // count = address, data and checksum bytes; the checksum is the one's complement of
+                // the low byte of the sum of count, address and data
+                if (bytes[0] != bytes.Length - 1 || (byte)~bytes.Take(bytes.Length - 1).Sum(b => b) != bytes[bytes.Length - 1]) return false;
+
+                var type = record[1] - '0';
+                var addressLength = type == 1 || type == 9 ? 2 : type == 2 || type == 8 ? 3 : type == 3 || type == 7 ? 4 : 0;
+                if (addressLength == 0) continue; // S0 header, S5/S6 count
+                if (bytes.Length < addressLength + 2) return false;
+                if (type >= 7)
+                {
+                    hasEndRecord = true;
+                    continue;
+                }
+                var address = bytes.Skip(1).Take(addressLength).Aggregate(0u, (sum, b) => (sum << 8) | b);
+                records.Add(new KeyValuePair<uint, byte[]>(address, bytes.Skip(1 + addressLength).Take(bytes.Length - addressLength - 2).ToArray()));
+            }
+
+            records.ForEach(record => m_firmwareImage[record.Key] = record.Value);
+            m_hasFirmwareEndRecord |= hasEndRecord;
+            m_nextFirmwarePacketId++;
+            return true;
         }
 
         // ---- group 7: folders, upload, reboot, languages
