@@ -109,6 +109,11 @@ namespace DraveLio.Core.UserControls.Library.BrarerixCh17Device
                     title = Core.Resources.Resources.TextCh17FirmwareNoDeviceSelectedHeader;
                     message = string.Format(Core.Resources.Resources.TextCh17FirmwareNoDeviceSelectedContent, "");
                 }
+                else if (selectedItem.IsAnUpdateOrUpGradeAvailable && !selectedItem.IsDeviceConnected)
+                {
+                    title = Core.Resources.Resources.TextDeviceUpdateTitle;
+                    message = Core.Resources.Resources.TextDeviceIsNotConnectedMessage;
+                }
                 else if (selectedItem.IsAnUpdateOrUpGradeAvailable)
                 {
                     btnServiceUpdater.IsEnabled = false;
