@@ -10,6 +10,7 @@ using DraveLio.Interfaces.V1.Authentication;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Exceptions;
+using DraveLio.Interfaces.V1.H42.Events;
 using DraveLio.Interfaces.V1.Model;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Reports;
@@ -22,6 +23,7 @@ using DraveLio.H42UartSerialCom.Models;
 using DraveLio.H42UartSerialCom.Services;
 using DraveLio.Model;
 using DraveLio.Model.App;
+using DraveLio.Model.H42;
 using DraveLio.UIs.Interfaces;
 using DraveLio.UIs.Interfaces.MsgBoxUI;
 using DraveLio.UIs.Interfaces.Services;
@@ -114,6 +116,21 @@ namespace DraveLio.H42.Modul
             RaiseCanExecuteChanged();
             //Watch H42 Reports
             _dialogService.StandardReportOpenThroughKeys += _dialogService_StandardReportOpenThroughKeys;
+            // A meter that a scan identifies (1/3) joins the known devices of the workspace's
+            // application, which the firmware check reads. The handler is static, so a view built
+            // again does not add it twice.
+            var serialPort = DeviceUpdatesService.SerialPort;
+            foreach (var handler in new[] { serialPort.FdtiSerialDeviceHandler, serialPort.MicroChipSerialDeviceHandler })
+            {
+                handler.UartSerialUsDetected -= SerialDevice_UartSerialUsDetected;
+                handler.UartSerialUsDetected += SerialDevice_UartSerialUsDetected;
+            }
+        }
+
+        private static void SerialDevice_UartSerialUsDetected(object sender, SerialUsbUartDetectedEventArgs e)
+        {
+            (AppDataContext.BrarerixApp as IBlueSeriesApplication)?.SerialUsbDeviceManager.AddDevice(
+                new H42Device { SerialNumber = e.DeviceSerialNumber, FirmwareVersion = e.FirmwareVersion });
         }
 
         private void _dialogService_StandardReportOpenThroughKeys(object sender, ReportFunctionCheckedEventArgs e)

@@ -7,11 +7,11 @@ using DraveLio.H42.Modul;
 using DraveLio.H42.Modul.Modul;
 using DraveLio.H42UartSerialCom.Services;
 using DraveLio.Stubs.Olo;
-using DraveLio.Model.H42;
 using FTD2XX_NET.Simulated;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.Ninjects;
+using DraveLio.Interfaces.V1.SerialPorts;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Model;
@@ -127,33 +127,44 @@ namespace DraveLio.Tests
                 return Directory.GetFiles(Path.Combine(project, "CSV")).OrderBy(f => f)
                     .Select(f => Path.GetFileName(f) + ":" + (File.ReadAllLines(f).Length - 1))
                     .Concat(new[] { File.ReadAllText(Path.Combine(project, "CONF", "CHARGE01.MES")).Contains("\"devSerNum\":\"FT4H42A7\"").ToString() })
+                    .Concat(new[] { File.ReadAllText(Path.Combine(project, "CONF", "CHARGE01.MES")).Contains("\"manCompTempL\":201,").ToString() })
                     .ToArray();
             }));
 
-            Assert.Equal(new[] { "CHARGE01.CSV:3", "CHARGE02.CSV:2", "CHARGE04.CSV:1", "True" }, result);
+            // The charge's compensation temperature is the first reading's 20.1 °C in tenths.
+            Assert.Equal(new[] { "CHARGE01.CSV:3", "CHARGE02.CSV:2", "CHARGE04.CSV:1", "True", "True" }, result);
         }
 
         // The ribbon's firmware checks show their outcome in WPF message boxes (no PresentationFramework
-        // here), so their service calls run one by one: the manual check (ping, then the server's
-        // version against the identified meter's) and the automatic one (against the stored devices).
+        // here), so their service calls run one by one: the meter identified (1/3) while the ribbon
+        // is up, its match with the workspace (an A PLUS meter belongs to another one), the manual
+        // check (ping, then the server's version against the meter's) and the automatic one
+        // (against the workspace's known devices, where the ribbon put the meter).
         [Fact]
-        public void RibbonFirmwareCheck_FindsTheMeterAndTheLatestVersionOnTheFirmwareServer()
+        public void RibbonFirmwareCheck_KeepsTheMeterAndFindsTheLatestVersionOnTheFirmwareServer()
         {
             var result = InStart(() => InH42Workspace(app =>
             {
                 DraveLio.Interfaces.V1.Services.OloServerSettings.BASE_URI = OloServer.Start(TestApp.FreePort()).BaseUri;
                 var service = FoundMeter();
+                new RibbonMenuH42ViewViewModel(app);
                 H42Exchange.Run(service, service.GetSerialUsbDeviceIdCommand_1_3());
-                app.SerialUsbDeviceManager.AddDevice(new H42Device { SerialNumber = service.SerialPort.DeviceSerialNumber, FirmwareVersion = service.SerialPort.FirmwareVersion });
+                var deviceService = DialogIoc.Instance.Resolve<IHydrometteCH17Service>();
+                var matches = deviceService.IsConnectedSerialDeviceMatchesWorkspace(EDialogWorkspace.BL_H_42);
 
                 var manual = service.IsNewFirmwareUpdatesAvailableAsync(EDialogWorkspace.BL_H_42).Result;
                 var automatic = service.IsNewFirmwareUpdatesAvailableAsync(app.SerialUsbDeviceManager).Result;
-                return new[] { service.PingAsync().Result.Content, service.SerialPort.FirmwareVersionAsString, manual.Item2 + ":" + manual.Item1.FirmwareVersion,
+                SimulatedH42.Current.DeviceType = (int)EBrarerixDeviceType.BL_A_PLUS;
+                H42Exchange.Run(service, service.GetSerialUsbDeviceIdCommand_1_3());
+                return new[] { service.PingAsync().Result.Content, service.SerialPort.FirmwareVersionAsString,
+                    string.Join(",", app.SerialUsbDeviceManager.H42Devices.Select(device => device.SerialNumber + ":" + device.FirmwareVersion)),
+                    matches + ":" + deviceService.IsConnectedSerialDeviceMatchesWorkspace(EDialogWorkspace.BL_H_42),
+                    manual.Item2 + ":" + manual.Item1.FirmwareVersion,
                     automatic.Item2 + ":" + automatic.Item1.FirmwareVersion + ">" + automatic.Item1.NewFirmwareVersion,
                     service.DeviceFirmwareAvailabilityChecks(EDialogWorkspace.BL_H_42).IsFirmwareChecked.ToString() };
             }));
 
-            Assert.Equal(new[] { "OK", "1.2.3", "True:215", "True:123>215", "False" }, result);
+            Assert.Equal(new[] { "OK", "1.2.3", "FT4H42A7:123", "True:False", "True:215", "True:123>215", "False" }, result);
         }
     }
 }

@@ -35,9 +35,6 @@ namespace DraveLio.Interfaces.V1.Enums
         /// </summary>
         public static string GetDeviceShortNameBy(EBrarerixDeviceType eHydrometteDeviceType)
         {
-            // BL_A_PLUS appears on two rows, BL_H_42 first and BL_A_PLUS second. FirstOrDefault
-            // takes the first, so this returns "BL H 42" for BL_A_PLUS and the "BL A plus" name is
-            // never reached here.
             var result = GetDeviceWorkspaces().Where(item => item.DeviceId == eHydrometteDeviceType).FirstOrDefault();
             if (result != null)
                 return result.DeviceShortName;
@@ -66,7 +63,7 @@ namespace DraveLio.Interfaces.V1.Enums
             {
             new DeviceWorkspace(){   WorkSpace = EDialogWorkspace.NO_WORKSPACE,          DeviceId = EBrarerixDeviceType.NO_DEVICE,            DeviceShortName="?",              Key =""                   },
             new DeviceWorkspace(){   WorkSpace = EDialogWorkspace.CH17,                  DeviceId = EBrarerixDeviceType.CH_17,                DeviceShortName = "CH 17",           Key ="CH17"               },
-            new DeviceWorkspace(){   WorkSpace = EDialogWorkspace.BL_H_42,               DeviceId = EBrarerixDeviceType.BL_A_PLUS,            DeviceShortName = "BL H 42",         Key ="H_42"               },
+            new DeviceWorkspace(){   WorkSpace = EDialogWorkspace.BL_H_42,               DeviceId = EBrarerixDeviceType.BL_H_42,              DeviceShortName = "BL H 42",         Key ="H_42"               },
             new DeviceWorkspace(){   WorkSpace = EDialogWorkspace.BL_HT_70,              DeviceId = EBrarerixDeviceType.BL_HT_70,             DeviceShortName = "BL HT 70",        Key ="HT_70"              },
             new DeviceWorkspace(){   WorkSpace = EDialogWorkspace.BL_A_PLUS,             DeviceId = EBrarerixDeviceType.BL_A_PLUS,            DeviceShortName = "BL A plus",       Key ="A_PLUS"             },
             new DeviceWorkspace(){   WorkSpace = EDialogWorkspace.BL_Compact_B_2,        DeviceId = EBrarerixDeviceType.BL_Compact_B_2,       DeviceShortName = "BL Compact B 2",  Key ="B_2"                },

@@ -31,21 +31,21 @@ namespace DraveLio.Modul.MainGUI.Services
         /// </summary>
         private static readonly HashSet<EDialogWorkspace> SerialUsbWorkspaces = new HashSet<EDialogWorkspace>
         {
-            EDialogWorkspace.BaePlus,
-            EDialogWorkspace.WagePlus,
-            EDialogWorkspace.UniexPlus,
-            EDialogWorkspace.MplusPlus,
-            EDialogWorkspace.RdgdPlus,
-            EDialogWorkspace.NmePlus,
-            EDialogWorkspace.IrPlus,
-            EDialogWorkspace.CmdPlus,
-            EDialogWorkspace.MSStat,
-            EDialogWorkspace.MDiag,
-            EDialogWorkspace.KpPlus,
-            EDialogWorkspace.WirelessDisplayPlus,
-            EDialogWorkspace.DisplayWagePlus,
-            EDialogWorkspace.OrionPlus,
-            EDialogWorkspace.OrionATPlus
+            EDialogWorkspace.BL_H_42,
+            EDialogWorkspace.BL_A_PLUS,
+            EDialogWorkspace.BL_Compact_B3,
+            EDialogWorkspace.BL_Compact_B_2,
+            EDialogWorkspace.BL_Compact_TF_IR_2,
+            EDialogWorkspace.BL_Compact_TF_3,
+            EDialogWorkspace.BL_UNI_11,
+            EDialogWorkspace.BL_Compact_RHT,
+            EDialogWorkspace.BL_E,
+            EDialogWorkspace.BL_H_40,
+            EDialogWorkspace.BL_HT_70,
+            EDialogWorkspace.BL_LG_17,
+            EDialogWorkspace.BL_Compact_H42_V2,
+            EDialogWorkspace.B_LE_V2,
+            EDialogWorkspace.BL_A_PLUS_V2
         };
         #endregion
         #region Properties

@@ -263,9 +263,7 @@ namespace DraveLio.Model.Projects.BlueDevices
                 var materialIdLookup = GetLookUpDataTable(seriesMessdata.ListSensorDaten[0]);
                 if (seriesMessdata.ListSensorDaten[0] is BlSensorData datas)
                 {
-                    // The cast binds before the multiplication, so the fraction is dropped first
-                    // and the result is in whole degrees times ten: 21.7 becomes 21, then 210.
-                    temperature = (int)datas.Temperature * 10;
+                    temperature = (int)(datas.Temperature * 10);
                 }
 
                 if (materialIdLookup != null)
