@@ -319,9 +319,7 @@ namespace DraveLio.Model.Projects
                 //Get data of the first record of the LIST
                 if ((firstRecordOfBlMessData = seriesMessdata.ListSensorDaten[0] as BlSensorData) != null)
                 {
-                    // The cast binds before the multiplication, so the temperature is truncated
-                    // first and then scaled. For example, 21.7 becomes 21 and then 210.
-                    materialTemperaturInCelsius = (int)firstRecordOfBlMessData.Temperature * 10;
+                    materialTemperaturInCelsius = (int)(firstRecordOfBlMessData.Temperature * 10);
                 }
 
                 if (materalIdMapping != null)

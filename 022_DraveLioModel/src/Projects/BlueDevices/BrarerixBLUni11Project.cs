@@ -238,9 +238,7 @@ namespace DraveLio.Model.Projects.BlueDevices
 
                 if (seriesMessdata.ListSensorDaten[0] is BlSensorData firstentryData)
                 {
-                    // The cast applies before the multiplication, so the temperature is truncated
-                    // first: 21.7 becomes 21 and then 210.
-                    tmpComp = (int) firstentryData.Temperature*10;
+                    tmpComp = (int)(firstentryData.Temperature * 10);
                 }
 
                 if (mapping != null)
