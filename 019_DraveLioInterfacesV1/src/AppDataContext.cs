@@ -26,9 +26,11 @@ namespace DraveLio.Interfaces.V1
     /// <summary>
     /// What the whole program shares: the main view model and the current application (both as
     /// the start binds them in DialogIoc), the global events, the logbook, the states of the
-    /// running tasks, and helpers for files, threads and names.
+    /// running tasks, and helpers for files, threads and names. The start builds one instance
+    /// (main view model, program version, solution GUID) once the application is read; its static
+    /// members return what the last instance was given.
     /// </summary>
-    public static class AppDataContext
+    public class AppDataContext
     {
         public const string DRAVELIO_APP_NAME = "DraveLio Pro";
 
@@ -67,15 +69,31 @@ namespace DraveLio.Interfaces.V1
         /// </summary>
         private static readonly Dispatcher MainDispatcher;
 
+        private static IDraveLioProViewModel _mainViewModel;
+
+        private static string _version;
+
         static AppDataContext()
         {
             if (Thread.CurrentThread.GetApartmentState() == ApartmentState.STA)
                 MainDispatcher = Dispatcher.CurrentDispatcher;
         }
 
+        public AppDataContext(IDraveLioProViewModel viewModel, string version, Guid? brarerixSolutionGUID)
+        {
+            _mainViewModel = viewModel;
+            _version = version;
+            BrarerixSolutionGUID = brarerixSolutionGUID;
+        }
+
         #region States
 
-        public static IDraveLioProViewModel MainViewModel => DialogIoc.Instance.TryGet<IDraveLioProViewModel>();
+        /// <summary>
+        /// The view model the start passed in; before that, the one DialogIoc holds.
+        /// </summary>
+        public static IDraveLioProViewModel MainViewModel => _mainViewModel ?? DialogIoc.Instance.TryGet<IDraveLioProViewModel>();
+
+        public static Guid? BrarerixSolutionGUID { get; private set; }
 
         public static IBrarerixApplication BrarerixApp => MainViewModel?.BrarerixApp;
 
@@ -119,10 +137,12 @@ namespace DraveLio.Interfaces.V1
         public static bool IsNetworkDeployed => ApplicationDeployment.IsNetworkDeployed;
 
         /// <summary>
-        /// The program's version, e.g. "2.4.0"; a network (ClickOnce) installation gives its
-        /// deployment version.
+        /// The program's version, e.g. "2.4.0", as the start passed it; before that a network
+        /// (ClickOnce) installation gives its deployment version, else the assembly's.
         /// </summary>
-        public static string DialogVersionNumberAsString
+        public static string DialogVersionNumberAsString => _version ?? InstalledVersionNumberAsString;
+
+        private static string InstalledVersionNumberAsString
         {
             get
             {
@@ -380,6 +400,14 @@ namespace DraveLio.Interfaces.V1
                     return fileName;
                 return Path.GetFileName(GetNewFileNameAbsolut(Path.Combine(directory, fileName)));
             }
+        }
+
+        /// <summary>
+        /// Another name of Utils.
+        /// </summary>
+        public static class Utilities
+        {
+            public static string GetMaxLimitedName(string name, int maxLength) => Utils.GetMaxLimitedName(name, maxLength);
         }
 
         #endregion

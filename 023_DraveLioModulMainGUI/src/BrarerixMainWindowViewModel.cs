@@ -514,6 +514,10 @@ namespace DraveLio.Modul.MainGUI
         {
           BrarerixLogBook.LogBook.LogEntry("App.InitializeAppViewModelAsync(1)", ex);
         }
+        if (ViewModel.BrarerixApp != null)
+        {
+          DialogUiState.ReferencesModel = new AppDataContext(ViewModel, "4.2.9", ViewModel.BrarerixSolutionGUID);
+        }
       });
     }
 

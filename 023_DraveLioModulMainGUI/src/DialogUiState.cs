@@ -64,6 +64,26 @@ namespace DraveLio.Modul.MainGUI
         }
 
         /// <summary>
+        /// Gets or sets the references model.
+        /// </summary>
+        /// <value>
+        /// The references model.
+        /// </value>
+        public static AppDataContext ReferencesModel
+        {
+            get { return _mReferenceModel; }
+            set
+            {
+                // A null assignment is ignored, so once set this property keeps its last non-null
+                // context.
+                if (value != null)
+                {
+                    _mReferenceModel = value;
+                }
+            }
+        }
+
+        /// <summary>
         /// Gets the name of the tab page measurement settings.
         /// </summary>
         /// <value>
@@ -113,6 +133,7 @@ namespace DraveLio.Modul.MainGUI
 
         private static UserControlLib.CreateNewProjectView _mAddProject;
         private static ABrarerixApplication _mBrarerixApp;
+        private static AppDataContext _mReferenceModel;
         private static Window _mWindow;
 
         #endregion Private Fields

@@ -5,9 +5,13 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 using System.Threading.Tasks;
 using ClosedXML.Excel;
+using DraveLio.Charts.Models.ExcelTableExport;
+using DraveLio.Extension.ViewModel;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.JSON;
+using DraveLio.Interfaces.V1.Ninjects;
+using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.ViewModels;
 using DraveLio.Model;
 using DraveLio.Model.App;
@@ -87,6 +91,28 @@ namespace DraveLio.Tests
             }
         }
 
+        // The measurement table's export (ExcelTableExport, as the table panel calls it with the
+        // grid's rows) to an .xlsx name: header from the captions, the values as numbers.
+        [Fact]
+        public void DataTable_IsExportedToXlsx()
+        {
+            var table = new DataTable();
+            table.Columns.Add("matIDL0", typeof(float)).Caption = "Air temperature [1700] (°C)";
+            table.Columns.Add("matIDL1", typeof(float)).Caption = "Humidity [1701] (%)";
+            table.Rows.Add(21.5f, 48f);
+            table.Rows.Add(22.25f, 51f);
+            var file = Path.Combine(m_root, "table.xlsx");
+
+            new ExcelTableExport { Filename = file }.ExportDataTableToFile(table);
+
+            using (var workbook = new XLWorkbook(file))
+            {
+                var sheet = Assert.Single(workbook.Worksheets);
+                Assert.Equal(new object[] { "Air temperature [1700] (°C)", "Humidity [1701] (%)", 21.5, 48.0, 22.25, 51.0 },
+                    new object[] { sheet.Cell("A1").GetString(), sheet.Cell("B1").GetString(), sheet.Cell("A2").GetDouble(), sheet.Cell("B2").GetDouble(), sheet.Cell("A3").GetDouble(), sheet.Cell("B3").GetDouble() });
+            }
+        }
+
         // An archive as BrarerixAppArchiveService.ArchiveTheCurrentAsync writes it (that method
         // awaits a DispatcherOperation, which Mono's WindowsBase cannot): the states file
         // <solution>.json and the folder <solution> with the workspace's APP folder.
@@ -109,6 +135,42 @@ namespace DraveLio.Tests
             await UnZipArchivedBrarerixAppList.DoExecuteUnzipApplicationWorkspaceAsync(archived);
 
             Assert.Equal(project, File.ReadAllText(Path.Combine(settings.AppsDbDirectory, "APP", "PROJECTS", "CONF", "PROJEC01.PRJ")));
+        }
+    }
+
+    /// <summary>
+    /// The start's AppDataContext on the start's services, in an own application domain (as
+    /// StartWiringTests). The main window's InitializeAppViewModelAsync that builds it and the
+    /// notice check that compares its version (AppNavigationService.ShowDialogProNotificationAsync)
+    /// name WPF types, which Mono cannot load: the context is built here as they build it.
+    /// </summary>
+    [Collection("domains")]
+    public class MainGuiStartTests
+    {
+        // The version the notice and update checks compare is the one the start passes (4.2.9),
+        // the program's own (DraveLioState), not the assembly's 1.0.0.
+        [Fact]
+        public void StartContext_GivesTheProgramsVersionAndViewModel()
+        {
+            var domain = AppDomain.CreateDomain("h035-" + Guid.NewGuid().ToString("N"), null,
+                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                var runner = (StartWiringTests.Runner)domain.CreateInstanceAndUnwrap(typeof(StartWiringTests.Runner).Assembly.FullName, typeof(StartWiringTests.Runner).FullName);
+                var result = (int[])runner.Run((Func<int[]>)(() =>
+                {
+                    var viewModel = new DraveLioProViewModel { BrarerixSolutionGUID = Guid.NewGuid() };
+                    _ = new AppDataContext(viewModel, "4.2.9", viewModel.BrarerixSolutionGUID);
+                    return new[] { AppDataContext.DialogVersionNumberAsNumber, DialogIoc.Instance.Resolve<IDraveLioState>().DraveLioVersion,
+                        ReferenceEquals(AppDataContext.MainViewModel, viewModel) ? 1 : 0 };
+                }));
+
+                Assert.Equal(new[] { 429, 429, 1 }, result);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
     }
 }

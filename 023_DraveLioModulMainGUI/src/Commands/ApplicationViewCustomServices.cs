@@ -1111,7 +1111,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 				string currentLanguageDetails = string.Format(currentLanguage, joinedCurrentVersion, joinedLastVersion);
 				if (isLaterVersion)
 				{
-					MessageBoxExit.ShowWarning(currentCaption, mainWindow, currentLanguageDetails, "", MessageBoxImage.Asterisk, true, MessageBoxOptions.None);
+					MessageBoxCustomWithUrl.ShowWarning(currentCaption, mainWindow, currentLanguageDetails, "", MessageBoxImage.Asterisk, true, MessageBoxOptions.None, true);
 					string toastMessageKey = "new_solution_available";
 					BrarerixToastMessage toastMsg = new BrarerixToastMessage(currentCaption, currentLanguageDetails, toastMessageKey, 5);
 					AppDataContext.Events.PublishToastNotificationOpening(toastMsg);

@@ -22,10 +22,9 @@ namespace DraveLio.Modul.MainGUI.DIModules
         /// </summary>
         public override void Load()
         {
-            // Singletons here (external chart display) are shared by every resolver; the other
-            // bindings produce a new instance per resolution. IMainAppReference/MainAppReference
-            // (older copy of DraveLioState) and IWindowCH17SprachenServiceView (defined nowhere)
-            // are resolved by nothing and are not bound.
+            // Singletons here (app reference, external chart display) are shared by every
+            // resolver; the other bindings produce a new instance per resolution.
+            DialogIoc.Instance.Bind<IMainAppReference>().To<MainAppReference>().InSingletonScope();
             // The USB link and the settings service are bound in MainDraveLioModuleModule.
             DialogIoc.Instance.Bind<IBrarerixRadChartView>().To<TelerikLinesChartView>();
             DialogIoc.Instance.Bind<IWindowsExternalDisplayChartService>().To<OpenExternalDisplayChartService>().InSingletonScope();
@@ -33,6 +32,9 @@ namespace DraveLio.Modul.MainGUI.DIModules
             DialogIoc.Instance.Bind<ISeriesExportToolBarExportViewService>().To<SeriesToolBarExportView>();
             DialogIoc.Instance.Bind<IBoxPlotToolbarExportView>().To<BoxPlotToolbarExportView>();
             DialogIoc.Instance.Bind<IBrarerixBoxPlotChartView>().To<TabItemBoxPlotChartView>();
+            // Not bound: IWindowCH17SprachenServiceView and WindowCH17SprachenService (namespace
+            // DraveLio.Core.UserControls.Library.CH17.Sprachen.Views) stand in no part, and nothing
+            // resolves or opens them, so there is no window to bind (README).
             DialogIoc.Instance.Bind<IAppMeasurementDataDisplayService>().To<AppMeasurementDataDisplayService>();
         }
     }

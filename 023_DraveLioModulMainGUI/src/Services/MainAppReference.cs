@@ -1,5 +1,4 @@
 using DraveLio.Interfaces.V1;
-using DraveLio.Interfaces.V1.BrarerixIoCInstances;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Modul.MainGUI.ViewModels;
 using System;

@@ -106,6 +106,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 BrarerixLogger.LogBook.LogEntry("App.InitializeAppViewModelAsync(1)", ex, "");
             }
 
+            // Update references
+            string version = "4.2.9";
+            // Runs outside the try block, so AppDataContext is rebuilt even when the steps above
+            // failed.
+            DialogUiState.ReferencesModel = new AppDataContext(viewModel: this.ViewModel, version: version, this.ViewModel.BrarerixSolutionGUID);
         }
 
         /// <summary>

@@ -23,6 +23,7 @@ using DraveLio.Messdaten.Repository;
 using DraveLio.UIs.Interfaces;
 using DraveLio.UIs.Interfaces.MsgBoxUI;
 using DraveLio.Core.Resources;
+using DraveLio.Charts.Models.ExcelTableExport;
 
 namespace DraveLio.Modul.MainGUI.UserControlLib
 {
@@ -196,7 +197,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                     tableName = tableName.Substring(0, 25);
                 }
 
-                tableName = AppDataContext.Utils.GetMaxLimitedName(tableName, 30);
+                tableName = AppDataContext.Utilities.GetMaxLimitedName(tableName, 30);
                 // ClosedXML uses the table name as the worksheet name of the first sheet.
                 tableData.TableName = tableName;
 
@@ -264,7 +265,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
                 if (result == DialogResult.OK)
                 {
-                    _ = DialogIoc.Instance.Resolve<IExportMessdatenService>().ExportDatatableToCsvFileAsync((dataGrid.ItemsSource as DataView)?.ToTable(), saveFileDialog.FileName);
+                    new DraveLio.Charts.Models.ExcelTableExport.ExcelTableExport()
+                    {
+                        Filename = saveFileDialog.FileName
+
+                    }.ExportDataGridToFile(dataGrid);
                 }
             }
         }
