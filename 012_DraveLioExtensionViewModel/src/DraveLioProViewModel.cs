@@ -75,7 +75,7 @@ namespace DraveLio.Extension.ViewModel
         private ABrarerixCharge m_chargeNew;
         private ASensor m_actualSelectedSensor;
         private object m_currentSeriesType;
-        private IVMProjectMainUI m_vmProjectMainUI;
+        private IProjectMainContentViewModel m_vmProjectMainUI;
         private bool m_isFeatureUnlockAlreadyRequested;
 
         #endregion
@@ -142,7 +142,7 @@ namespace DraveLio.Extension.ViewModel
         /// <summary>
         /// The view model of the project tree and its contents, as the start binds it.
         /// </summary>
-        public IVMProjectMainUI VMProjectMainUI => m_vmProjectMainUI ?? (m_vmProjectMainUI = DialogIoc.Instance.TryGet<IVMProjectMainUI>());
+        public IProjectMainContentViewModel VMProjectMainUI => m_vmProjectMainUI ?? (m_vmProjectMainUI = DialogIoc.Instance.TryGet<IProjectMainContentViewModel>());
 
         public bool HasCollectionChanged
         {

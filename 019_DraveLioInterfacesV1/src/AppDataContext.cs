@@ -270,9 +270,9 @@ namespace DraveLio.Interfaces.V1
                 BrarerixLogger.LogBook.LogEntry(sender, message, entryType);
         }
 
-        public static void WriteConsole(Exception exception)
+        public static void WriteConsole(object value)
         {
-            Console.WriteLine(exception);
+            Console.WriteLine(value);
         }
 
         public static void LogDebugMessage(string message)

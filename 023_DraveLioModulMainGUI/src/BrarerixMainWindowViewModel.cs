@@ -256,7 +256,7 @@ namespace DraveLio.Modul.MainGUI
       {
         try
         {
-          _mVmProjectMainUi = DialogIoc.Instance.Resolve<IProjectMainContentViewModel>() as ProjectMainContentViewModel;
+          _mVmProjectMainUi = ViewModel.VMProjectMainUI as ProjectMainContentViewModel;
         }
         catch (Exception ex)
         {

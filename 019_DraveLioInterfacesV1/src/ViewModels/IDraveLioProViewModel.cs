@@ -63,7 +63,7 @@ namespace DraveLio.Interfaces.V1.ViewModels
             set;
         }
         
-        DraveLio.Interfaces.V1.VM.IVMProjectMainUI VMProjectMainUI
+        DraveLio.Interfaces.V1.VM.IProjectMainContentViewModel VMProjectMainUI
         {
             get;
         }

@@ -78,7 +78,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
             } 
             else 
             {
-                Console.WriteLine("erere");
+                AppDataContext.WriteConsole("erere");
             }
         }
 
@@ -90,7 +90,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
             }
             else
             {
-                Console.WriteLine("erere");
+                AppDataContext.WriteConsole("erere");
             }
         }
 

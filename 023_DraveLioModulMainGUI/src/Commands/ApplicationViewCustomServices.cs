@@ -189,7 +189,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 				{
 					DialogViewsState.EnableRadBusyIndicator(isIndeterminate: true);
 				}
-				(DialogIoc.Instance.Resolve<IProjectMainContentViewModel>() as ProjectMainContentViewModel)?.OnTreeViewSelectionChanged.Execute(charge);
+				mainViewModel?.VMProjectMainUI?.OnTreeViewSelectionChanged.Execute(charge);
 			}
 			catch (Exception ex)
 			{

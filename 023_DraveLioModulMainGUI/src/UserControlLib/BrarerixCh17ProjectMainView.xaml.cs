@@ -320,7 +320,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
                 }
 
-                this.VmProjectMainUi?.OnTreeViewSelectionChanged.Execute(selectedTreeviewItem?.SelectedItem);
+                this.ViewModel?.VMProjectMainUI?.OnTreeViewSelectionChanged.Execute(selectedTreeviewItem?.SelectedItem);
             }
             catch (Exception ex)
             {

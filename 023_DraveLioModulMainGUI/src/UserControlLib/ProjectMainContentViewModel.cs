@@ -550,7 +550,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             charge = treeviewBrarerixProjects.SelectedItem as BrarerixCharge;
             if (charge != null)
             {
-                await TreeViewMeasurmentSelectedHelperMethodAsync(ViewModel, charge);
+                await ViewModel.VMProjectMainUI.TreeViewMeasurmentSelectedHelperMethodAsync(ViewModel, charge);
             }
         }
 
