@@ -11,5 +11,6 @@ namespace DraveLio.Extension.ViewModel
         LEFT = Left,
         Right,
         ESensorSecond = Right,
+        RIGHT = Right,
     }
 }

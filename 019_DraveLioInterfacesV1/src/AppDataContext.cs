@@ -239,10 +239,10 @@ namespace DraveLio.Interfaces.V1
         /// Queues the action on the UI thread and returns at once; await the result to wait for it.
         /// Without a UI thread the action runs at once and there is nothing to await (null).
         /// </summary>
-        public static DispatcherOperation BeginInvoke(Action action)
+        public static DispatcherOperation BeginInvoke(Action action, params object[] args)
         {
             if (MainDispatcher != null)
-                return MainDispatcher.BeginInvoke(action);
+                return MainDispatcher.BeginInvoke(action, args);
 
             action();
             return null;

@@ -301,6 +301,11 @@ namespace DraveLio.Model
         /// </summary>
         public int this[ABrarerixProject project] => BrarerixProjects.IndexOf(project);
 
+        public bool Contains(ABrarerixProject project) => BrarerixProjects.Contains(project);
+
+        public ABrarerixProject FindBrarerixProjectByInternalGuid(string internalGuid) =>
+            BrarerixProjects.FirstOrDefault(project => project.InternalGUID == internalGuid);
+
         /// <summary>
         /// Before the measurement data is loaded: each charge knows its project again and shows
         /// how many measurement points its CSV file holds.

@@ -590,7 +590,14 @@ namespace DraveLio.Model
             SelectedCharge = charge;
         }
 
-        void IBrarerixProject.SetCurrentChargeAsSelected(IBrarerixCharge charge)
+        /// <summary>
+        /// Writes the charge's metadata (name, descriptions) to the project's folder through the
+        /// repository.
+        /// </summary>
+        public void UpdateChargeMetaData(ABrarerixCharge charge) =>
+            Interfaces.V1.Ninjects.DialogIoc.Instance.Resolve<IProjectMetaRepository>().UpdateChargeMetaData(AppDBSettings, this, charge);
+
+        public void SetCurrentChargeAsSelected(IBrarerixCharge charge)
         {
             SetCurrentChargeAsSelected(charge as ABrarerixCharge);
         }

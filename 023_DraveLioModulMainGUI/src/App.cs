@@ -462,7 +462,7 @@ public partial class App : Application
         _mStrTextLoading = "Loading the module ";
         try
         {
-            var mStrLasstUsedLanguageKey = Settings.Default.CurrentCulture;
+            var mStrLasstUsedLanguageKey = Settings.Default.LastUsedCultureInfoId;
             
             if (!string.IsNullOrEmpty(mStrLasstUsedLanguageKey))
                 _mStrTextLoading =

@@ -486,7 +486,7 @@ namespace DraveLio.Model.ArchivedApp
 						{
 							CurrentSelectedBrarerixApp = item;
 							CurrentSelectedBrarerixApp?.SetProjectAsSelected(brarerixProject);
-							(CurrentSelectedBrarerixApp as ABrarerixApplication)?.CurrentProject?.SetCurrentChargeAsSelected(charge as ABrarerixCharge);
+							(CurrentSelectedBrarerixApp as ABrarerixApplication)?.CurrentProject?.SetCurrentChargeAsSelected(charge);
 							return;
 						}
 					}

@@ -73,7 +73,7 @@ namespace DraveLio.Modul.MainGUI.Commands
         public static void AddMeasurementRightSensor(DraveLioProViewModel datacontext)
         {
             datacontext.CurrentProject.MessReiheFactor = 1;
-            ChangeActualSelectedSensorOnLeftOrRightPanelSide(ESensorLeftOrRightSelect.Right);
+            ChangeActualSelectedSensorOnLeftOrRightPanelSide(ESensorLeftOrRightSelect.RIGHT);
         }
 
         public static void DeleteExistingMeasurment(ABrarerixCharge selectedItem)
@@ -133,7 +133,7 @@ namespace DraveLio.Modul.MainGUI.Commands
             {
                 int? iProjectCharges = MainViewModel.BrarerixApp[prjCurrent];
 
-                if (MainViewModel.BrarerixApp.BrarerixProjects.Contains(prjCurrent))
+                if (MainViewModel.BrarerixApp.Contains(prjCurrent))
                 {
                     bool bHasCharges = prjCurrent?.Charges != null ? prjCurrent.Charges.Count > 0 : false;
                     charge.ImagePathMaterial = "UPDATE";
@@ -371,7 +371,7 @@ namespace DraveLio.Modul.MainGUI.Commands
             {
                 int? iProjectCharges = viewModel.BrarerixApp[prjCurrent];
 
-                if (viewModel.BrarerixApp.BrarerixProjects.Contains(prjCurrent))
+                if (viewModel.BrarerixApp.Contains(prjCurrent))
                 {
                     // The charge leaves the project list before its files are deleted. After that,
                     // the first remaining charge, if any, becomes the selection.
@@ -523,7 +523,7 @@ namespace DraveLio.Modul.MainGUI.Commands
             {
                 int? iProjectCharges = modelView.BrarerixApp[prjCurrent];
 
-                if (modelView.BrarerixApp.BrarerixProjects.Contains(prjCurrent))
+                if (modelView.BrarerixApp.Contains(prjCurrent))
                 {
                     AMessObjectImage sensor = selectedCharge != null ? selectedCharge.SelectedImageMessObjectBild : null;
 

@@ -156,6 +156,11 @@ namespace DraveLio.Modul.MainGUI.Properties {
             }
         }
 
+        /// <summary>
+        /// The language last chosen: another name of CurrentCulture, which the language settings write.
+        /// </summary>
+        public string LastUsedCultureInfoId => CurrentCulture;
+
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 
@@ -108,7 +107,7 @@ public static class ReportUtils
 
         if (window.ShowDialog() == true)
         {
-            var projekt = (AppDataContext.BrarerixApp as ABrarerixApplication)?.BrarerixProjects?.FirstOrDefault(p => p.InternalGUID == appGuid);
+            var projekt = (AppDataContext.BrarerixApp as ABrarerixApplication)?.FindBrarerixProjectByInternalGuid(appGuid);
 
             if (charge != null)
             {
@@ -121,7 +120,7 @@ public static class ReportUtils
                     chargeModel.Name = window.ViewModel.ChargeName;
                     chargeModel.Description = window.ViewModel.ShortDescription;
                     chargeModel.DocumentXaml = window.ViewModel.LongDescription;
-                    // chargeModel is the project's own charge; the save below writes its metadata.
+                    (projekt as ABrarerixProject)?.UpdateChargeMetaData(chargeModel);
                 }
             }
 

@@ -22,7 +22,8 @@ namespace DraveLio.Modul.MainGUI.AppsSettings.OptionsModel
         {
             InitializeComponent();
             this.ViewModel = viewModel;
-            comboListeOfLanguages.ItemsSource = new BrarerixLanguageList().AppLanguages;
+            var listOfLanguages = ViewModel.BrarerixApp.ListOfBrarerixLanguages;
+            comboListeOfLanguages.ItemsSource = listOfLanguages;
         }
 
         private void comboListeOfLanguages_SelectionChanged(object sender, SelectionChangedEventArgs e)
