@@ -738,6 +738,11 @@ namespace DraveLio.Model
             set => SetProperty(ref m_shouldLoadRawCsvMessdaten, value);
         }
 
+        /// <summary>
+        /// Another name of ShouldLoadRawCsvMessdaten.
+        /// </summary>
+        public bool CanLoadRealCsvData => ShouldLoadRawCsvMessdaten;
+
         public void SetShouldLoadRawCsvMessdaten(bool canLoadRawData)
         {
             ShouldLoadRawCsvMessdaten = canLoadRawData;

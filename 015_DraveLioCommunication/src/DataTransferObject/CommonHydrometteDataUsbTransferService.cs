@@ -214,6 +214,11 @@ namespace DraveLio.Core.Helper.DataTransferObject
 
         #endregion
 
+        public void ShowUsbLogViewerTrafficTabItem()
+        {
+            DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>().ShowLogViewerUSBTraffic();
+        }
+
         #region export
 
         /// <summary>

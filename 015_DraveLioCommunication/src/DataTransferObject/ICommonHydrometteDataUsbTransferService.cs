@@ -28,5 +28,10 @@ namespace DraveLio.Core.Helper.DataTransferObject
         /// Exports the workspace's EEPROM projects to the connected device in the background.
         /// </summary>
         Task ExportDataToDeviceAsync(IBrarerixApplication brarerixApp);
+
+        /// <summary>
+        /// Shows the tab with the USB traffic log.
+        /// </summary>
+        void ShowUsbLogViewerTrafficTabItem();
     }
 }

@@ -79,7 +79,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
 
       // Without real CSV loading nothing is extracted and the extractor keeps its previous
       // contents.
-      if (brarerixApp.ShouldLoadRawCsvMessdaten)
+      if (brarerixApp.CanLoadRealCsvData)
       {
         m_chargeExtractor.ExtractAllMeasurementDataAsSavedInDataTable(csvFileAbsolutName, project, eChargeConfigType);
       }
@@ -321,7 +321,7 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
       charge.IsItemEditable = (columnCount?.Count > 0 ? false : true);
       // This overrides the flag set from the file extension above; the last call decides the final
       // state.
-      if (!brarerixApp.ShouldLoadRawCsvMessdaten)
+      if (!brarerixApp.CanLoadRealCsvData)
       {
         charge.SetIsMeasurementDataAlreadyExtracted(false);
       }

@@ -431,11 +431,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 if (AppDataContext.IsCallingThreadInBackGround())
                 {
                     await AppDataContext.BeginInvoke(
-                        new Action(() => { DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>()?.ShowLogViewerUSBTraffic(); }));
+                        new Action(() => { DataTransferService?.ShowUsbLogViewerTrafficTabItem(); }));
                 }
                 else
                 {
-                    DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>()?.ShowLogViewerUSBTraffic();
+                    DataTransferService?.ShowUsbLogViewerTrafficTabItem();
                 }
             };
 
