@@ -256,7 +256,7 @@ namespace DraveLio.Modul.MainGUI
       {
         try
         {
-          _mVmProjectMainUi = DialogIoc.Instance.Resolve<IProjectMainContentViewModel>() as ProjectMainContentViewModel;
+          _mVmProjectMainUi = ViewModel.VMProjectMainUI as ProjectMainContentViewModel;
         }
         catch (Exception ex)
         {
@@ -513,6 +513,10 @@ namespace DraveLio.Modul.MainGUI
         catch (Exception ex)
         {
           BrarerixLogBook.LogBook.LogEntry("App.InitializeAppViewModelAsync(1)", ex);
+        }
+        if (ViewModel.BrarerixApp != null)
+        {
+          DialogUiState.ReferencesModel = new AppDataContext(ViewModel, "4.2.9", ViewModel.BrarerixSolutionGUID);
         }
       });
     }

@@ -431,11 +431,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 if (AppDataContext.IsCallingThreadInBackGround())
                 {
                     await AppDataContext.BeginInvoke(
-                        new Action(() => { DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>()?.ShowLogViewerUSBTraffic(); }));
+                        new Action(() => { DataTransferService?.ShowUsbLogViewerTrafficTabItem(); }));
                 }
                 else
                 {
-                    DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>()?.ShowLogViewerUSBTraffic();
+                    DataTransferService?.ShowUsbLogViewerTrafficTabItem();
                 }
             };
 
@@ -550,7 +550,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             charge = treeviewBrarerixProjects.SelectedItem as BrarerixCharge;
             if (charge != null)
             {
-                await TreeViewMeasurmentSelectedHelperMethodAsync(ViewModel, charge);
+                await ViewModel.VMProjectMainUI.TreeViewMeasurmentSelectedHelperMethodAsync(ViewModel, charge);
             }
         }
 
