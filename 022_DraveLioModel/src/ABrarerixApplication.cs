@@ -306,6 +306,9 @@ namespace DraveLio.Model
         public ABrarerixProject FindBrarerixProjectByInternalGuid(string internalGuid) =>
             BrarerixProjects.FirstOrDefault(project => project.InternalGUID == internalGuid);
 
+        public ABrarerixCharge FindChargeByInternalGuid(string internalGuid) =>
+            BrarerixProjects.SelectMany(project => project.BrarerixCharges).FirstOrDefault(charge => charge.InternalGUID == internalGuid);
+
         /// <summary>
         /// Before the measurement data is loaded: each charge knows its project again and shows
         /// how many measurement points its CSV file holds.

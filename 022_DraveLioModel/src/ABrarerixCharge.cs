@@ -137,6 +137,16 @@ namespace DraveLio.Model
         }
 
         /// <summary>
+        /// The charge's GUID, under the name the application looks charges up by.
+        /// </summary>
+        public string InternalGUID => GUID;
+
+        /// <summary>
+        /// The creation date as the reports show it.
+        /// </summary>
+        public string DateCreation => CreationDateTime.ToString();
+
+        /// <summary>
         /// Name of the charge; falls back to the GUID, as the device names it.
         /// </summary>
         [DataMember(Name = "Name")]
@@ -833,7 +843,15 @@ namespace DraveLio.Model
             set => SetProperty(ref m_listReportImages, value ?? new ObservableCollection<ReportImage>());
         }
 
-        public string CountReportImagesCount => ListReportImages.Count == 0 ? string.Empty : ListReportImages.Count.ToString();
+        /// <summary>
+        /// The number of report images, empty while there is none; a value set only makes the
+        /// views read it again.
+        /// </summary>
+        public string CountReportImagesCount
+        {
+            get => ListReportImages.Count == 0 ? string.Empty : ListReportImages.Count.ToString();
+            set => OnNotifyPropertyChanged(nameof(CountReportImagesCount));
+        }
 
         public string ChargeReportIcon
         {

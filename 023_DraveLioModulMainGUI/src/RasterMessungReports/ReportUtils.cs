@@ -113,7 +113,7 @@ public static class ReportUtils
             {
                 // The charge is looked up again by its GUID so the edits go to the model instance
                 // the application holds.
-                var chargeModel = (projekt as ABrarerixProject)?.FindChargeByGuid(charge.GUID) as ABrarerixCharge;
+                var chargeModel = (AppDataContext.BrarerixApp as ABrarerixApplication)?.FindChargeByInternalGuid(charge.InternalGUID);
 
                 if (chargeModel != null)
                 {

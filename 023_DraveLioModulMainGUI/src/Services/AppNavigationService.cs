@@ -166,7 +166,7 @@ namespace DraveLio.Modul.MainGUI.Services
                 // When called from a background thread, the work is marshalled to the UI thread,
                 // because it replaces WPF content. Being async void, a caller cannot await
                 // completion or catch failures.
-                await AppDataContext.BeginInvoke(new Action(NavigateToCh17));
+                await AppDataContext.BeginInvoke(new Action(NavigateToCh17), new object[0]);
                 return;
             }
             NavigateToCh17();
@@ -194,7 +194,7 @@ namespace DraveLio.Modul.MainGUI.Services
         {
             if (AppDataContext.IsCallingThreadInBackGround())
             {
-                await AppDataContext.BeginInvoke(new Action(() => NavigationToH42(dialogProWorkspace)));
+                await AppDataContext.BeginInvoke(new Action(() => NavigationToH42(dialogProWorkspace)), new object[0]);
                 return;
             }
             NavigationToH42(dialogProWorkspace);

@@ -170,8 +170,9 @@ namespace DraveLio.Modul.MainGUI.Services
                 control1.BorderThickness = oldThinkness;
             }
 
-            // The charge's report image count follows its list of report images (AddReportImage
-            // notifies it); the icon property is set to refresh the icon.
+            // These string values are assigned to the charge's report image count and icon
+            // properties.
+            currentCharge.CountReportImagesCount = "update-count";
             currentCharge.ChargeReportIcon = "update";
             return fileNameAbsolut;
         }

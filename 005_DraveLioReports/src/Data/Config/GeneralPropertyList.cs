@@ -54,7 +54,7 @@ namespace DraveLio.Reports.Data.Config
 
 
             string creationDate = Resources.TextChargeCreatedOn;
-            string dateCreation = charge?.CreationDateTime.ToString();
+            string dateCreation = charge?.DateCreation;
 
 
 
