@@ -566,13 +566,25 @@ namespace DraveLio.Extension.ViewModel
         /// </summary>
         public string LanguageID => CurrentAppLanguage?.LanguageID ?? CultureInfo.CurrentUICulture.Name;
 
+        /// <summary>
+        /// At run time (an application is held) the new workspace takes its own application; the
+        /// one held is saved first. At the start the states set it before any application is held.
+        /// </summary>
         public EDialogWorkspace CurrentWorkspaceView
         {
             get => m_currentWorkspaceView;
             set
             {
-                if (SetProperty(ref m_currentWorkspaceView, value))
-                    OnNotifyPropertyChanged(nameof(DeviceShortName));
+                if (!SetProperty(ref m_currentWorkspaceView, value))
+                    return;
+
+                OnNotifyPropertyChanged(nameof(DeviceShortName));
+                var app = BrarerixApp == null ? null : CreateBrarerixAppForCurrentWorkspace();
+                if (app != null && app.GetType() != BrarerixApp.GetType())
+                {
+                    WriteBrarerixAppObject();
+                    InitBrarerixApplication(app);
+                }
             }
         }
 

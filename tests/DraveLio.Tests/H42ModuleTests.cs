@@ -166,5 +166,28 @@ namespace DraveLio.Tests
 
             Assert.Equal(new[] { "OK", "1.2.3", "FT4H42A7:123", "True:False", "True:215", "True:123>215", "False" }, result);
         }
+
+        // "Switch to CH17" in the H42 ribbon at run time (NavigateToCh17 sets the workspace): the
+        // view model that the start opened in BL H 42 takes the CH17 application of its data folder.
+        [Fact]
+        public void SwitchToCh17_TheViewModelTakesTheCh17ApplicationOfTheDataFolder()
+        {
+            var result = InStart(() =>
+            {
+                var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h013-" + Guid.NewGuid().ToString("N"))).FullName;
+                DialogIoc.Instance.Resolve<ICoreDomainAppService>().SetDefaultRootPath(folder);
+                var viewModel = (DraveLioProViewModel)DialogIoc.Instance.Resolve<IDraveLioProViewModel>();
+                viewModel.PathAppDataFolder = folder;
+                viewModel.CurrentWorkspaceView = EDialogWorkspace.BL_H_42;
+                viewModel.DeserializeBrarerixAppStates();
+                var h42 = viewModel.BrarerixApp;
+
+                viewModel.CurrentWorkspaceView = EDialogWorkspace.DevCH17;
+                return new[] { h42.GetType().Name, viewModel.BrarerixApp.GetType().Name,
+                    (h42.BrarerixAppConfigData.AppRootDirectory == viewModel.BrarerixApp.BrarerixAppConfigData.AppRootDirectory).ToString() };
+            });
+
+            Assert.Equal(new[] { nameof(BrarerixBLH42Application), nameof(BrarerixCH17Application), "True" }, result);
+        }
     }
 }
