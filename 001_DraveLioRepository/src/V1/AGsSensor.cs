@@ -52,8 +52,8 @@ namespace DraveLio.Repository.V1 {
         }
 
         /// <summary>
-        /// Null gives null. Only BrarerixType "SensorAirFlow" is rebuilt; any other value yields
-        /// null.
+        /// Null gives null. Only BrarerixType or SensorType "SensorAirFlow" is rebuilt; any other
+        /// value yields null.
         /// </summary>
         public static ASensor mapToModelReverse(AGsSensor sensorIn) {
             if (sensorIn == null) {
@@ -61,7 +61,7 @@ namespace DraveLio.Repository.V1 {
             }
 
             ASensor result = null;
-            if (sensorIn.BrarerixType == nameof(SensorAirFlow)) {
+            if (sensorIn.BrarerixType == nameof(SensorAirFlow) || sensorIn.SensorType == nameof(SensorAirFlow)) {
                 // Throws InvalidCastException if the mapped material is not an ABrarerixMaterial;
                 // null passes through.
                 result = new SensorAirFlow {
