@@ -77,10 +77,9 @@ namespace DraveLio.Repository.V1
             output.DateProjectCreation = input.DateProjectCreation;
             output.GUID = input.GUID;
             output.Index = input.Index;
-            // InternalGUID and IsCreatedByDraveLio are copied from the new output onto
-            // itself, so they keep their defaults.
-            output.InternalGUID = output.InternalGUID;
-            output.IsCreatedByDraveLio = output.IsCreatedByDraveLio;
+            // InternalGUID and IsCreatedByDraveLio are copied from the input.
+            output.InternalGUID = input.InternalGUID;
+            output.IsCreatedByDraveLio = input.IsCreatedByDraveLio;
             output.IsCurent = input.IsCurent;
             output.IsExpanded = input.IsExpanded;
             output.IsImportedFromSDCard = input.IsImportedFromSDCard;
