@@ -99,10 +99,8 @@ namespace DraveLio.Auth.AwsCognito.Services
                 string userIsNotLogIn = @"pack://application:,,,/DraveLio.Core.Resources;component/Resources/account-login-64.png";
                 string userIsLogIn = @"pack://application:,,,/DraveLio.Core.Resources;component/Resources/user-is-login-64.png";
 
-                // Null-conditional: with no current user the result is null, which is not true, so
-                // the not-logged-in image is used.
-                var isExpired = CurrentUser?.IsExpired();
-                if (isExpired == true)
+                // Follows IsUserLogIn, as the colour and the description do.
+                if (IsUserLogIn)
                 {
                     return userIsLogIn;
                 }
@@ -122,15 +120,15 @@ namespace DraveLio.Auth.AwsCognito.Services
         {
             get
             {
-                // Null means no current user and counts as logged out; otherwise the result of
-                // IsExpired() is returned unchanged.
+                // Null means no current user and counts as logged out; otherwise the published
+                // sign-in counts while the session has not expired.
                 var isExpired = CurrentUser?.IsExpired();
                 if (isExpired == null)
                 {
                     return false;
                 }
 
-                return isExpired.Value;
+                return m_IsUserLogIn && !isExpired.Value;
             }
             private set
             {
