@@ -87,7 +87,6 @@ namespace DraveLio.Charts.Core.Utilities
             // only collapses.
             e.Cancel = true;
             RadChartViewWindows.Visibility = Visibility.Collapsed;            
-            RadChartViewWindows.Closing -= NewWindows_Closing;
         }
 
         /// <summary>
