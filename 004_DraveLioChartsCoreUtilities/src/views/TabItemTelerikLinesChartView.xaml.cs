@@ -821,13 +821,12 @@ namespace DraveLio.Charts.Core.Utilities.views
             OnSetButtonVisibility(selectCharge);
         }
         /// <summary>
-        /// Runs the backward step on a thread-pool thread.
+        /// Runs the backward step on the calling thread.
         /// </summary>
         private Task HandlePreviewListArrowSelectedAsync()
         {
-            return Task.Run(() => { 
-                HandlePreviewListArrowSelected();
-            });
+            HandlePreviewListArrowSelected();
+            return Task.CompletedTask;
         }
         /// <summary>
         /// Moves back only when index-1 stays within range. The chart is replotted even when the
