@@ -103,6 +103,7 @@ public partial class TelerikLinesChartView : UserControl, IBrarerixRadChartView
         DataContext = ViewModel;
 
         Loaded += BrarerixRadChartView_Loaded;
+        Unloaded += BrarerixRadChartView_Unloaded;
         // Before the control is placed in a window, GetWindow returns null.
         // CheckWinExt_InitSelectCharge queries it again later.
         InitializeWindowsExternalApp();
@@ -505,6 +506,7 @@ public partial class TelerikLinesChartView : UserControl, IBrarerixRadChartView
     private void BrarerixRadChartView_Loaded(object sender, RoutedEventArgs e)
     {
         //Adding ExportToolBar on RadChartView LeftBottom Corner
+        RemoveGlobalHandlers();
         m_ToolBarExportService = DialogIoc.Instance.Resolve<ISeriesExportToolBarExportViewService>();
         m_ToolBarExportService.RadChartViewViewModel = ViewModel;
         m_ToolBarExportControl = m_ToolBarExportService as UserControl;
@@ -517,11 +519,28 @@ public partial class TelerikLinesChartView : UserControl, IBrarerixRadChartView
         m_ToolBarExportService.ToolBarExportViewModel.IsTrackBallEnable = ViewModel.IsTrackBallEnable;
         m_ToolBarExportService.ToolBarExportViewModel.PropertyChanged += ToolBarExportViewModel_PropertyChanged;
         //Service for updating the SelectedCharge
-        DialogIoc.Instance.Resolve<IDraveLioProGlobalEventsService>().ChargeSelectedEvent += (senderE, args) =>
+        DialogIoc.Instance.Resolve<IDraveLioProGlobalEventsService>().ChargeSelectedEvent += GlobalEvents_ChargeSelectedEvent;
+    }
+
+    private void GlobalEvents_ChargeSelectedEvent(object senderE, ChargeSelectedEventArgs args)
+    {
+        InitializeSelectedCharge();
+        OnSetButtonVisibility(SelectedCharge);
+    }
+
+    private void BrarerixRadChartView_Unloaded(object sender, RoutedEventArgs e)
+    {
+        RemoveGlobalHandlers();
+    }
+
+    private void RemoveGlobalHandlers()
+    {
+        ViewModel.BrarerixApp.AppAxisGlobalSettings.PropertyChanged -= BrarerixApp_PropertyChanged;
+        DialogIoc.Instance.Resolve<IDraveLioProGlobalEventsService>().ChargeSelectedEvent -= GlobalEvents_ChargeSelectedEvent;
+        if (m_ToolBarExportService?.ToolBarExportViewModel != null)
         {
-            InitializeSelectedCharge();
-            OnSetButtonVisibility(SelectedCharge);
-        };
+            m_ToolBarExportService.ToolBarExportViewModel.PropertyChanged -= ToolBarExportViewModel_PropertyChanged;
+        }//END IF
     }
 
     /// <summary>
@@ -697,7 +716,7 @@ public partial class TelerikLinesChartView : UserControl, IBrarerixRadChartView
         var changed = false;
         // Expects the double-click to hit legend text: the source must be a TextBlock whose
         // DataContext is a LegendItem.
-        var legendTitle = ((e.OriginalSource as TextBlock).DataContext as LegendItem).Title;
+        var legendTitle = ((e.OriginalSource as TextBlock)?.DataContext as LegendItem)?.Title;
         if (string.IsNullOrEmpty(legendTitle))
         {
             return;//get out here
