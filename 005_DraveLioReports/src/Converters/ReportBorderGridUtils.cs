@@ -125,7 +125,7 @@ namespace DraveLio.Reports.Converters
                             }
                         }
 
-                        var materialData = charge.ListGridMessdaten.Where(elem => elem.Id == material.Id).ToList();
+                        var materialData = charge.ListGridMessdaten.Where(elem => material != null && elem.Id == material.Id).ToList();
                         if (materialData.Count > 0)
                         {
                             foreach (var reportGridData in materialData)
@@ -139,13 +139,13 @@ namespace DraveLio.Reports.Converters
                                 float input = receivedData.Value;
                                 float measuredValue = float.NaN;
                                 measuredValue = input;
-                                // The value -32768 is replaced with NaN only in input, which feeds
-                                // the displayed text. measuredValue was copied before this check,
-                                // so the heat-map colour below is still computed from the
-                                // unreplaced reading.
+                                // The value -32768 is replaced with NaN in input, which feeds
+                                // the displayed text, and in measuredValue, which feeds the
+                                // heat-map colour below.
                                 if (input == -32768f)
                                 {
                                     input = float.NaN;
+                                    measuredValue = float.NaN;
                                 }
                                 var color1 = brarerixApplication?.AppAxisGlobalSettings?.ReportSectionSettings?.TabSummarySettings?.TextColor;
                                 System.Windows.Media.Color mediaColor1 = System.Windows.Media.Color.FromRgb(color1.Red, color1.Green, color1.Blue);
@@ -397,16 +397,16 @@ namespace DraveLio.Reports.Converters
                 float measuredValue = float.NaN;
                 data = receivedData.Value;
                 measuredValue = data;
-                if (!float.IsNaN(measuredValue))
+                if (!float.IsNaN(measuredValue) && measuredValue != -32768f)
                 {
                     listMessdaten.Add(measuredValue);
                 }
-                // Only data, the text value, becomes NaN here. measuredValue keeps the raw reading
-                // for the heat map, and listMessdaten above has already received it, because that
-                // list excludes NaN but not -32768.
+                // Both data, the text value, and measuredValue, the heat-map value, become NaN
+                // here. listMessdaten above excludes both NaN and -32768.
                 if (data == -32768f)
                 {
                     data = float.NaN;
+                    measuredValue = float.NaN;
                 }
                 var color1 = brarerixApplication?.AppAxisGlobalSettings?.ReportSectionSettings?.TabHistorySettings?.TextColor;
                 System.Windows.Media.Color mediaColor1 = System.Windows.Media.Color.FromRgb(color1.Red, color1.Green, color1.Blue);
@@ -504,12 +504,12 @@ namespace DraveLio.Reports.Converters
                             float measuredValue = float.NaN;
                             data = receivedData.Value;
                             measuredValue = data;
-                            // As in the other builders, only the displayed text sees NaN; the
-                            // heat-map call further down receives measuredValue, which still holds
-                            // the raw reading.
+                            // As in the other builders, the displayed text and the heat-map
+                            // value both become NaN.
                             if (data == -32768f)
                             {
                                 data = float.NaN;
+                                measuredValue = float.NaN;
                             }
                             var color1 = brarerixApplication?.AppAxisGlobalSettings?.ReportSectionSettings?.TabChargeSettings?.TextColor;
                             System.Windows.Media.Color mediaColor1 = System.Windows.Media.Color.FromRgb(color1.Red, color1.Green, color1.Blue);
