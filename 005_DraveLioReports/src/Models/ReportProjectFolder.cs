@@ -168,10 +168,14 @@ namespace DraveLio.Reports.Models
             }
 
             // With no projects left the selection is cleared; removing a selected project while
-            // others remain keeps it as SelectedReportProject.
+            // others remain selects a default project from those left.
             if (ListReportProjects.Count == 0)
             {
                 SelectedReportProject = null;
+            }
+            else if (Equals(SelectedReportProject, reportProject))
+            {
+                SetReportProjectAsSelected(FindProjectSelectedSetDefault());
             }
         }
 
