@@ -330,11 +330,11 @@ namespace DraveLio.Reports.ReportBook
 
         private void InitDocumentName()
         {
-            var currCode = (AppDataContext.BrarerixApp as ABrarerixApplication)?.CurrentProject.SelectedCharge;
-            // The fallback name applies only when the cleaned name comes back null. The document
+            var currCode = (AppDataContext.BrarerixApp as ABrarerixApplication)?.CurrentProject?.SelectedCharge;
+            // The fallback name applies when there is no charge or the cleaned name comes back null. The document
             // name is the cleaned charge name plus "#Report", e.g. "Charge_1" becomes
             // "Charge_1#Report".
-            var name     = AppDataContext.RemoveSpecialCharacters(currCode.Name, "_") ?? "DocumentReport";
+            var name     = (currCode == null ? null : AppDataContext.RemoveSpecialCharacters(currCode.Name, "_")) ?? "DocumentReport";
             this.DocumentName = name + "#Report";
         }
 
