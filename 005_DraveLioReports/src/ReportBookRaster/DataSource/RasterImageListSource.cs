@@ -226,6 +226,12 @@ namespace DraveLio.Reports.ReportBookRaster.DataSource
                 DialogIoc.Instance
                     .Resolve<IReportCommonService>()
                     .ReportProjectFolder?.SelectedReportProject;
+
+            if (selectedReportProject == null)
+            {
+                return dt;
+            }
+
             for (int i = 0; i < selectedReportProject.ColumnsCount; i++)
             {
                 var column = new System.Data.DataColumn();
