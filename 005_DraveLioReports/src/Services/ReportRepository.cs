@@ -36,6 +36,7 @@ namespace DraveLio.Reports.Services
                 {
                     for (int columnIndex = 0; columnIndex < griddata.ColumnsCount; columnIndex++)
                     {
+                        if (indexof >= systemMeasurementDataTable.Rows.Count) break;
                         ReportDataItem item = new ReportDataItem();
                         item.ColumnIndex = columnIndex;
                         item.RowIndex = rowIndex;
