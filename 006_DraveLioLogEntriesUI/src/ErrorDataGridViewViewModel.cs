@@ -126,7 +126,7 @@ namespace DraveLio.LogEntriesUI
             public EActionType Action { get; internal set; }
             public string ActionName { get; internal set; }
             public IEnumerable<LogAction> AppVersion { get; internal set; }
-            public string AppVersionName => GetAppVersion(Workspace);
+            public string AppVersionName => GetAppVersion(AppVersion);
             public int Count { get; internal set; }
             public DateTime CreatedAt { get; internal set; }
             public string Message { get; internal set; }
