@@ -57,6 +57,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
         /// </summary>
         private void AddLegendsPostionContextMenus()
         {
+            contextMenuLegendPosition.Items.Clear();
             contextMenuLegendPosition.Header = Resources.TextHeaderLegendPositionHeader;
             mainContextMenu.Items.Add(contextMenuLegendPosition);
 
@@ -159,6 +160,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
             if (selectedCharge == null)
                 return;
 
+            menuItemBinBreite.Items.Clear();
             menuItemBinBreite.Header = Resources.TextSelectNumberOfBins;
             mainContextMenu.Items.Add(menuItemBinBreite);
       
@@ -197,6 +199,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
         {
             ABrarerixCharge chargeContainer = MainViewModel.ViewModel.SelectedCharge;
 
+            mainContextMenu.Items.Clear();
 
             AddReportImageContextMenuItem();
             AddLegendsPostionContextMenus();
