@@ -393,12 +393,12 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
             var result = DialogResult.No;
 
             // The charge comes from the main view model, not from SelectedCharge; if that is not
-            // an ABrarerixCharge, reading Name below throws.
+            // an ABrarerixCharge, the charge part of the default name stays empty.
             var aCharge = MainViewModel.SelectedCharge as ABrarerixCharge;
 
             // Example: a project name formatted as "P1" and a charge named "C2" give the default
             // file name "P1_C2".
-            var preFileName = $"{ModelUtilities.GetFormattedName(MainViewModel.BrarerixApp?.CurrentProject?.Name)}_{aCharge.Name}";
+            var preFileName = $"{ModelUtilities.GetFormattedName(MainViewModel.BrarerixApp?.CurrentProject?.Name)}_{aCharge?.Name}";
 
             var defaultFileName = $"{preFileName}";
 
@@ -444,7 +444,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
             // Unlike the single-charge export, the project name is used unformatted and the charge
             // name comes from SelectedCharge.
             string preFileName =
-                 $"{Resources.TextDataHistogram }_{MainViewModel.BrarerixApp.CurrentProject.Name}_{selectedCharge.Name}";
+                 $"{Resources.TextDataHistogram }_{MainViewModel.BrarerixApp.CurrentProject.Name}_{selectedCharge?.Name}";
 
             var defaultFileName = $"{preFileName}";
 
