@@ -354,11 +354,13 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
             allDataValues = (from s in measurementData.AsEnumerable() select (float)s.Field<float>(messreihe.MaterialIdJsonName)).ToList();
             float[] allDataValuesArray = allDataValues.ToArray();
             List<float> nonZeroAllDataValues = new List<float>();
+            List<int> nonZeroRowIndices = new List<int>();
             for (int i = 0; i < allDataValuesArray.Length; i++)
             {
                 if (float.IsNaN(allDataValuesArray[i]) == false)
                 {
                     nonZeroAllDataValues.Add(allDataValuesArray[i]);
+                    nonZeroRowIndices.Add(i);
                 }
             }
 
@@ -463,7 +465,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
                 List<BinData> modifiedHistogrammMessDaten = new List<BinData>();
                 // The bins are copied so that overwriting YValue with means below leaves the bar
                 // counts in histogrammMessDaten and HistogrammMessDaten unchanged.
-                foreach (BinData histogrammMessDatenItem in histogrammMessDaten)
+                foreach (BinData histogrammMessDatenItem in histogrammMessDaten ?? Enumerable.Empty<BinData>())
                 {
                     BinData binDataItem = new BinData();
                     binDataItem.Label = histogrammMessDatenItem.Label;
@@ -483,10 +485,10 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
                     for (int n = 0; n < modifiedHistogrammMessDaten[ni].IndexBins.Count; n++)
                     {
                         int indexData = modifiedHistogrammMessDaten[ni].IndexBins[n];
-                        // IndexBins holds row positions from the plotted series' histogram. The
-                        // same positions are read from this series, so each point is the mean of
-                        // this series over the rows that fell into that bin.
-                        float fdata = allDataValues01[indexData];
+                        // IndexBins holds positions among the plotted series' non-NaN values; they
+                        // are mapped back to rows, so each point is the mean of this series over
+                        // the rows that fell into that bin.
+                        float fdata = allDataValues01[nonZeroRowIndices[indexData]];
                         valueList.Add((double)fdata);
                     }
                     // A bin with no rows keeps the copied count as its YValue, because the mean is
