@@ -1003,9 +1003,9 @@ namespace DraveLio.UIs.Interfaces
 
             try
             {
-                // The image is cleared first, so a bitmap from an earlier toast is not carried
+                // The image is replaced first, so a bitmap from an earlier toast is not carried
                 // into this one.
-                ViewModelToastNotification.BitMapImage = null;
+                ViewModelToastNotification.BitMapImage = bitmap?.ToBitmapSource() as System.Windows.Media.Imaging.BitmapImage;
 
                 // Update program is in progress, so do not execute other components
                 if (!AppDataContext.MainViewModel.IsFirmwareUpgradeCurrentlyRunning)
