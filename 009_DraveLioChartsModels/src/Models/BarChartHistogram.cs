@@ -219,7 +219,7 @@ public class BarChartHistogram
 
         if (hitstogramBinData.Count() > 0)
         {
-          mainchartArea.AxisX.Interval = (hitstogramBinData[0].XMiddle - mainchartArea.AxisX.Minimum) / 2;
+          mainchartArea.AxisX.Interval = (hitstogramBinData[0].XMiddle - xMin) / 2;
         }
       }
       mainchartArea.AxisX.IntervalAutoMode = IntervalAutoMode.FixedCount;
