@@ -149,8 +149,8 @@ namespace DraveLio.Charts.Models.Models
 
             // The range is padded by 0.8 below and 1.25 above. Example: a minimum of 10 and a
             // maximum of 40 become 8 to 50.
-            minF = 0.8 * minF;
-            maxF = 1.25 * maxF;
+            minF = minF - 0.2 * Math.Abs(minF);
+            maxF = maxF + 0.25 * Math.Abs(maxF);
             if (axisType == AxisType.Primary)
             {
                 // If the padded minimum is not below the padded maximum, for example when all
@@ -662,7 +662,7 @@ namespace DraveLio.Charts.Models.Models
                         series.YAxisType = AxisType.Primary;
 
                         //set axis as right or left
-                        charge.ListeOfMaterialIdsAndYAxisPosition.SetObjectItemSensorPosition(series.Name, otherSensorSide);
+                        charge.ListeOfMaterialIdsAndYAxisPosition.SetObjectItemSensorPosition(series.Name, ESensorSide.Left);
                     }
 
                     series.Color = colorTemp;
