@@ -35,7 +35,7 @@ namespace DraveLio.Charts.Utilities.ServicesImplemenation
                 MinHeight = 650,
                 MaxWidth = 900,
                 MaxHeight = 1100,
-                Visibility = System.Windows.Visibility.Visible,
+                Visibility = System.Windows.Visibility.Collapsed,
                 Icon = DialogViewsState.MainWindow.Icon,
                 Title = Resources.TextAddCalculatedSensorValues,
                 Owner = DraveLio.UIs.Interfaces.DialogViewsState.MainWindow,
