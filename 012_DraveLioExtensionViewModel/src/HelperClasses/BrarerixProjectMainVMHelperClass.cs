@@ -47,11 +47,19 @@ namespace DraveLio.Extension.ViewModel.HelperClasses
 
 			if (charge.ListeOfImageResources != null)
 			{
+				var selectedImage = charge.SelectedImageMessObjectBild;
 				foreach (var image in charge.ListeOfImageResources)
 				{
-					image.ColumnCount = columns;
-					image.RowCount = rows;
+					if (image.MessDaten.Count == 0)
+					{
+						image.ColumnCount = columns;
+						image.RowCount = rows;
+					}
 					charge?.LoadSelectedImage(image);
+				}
+				if (selectedImage != null)
+				{
+					charge.LoadSelectedImage(selectedImage);
 				}
 			}
 
