@@ -69,8 +69,9 @@ namespace DraveLio.Extension.ViewModel.Utilities
 
 			// Trims 2 device pixels from each size. A content area of 802 by 602 gives a capture
 			// of 800 by 600.
-			double width = element.ActualWidth - 2;
-			double height = element.ActualHeight - 2;
+			Matrix toDevice = PresentationSource.FromVisual(window).CompositionTarget.TransformToDevice;
+			double width = element.ActualWidth * toDevice.M11 - 2;
+			double height = element.ActualHeight * toDevice.M22 - 2;
 
 			System.Windows.Clipboard.SetImage(GetBitMapResource((int)left, (int)top, (int)width, (int)height));
 		}
@@ -211,7 +212,7 @@ namespace DraveLio.Extension.ViewModel.Utilities
 			if (_dialogResult == System.Windows.Forms.DialogResult.OK)
 			{
 				string extension1 = SIO.Path.GetExtension(myDialog.FileName);
-				if (myDialog.CheckPathExists)
+				if (myDialog.CheckPathExists && viewModel != null)
 				{
 					string savedDirectory = SIO.Path.GetDirectoryName(myDialog.FileName);
 					// On OK, the status bar reports the chosen file name as information.
@@ -268,12 +269,24 @@ namespace DraveLio.Extension.ViewModel.Utilities
 			using var bmpGraphics = System.Drawing.Graphics.FromImage(screenBmp);
 			bmpGraphics.CopyFromScreen(left, top, 0, 0, new Size(width, height));
 
-			return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-			screenBmp.GetHbitmap(),
-			IntPtr.Zero,
-			Int32Rect.Empty,
-			BitmapSizeOptions.FromEmptyOptions());
+			IntPtr hBitmap = screenBmp.GetHbitmap();
+			try
+			{
+				return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+				hBitmap,
+				IntPtr.Zero,
+				Int32Rect.Empty,
+				BitmapSizeOptions.FromEmptyOptions());
+			}
+			finally
+			{
+				DeleteObject(hBitmap);
+			}
 		}
+
+		[System.Runtime.InteropServices.DllImport("gdi32.dll")]
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Bool)]
+		private static extern bool DeleteObject(IntPtr hObject);
 
 		/// <summary>
 		/// Renders at the element's current actual size at 96 DPI and writes the result with the
