@@ -87,7 +87,7 @@ namespace DraveLio.Extension.ViewModel.ViewModels
                 return;
             if (viewModel != null)
             {
-                viewModel.BrarerixApp.CountProjects = 10.ToString(); 
+                viewModel.BrarerixApp.CountProjects = (viewModel.BrarerixApp.BrarerixProjects?.Count ?? 0).ToString(); 
             }
             string msg = string.Format(Resources.TextDeleteProjectText, item.Name);
             if (MsgBoxUI.MessageBoxExit.ShowWarning(Resources.TextChargeImageMessageBox, DialogViewsState.MainWindow, msg, "", MessageBoxImage.Question, true) == MessageBoxResult.OK)
