@@ -23,6 +23,8 @@ namespace DraveLio.H42.Modul
 
         private ProjectChargesListViewModel m_ProjectManagerVM;
 
+        private static bool s_ChargeDetailsUpdatingSubscribed;
+
         #endregion Private Field Declarations
 
         #region Public Constructors
@@ -96,17 +98,21 @@ namespace DraveLio.H42.Modul
             BrarerixApp.SetDefaultProjectSelected();
             BrarerixApp?.CurrentProject?.SetDefaultSelectedCharge();
 
-            // Subscribed on every load, so a view loaded twice adds a second handler and each
-            // batch change then rebuilds the details twice.
-            AppDataContext.Events.ChargeDetailsUpdating += (sender, args) =>
+            // Subscribed only once, so a view loaded twice or a new view model does not add a
+            // second handler.
+            if (!s_ChargeDetailsUpdatingSubscribed)
             {
+                s_ChargeDetailsUpdatingSubscribed = true;
+                AppDataContext.Events.ChargeDetailsUpdating += (sender, args) =>
+                {
                 // The busy indicator is switched off only after the details are shown; if the
                 // display call throws, it stays on.
                 DialogViewsState.EnableRadBusyIndicator();
                 var displayService = DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>();
                 displayService?.ShowSelectedChargeMessdatenDetails();
                 DialogViewsState.DisableRadBusyIndicator();
-            };
+                };
+            }
 
             // The handler above reacts only to later batch changes, so the default batch's details
             // have to be shown once here.
