@@ -541,7 +541,7 @@ namespace DraveLio.H42.Modul
                         var tt = Resources.TextFirmwareUpdateAvailable;
                         // The recently connected device's firmware details fill the update
                         // message.
-                        var ff = string.Format(Resources.TextFirmareUpdateRecentlyConnectedDevice, currentVersion, newVersion, firmware.DeviceShortName);
+                        var ff = string.Format(Resources.TextFirmareUpdateRecentlyConnectedDevice, currentVersion, newVersion, firmware?.DeviceShortName ?? DeviceWorkspace.GetDeviceShortNameBy(workSpace));
                         MessageBoxExit.ShowWarning(tt, DialogViewsState.MainWindow, ff, "", MessageBoxImage.Asterisk, false);
                     }
                 }
@@ -1087,6 +1087,7 @@ namespace DraveLio.H42.Modul
             catch (Exception exception)
             {
                 BrarerixLogger.LogBook.LogEntry("OnOpenBackupSolutionCommand(2023-11)", exception);
+                DialogViewsState.DisableRadBusyIndicator();
 
             }
         }
