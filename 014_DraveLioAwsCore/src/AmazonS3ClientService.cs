@@ -225,7 +225,7 @@ public class AmazonS3ClientService : IAmazonS3ClientService
 
     private void DownloadLogActionsObjectFcn(DateTime currentDate)
     {
-        // Time of day is dropped so that only days earlier than today count as past.
+        // Time of day is dropped; only months earlier than the current one count as past.
         var realCurrentDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
         var listObjectToDownload = new List<string>();
         // Month is not zero padded: for March 2024 the prefix is "Actions/2024-3", the same shape
@@ -238,9 +238,10 @@ public class AmazonS3ClientService : IAmazonS3ClientService
             var remoteObjectComponentList = subFolder.Replace("/", "\\");
             var localLogarHivesDirectoryFinalZone = Path.Combine(
                 AppDataContext.BrarerixApp.BrarerixAppConfigData.LogsArchivesDirectory, remoteObjectComponentList + ".txt");
-            // A marker file exists only for days already past; in that case the month is taken as
+            // A marker file exists only for months already past; in that case the month is taken as
             // fully downloaded and the bucket is not listed.
-            if (File.Exists(localLogarHivesDirectoryFinalZone) && currentDate < realCurrentDate)
+            if (File.Exists(localLogarHivesDirectoryFinalZone) &&
+                new DateTime(currentDate.Year, currentDate.Month, 1) < new DateTime(realCurrentDate.Year, realCurrentDate.Month, 1))
                 continue;
 
             var resultFiles = GetListOfFilesFromAwsBucketByFileExtension(subFolder);
@@ -254,10 +255,13 @@ public class AmazonS3ClientService : IAmazonS3ClientService
             // now check whether logs are downloaded so we can create a marker file in the current directory
             currentDate = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day);
             realCurrentDate = new DateTime(realCurrentDate.Year, realCurrentDate.Month, realCurrentDate.Day);
-            // The marker is written only for past days, so today's month is always listed again
+            // The marker is written only for past months, so today's month is always listed again
             // because logs may still be arriving.
-            if (currentDate < realCurrentDate)
+            if (new DateTime(currentDate.Year, currentDate.Month, 1) < new DateTime(realCurrentDate.Year, realCurrentDate.Month, 1))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(localLogarHivesDirectoryFinalZone));
                 File.WriteAllText(localLogarHivesDirectoryFinalZone, "all files downloaded...");
+            }
         }
     }
 
@@ -281,7 +285,8 @@ public class AmazonS3ClientService : IAmazonS3ClientService
                     remoteObjectComponentList);
             // A past month whose local folder already exists is skipped without listing the
             // bucket.
-            if (Directory.Exists(localLogarHivesDirectory) && currentDate < realCurrentDate)
+            if (Directory.Exists(localLogarHivesDirectory) &&
+                new DateTime(currentDate.Year, currentDate.Month, 1) < new DateTime(realCurrentDate.Year, realCurrentDate.Month, 1))
                 continue;
 
             var resultFiles = GetListOfFilesFromAwsBucketByFileExtension(remoteObjectComponentList);
