@@ -37,6 +37,7 @@ namespace Microsoft.OneDrive.Sdk
 
     public interface IItemChildrenCollectionPage : IList<Item>
     {
+        ItemChildrenCollectionRequest NextPageRequest { get; }
     }
 
     public class ItemChildrenCollectionPage : List<Item>, IItemChildrenCollectionPage
@@ -44,5 +45,8 @@ namespace Microsoft.OneDrive.Sdk
         public ItemChildrenCollectionPage(IEnumerable<Item> items) : base(items)
         {
         }
+
+        /// <summary>The local drive gives all children on one page, so there is no next page.</summary>
+        public ItemChildrenCollectionRequest NextPageRequest => null;
     }
 }

@@ -48,8 +48,15 @@ namespace DraveLio.Communication.OneDriveCom
         public async Task<List<Item>> GetDirectChildrenOfSelectedItemAsync(Item selectedItem)
         {
             var listOfItem = await OneDriveClient.Drive.Items[selectedItem.Id].Children.Request().GetAsync(TokenSource.Token);
+            var result = listOfItem.ToList();
 
-            return listOfItem.ToList();
+            while (listOfItem.NextPageRequest != null)
+            {
+                listOfItem = await listOfItem.NextPageRequest.GetAsync(TokenSource.Token);
+                result.AddRange(listOfItem);
+            }
+
+            return result;
         }
 
         public bool isItemOrParentAlreadyCreatedOneDrive(ABrarerixFile fileLocal, List<Item> listeOfOneDriveItems)
