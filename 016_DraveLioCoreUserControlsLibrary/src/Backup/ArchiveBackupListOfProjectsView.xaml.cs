@@ -49,6 +49,7 @@ namespace DraveLio.Core.UserControls.Library.Backup
         {
             InitializeComponent();
             Loaded += ArchiveAllProjectsUI_Loaded;
+            Unloaded += ArchiveAllProjectsUI_Unloaded;
         }
 
         #endregion Constructors
@@ -112,7 +113,7 @@ namespace DraveLio.Core.UserControls.Library.Backup
                 {
                     foreach (var subItem in project.Items)
                     {
-                        var control1 = (TreeViewItem)control?.ItemContainerGenerator?.ContainerFromItem(subItem);
+                        var control1 = (TreeViewItem)project.ItemContainerGenerator?.ContainerFromItem(subItem);
                         if (control1 != null)
                         {
                             control1.IsExpanded = true;
@@ -160,7 +161,19 @@ namespace DraveLio.Core.UserControls.Library.Backup
         {
             if (ViewModel != null)
             {
+                ViewModel.PropertyChanged -= ViewModel_PropertyChanged;
                 ViewModel.PropertyChanged += ViewModel_PropertyChanged;
+            }
+        }
+
+        /// <summary>
+        /// Unsubscribes, so the view model does not keep this view once it leaves the tree.
+        /// </summary>
+        private void ArchiveAllProjectsUI_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (ViewModel != null)
+            {
+                ViewModel.PropertyChanged -= ViewModel_PropertyChanged;
             }
         }
 
