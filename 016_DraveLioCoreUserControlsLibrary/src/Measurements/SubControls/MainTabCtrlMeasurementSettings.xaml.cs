@@ -46,16 +46,16 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 
         public void UpdateTabItemToBeRemoved(ABrarerixCharge? selecteCharge)
         {
-            // Read before the null check on the charge, so a MainViewModel that is not a
-            // DraveLioProViewModel throws even when selecteCharge is null.
+            if (selecteCharge == null)
+                return;
+
+            // Read after the null check on the charge, so a null selecteCharge returns early
+            // whatever the type of the MainViewModel.
             ESensorLeftOrRightSelect sensorSelected =
                     (AppDataContext.MainViewModel as DraveLioProViewModel)!.SensorLeftOrRightSelected;
 
             // Flag if it's an instance of wood or building moistures
             bool IsMoistureSelected = false;
-
-            if (selecteCharge == null)
-                return;
 
             // Any value other than Left or Right leaves IsMoistureSelected false, and both
             // material tabs are shown.
@@ -79,9 +79,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
                 tabItemContructionMaterials.Visibility = System.Windows.Visibility.Collapsed;
 
                 // Removing the items from Items, not just collapsing them, stops the TabControl
-                // from selecting a hidden tab. Once removed they are never added back here, so a
-                // later non-moisture charge only makes them visible again while they stay out of
-                // the control.
+                // from selecting a hidden tab. A later non-moisture charge adds them back in front.
                 tabcontrolMeasurments.Items.Remove(tabItemHolzMaterials);
 
                 tabcontrolMeasurments.Items.Remove(tabItemContructionMaterials);
@@ -90,6 +88,12 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
             {
                 tabItemHolzMaterials.Visibility = System.Windows.Visibility.Visible;
                 tabItemContructionMaterials.Visibility = System.Windows.Visibility.Visible;
+
+                if (!tabcontrolMeasurments.Items.Contains(tabItemHolzMaterials))
+                    tabcontrolMeasurments.Items.Insert(0, tabItemHolzMaterials);
+
+                if (!tabcontrolMeasurments.Items.Contains(tabItemContructionMaterials))
+                    tabcontrolMeasurments.Items.Insert(1, tabItemContructionMaterials);
             }
         }
 
@@ -133,10 +137,9 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 
                     // Update the current projects material list with the chosen tab item's material list
                     DraveLioProViewModel viewModel = DataContext as DraveLioProViewModel;
-                    // Throws if the DataContext is not a DraveLioProViewModel or
-                    // CurrentProject is null, even though CurrentProject is null-checked only
-                    // after this line.
-                    viewModel!.BrarerixApp.CurrentProject.MaterialListe = BrarerixHolzListe.GetWoodMaterials();
+                    // Throws if the DataContext is not a DraveLioProViewModel.
+                    if (null != viewModel!.BrarerixApp.CurrentProject)
+                        viewModel.BrarerixApp.CurrentProject.MaterialListe = BrarerixHolzListe.GetWoodMaterials();
 
                     // Sensorlist refreshed
                     viewModel.BrarerixApp!.ListofSensors.Clear();
@@ -198,7 +201,8 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
                 {
                     // Update the current projects material list with the chosen tab item's material list
                     DraveLioProViewModel viewModel = DataContext as DraveLioProViewModel;
-                    viewModel.BrarerixApp.CurrentProject.MaterialListe = BrarerixHolzListe.GetConstructionMaterials();
+                    if (null != viewModel.BrarerixApp.CurrentProject)
+                        viewModel.BrarerixApp.CurrentProject.MaterialListe = BrarerixHolzListe.GetConstructionMaterials();
 
                     // Sensor list refreshed
                     viewModel.BrarerixApp!.ListofSensors.Clear();
@@ -255,7 +259,8 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
                     DraveLioProViewModel viewModel = DataContext as DraveLioProViewModel;
                     // For the air tab only the material list is replaced. The sensor list keeps
                     // whatever the last tab left in it.
-                    viewModel.BrarerixApp.CurrentProject.MaterialListe = BrarerixHolzListe.GetLuftTemperatureFeuchteElems();
+                    if (null != viewModel.BrarerixApp.CurrentProject)
+                        viewModel.BrarerixApp.CurrentProject.MaterialListe = BrarerixHolzListe.GetLuftTemperatureFeuchteElems();
 
                     if (ti.IsSelected)
                     {
