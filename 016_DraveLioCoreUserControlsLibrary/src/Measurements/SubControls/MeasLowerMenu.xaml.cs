@@ -218,7 +218,10 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
             this.IsTabItemChanged = false;
 
             BrarerixMaterial material = (sender as DataGrid).SelectedItem as BrarerixMaterial;
-            this.ViewModel.TempObject = material as object;
+            if (this.ViewModel != null)
+            {
+                this.ViewModel.TempObject = material as object;
+            }
             if (material != null)
             {
                 if (this.ViewModel == null || this.ViewModel.BrarerixApp == null || this.ViewModel.BrarerixApp.CurrentProject == null)
