@@ -248,7 +248,7 @@ namespace DraveLio.Core.UserControls.Library
             // The file is queued before RemoveAt, because the index refers to the position before
             // removal. For example, removing index 2 of 5 queues that file and leaves 4 pictures.
             this.ViewModel?.RemoveProjectMetaDataToBeBeleted(this.CurrentProject.ProjectUserSettings.OtherData.ListBrarerixDateien[indexToErase]);
-            this.ViewModel?.CurrentProject?.ProjectUserSettings?.OtherData?.RemoveAt(indexToErase);
+            this.CurrentProject?.ProjectUserSettings?.OtherData?.RemoveAt(indexToErase);
             this.RaiseCanExecuteProjectImageTask();
         }
         #endregion
