@@ -541,13 +541,6 @@ namespace DraveLio.Core.UserControls.Library
                 return;
             }
 
-            if (ViewModel != null)
-            {
-                // CountProjects is written before the confirmation dialog, so it changes even if
-                // the user cancels.
-                ViewModel.BrarerixApp.CountProjects = 10.ToString();
-            }
-
             var messsageTitle = DraveLio.Core.Resources.Resources.TextChargeImageMessageBox;
             var messsage = string.Format(DraveLio.Core.Resources.Resources.TextDeleteProjectText, project.Name);
 
