@@ -29,9 +29,14 @@ namespace DraveLio.Core.UserControls.Library.ProjectControls
             this.DataContext = this.viewModel;
             if (this.viewModel?.BrarerixApp != null)
             {
-                // This handler is never removed here, so the service keeps this window reachable
-                // after it closes.
+                // This handler is removed when the window closes, so the service does not keep this
+                // window reachable afterwards.
                 Service.Ch17DeviceDisconnectedOrConnected += this.BrarerixApp_Ch17DeviceDisconnectedOrConnected;
+                this.Closed += (object sender, EventArgs args) =>
+                {
+                    Service.Ch17DeviceDisconnectedOrConnected -= this.BrarerixApp_Ch17DeviceDisconnectedOrConnected;
+                    this.m_dispatcherTimer.Stop();
+                };
             }
 
             // Runs on every Loaded, so the properties command is sent again each time the window
