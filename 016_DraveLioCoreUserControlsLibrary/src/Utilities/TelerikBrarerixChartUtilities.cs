@@ -282,8 +282,8 @@ namespace DraveLio.Core.UserControls.Library.Utilities
                 else
                 {
                     // mat is null for columns that are not material columns, and this line then
-                    // throws; the value is not used.
-                    bool matall = (materialIdsInAlternatedMode.Contains(mat.Id));
+                    // yields false; the value is not used.
+                    bool matall = (mat != null && materialIdsInAlternatedMode.Contains(mat.Id));
                 }
 
                 column.IsFilterable = true;
