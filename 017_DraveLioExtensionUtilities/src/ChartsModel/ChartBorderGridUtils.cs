@@ -538,6 +538,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
                         border.VerticalAlignment = System.Windows.VerticalAlignment.Stretch;
                         border.HorizontalAlignment = System.Windows.HorizontalAlignment.Stretch;
 
+                        border.Child = stackPanel;
                         Grid.SetRow(border, i);
                         Grid.SetColumn(border, j);
                         dynamicGrid.Children.Add(border);
