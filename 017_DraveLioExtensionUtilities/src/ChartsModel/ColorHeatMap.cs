@@ -118,8 +118,16 @@ namespace DraveLio.Extension.Utilities.ChartsModel
                 return System.Drawing.Color.FromArgb(255, 255, 255, 255);
             }
 
-            var colormediea = GetColor(value);
-            return System.Drawing.Color.FromArgb((int)Alpha, colormediea.R, colormediea.G, colormediea.B);
+            byte previousAlpha = Alpha;
+            try
+            {
+                var colormediea = GetColor(value);
+                return System.Drawing.Color.FromArgb((int)Alpha, colormediea.R, colormediea.G, colormediea.B);
+            }
+            finally
+            {
+                Alpha = previousAlpha;
+            }
         }
 
         System.Drawing.Color GenerateNewColor(double value, double minimum, double maximum)
@@ -129,8 +137,16 @@ namespace DraveLio.Extension.Utilities.ChartsModel
                 return System.Drawing.Color.FromArgb(255, 255, 255, 255);
             }
 
-            var colormediea = GetColor(value, minimum, maximum);
-            return System.Drawing.Color.FromArgb((int)Alpha, colormediea.R, colormediea.G, colormediea.B);
+            byte previousAlpha = Alpha;
+            try
+            {
+                var colormediea = GetColor(value, minimum, maximum);
+                return System.Drawing.Color.FromArgb((int)Alpha, colormediea.R, colormediea.G, colormediea.B);
+            }
+            finally
+            {
+                Alpha = previousAlpha;
+            }
         }
 
         private Color GetColor(double measuredValue)
@@ -153,8 +169,8 @@ namespace DraveLio.Extension.Utilities.ChartsModel
             double ratvalue = (measuredValue - indexMinimum);
             double ratio = (double)(ratvalue / ratlenght);
 
-            // Values at or below the lower bound reset Alpha to 255; Alpha has a private setter,
-            // so this change stays on the instance for all later calls.
+            // Values at or below the lower bound reset Alpha to 255 for this call; the caller
+            // restores the previous Alpha afterwards.
             if (measuredValue <= indexMinimum)
             {
                 Alpha = 255;
