@@ -32,6 +32,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
             // Each point sets its own Color, which takes precedence over the Fire palette for
             // those columns.
             barChart.Palette = ChartColorPalette.Fire;
+            barChart.ChartAreas.Add(new ChartArea("ChartArea1"));
 
             Series theBarSeries = new Series
             {
