@@ -57,6 +57,9 @@ namespace DraveLio.Extension.Utilities.Formular
                 return;
             numericDownUpPressure.IsEnabled = true;
 
+            if (!numericDownUpPressure.Value.HasValue)
+                return;
+
             // Each change installs a new manual object, even when automatic was selected. The
             // value is truncated to int, e.g. 101.7 becomes 101.
             sensorAirflow.PressureCompensation = new ManualCompensationPressure();
@@ -88,7 +91,8 @@ namespace DraveLio.Extension.Utilities.Formular
 
             numericDownUpPressure.IsEnabled = true;
             sensorAirflow.PressureCompensation = new ManualCompensationPressure();
-            (sensorAirflow.PressureCompensation as ManualCompensationPressure).Value = (int)numericDownUpPressure.Value.Value;
+            if (numericDownUpPressure.Value.HasValue)
+                (sensorAirflow.PressureCompensation as ManualCompensationPressure).Value = (int)numericDownUpPressure.Value.Value;
         }
 
         private void tabcontrolTempCompensation_Selected(object sender, RoutedEventArgs e)
