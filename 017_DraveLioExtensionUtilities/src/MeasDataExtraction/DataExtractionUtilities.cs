@@ -276,9 +276,9 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
         catch (Exception ex)
         {
           // _tmpObjekt keeps its value from the previous cell or row, so the message may show a
-          // stale value; it is null only if the very first cell throws, in which case building the
-          // message throws too.
-          string addmessage = ex.Message + "Additional Message: ["+ _tmpObjekt.ToString() + "], conversion type: \n" + valtyp + "\n"; 
+          // stale value; it is null only if the very first cell throws, in which case the value is
+          // shown empty.
+          string addmessage = ex.Message + "Additional Message: ["+ _tmpObjekt?.ToString() + "], conversion type: \n" + valtyp + "\n"; 
           AppDataContext.LogBook.LogEntry("DataExtractionUtilities.GetLoggedMeasurementData(W345ERT)", addmessage, ELogbookEntryType.cFehler);
         }
       }
