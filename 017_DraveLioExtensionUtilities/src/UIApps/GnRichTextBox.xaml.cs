@@ -200,6 +200,7 @@ namespace DraveLio.Extension.Utilities.UIApps
 
             this.m_InternalUpdatePending = 2;
             this.SetValue(GnRichTextBox.DocumentProperty, this.TextBox.Document);
+            this.m_InternalUpdatePending = 0;
     }
         #endregion
         #region Privat Methods
