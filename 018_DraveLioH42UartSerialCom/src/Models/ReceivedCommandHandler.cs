@@ -373,8 +373,8 @@ namespace DraveLio.H42UartSerialCom.MeasuremntParser
                     CommandSRecord sentCommand = SentActualCommand as CommandSRecord;
                     // The acknowledgement needs "OK", the device's count equal to what this side
                     // sent, and all config lines received. sentCommand must be a CommandSRecord,
-                    // or this throws.
-                    if ("OK".Equals(values[0]) && (recSentSRecord == sentCommand.CountSentSRecord)
+                    // or the reply is handled as an error.
+                    if (sentCommand != null && "OK".Equals(values[0]) && (recSentSRecord == sentCommand.CountSentSRecord)
                         && isSRecordConfigOk)
                     {
                         //We found SetSRecord Configuration ACK "OK" on the H42 Device
@@ -449,7 +449,7 @@ namespace DraveLio.H42UartSerialCom.MeasuremntParser
                 {
                     int recSentSRecord = int.Parse(values[1]);
                     CommandSRecord sentCommand = SentActualCommand as CommandSRecord;
-                    if ("OK".Equals(values[0]) && (recSentSRecord == sentCommand.CountSentSRecord))
+                    if (sentCommand != null && "OK".Equals(values[0]) && (recSentSRecord == sentCommand.CountSentSRecord))
                     {
                         ACKCmd = 0x06;
                         SentActualCommand?.SetIsCmdACKReceived(true);
