@@ -402,6 +402,8 @@ namespace DraveLio.H42UartSerialCom.Services.Ftdi
                 if (getAllReceivedCommandFromSerialDevice.Count == 0)
                     return;
 
+                // The buffer still holds every pending frame, so the list is rebuilt from it.
+                _receivedCommands.Clear();
                 getAllReceivedCommandFromSerialDevice.ForEach(command =>
                 {
                     _receivedCommands.Add(command);
