@@ -524,7 +524,7 @@ namespace DraveLio.H42UartSerialCom.Services.MicroChip
             catch (IOException ex)
             {
                 BrarerixLogger.LogBook.LogEntry("ioexception", ex);
-                Thread.CurrentThread.Abort();
+                throw;
             }
             catch (ObjectDisposedException ex)
             {
@@ -533,12 +533,12 @@ namespace DraveLio.H42UartSerialCom.Services.MicroChip
             catch (TimeoutException ex)
             {
                 BrarerixLogger.LogBook.LogEntry("timeoutexception", ex);
-                Thread.CurrentThread.Abort();
+                throw;
             }
             catch (Exception ex)
             {
                 BrarerixLogger.LogBook.LogEntry("disposedexception", ex);
-                Thread.CurrentThread.Abort();
+                throw;
             }
         }
 
