@@ -411,7 +411,7 @@ namespace DraveLio.H42UartSerialCom.Services {
 
                 commandText.ForEach(command => {
 
-                    _receivedCommands.Add(command);
+                    if (!_receivedCommands.Contains(command)) _receivedCommands.Add(command);
 
                 });
 
