@@ -492,6 +492,14 @@ namespace DraveLio.H42UartSerialCom.Services
                 LogBook.LogEntry("datareceived-disposedexception(H42)", ex);
                 Thread.CurrentThread.Abort();
             }
+            catch (TimeoutException ex)
+            {
+                LogBook.LogEntry("datareceived-timeoutexception(H42)", ex);
+            }
+            catch (InvalidOperationException ex)
+            {
+                LogBook.LogEntry("datareceived-invalidoperationexception(H42)", ex);
+            }
         }
 
         /// <summary>
@@ -525,7 +533,7 @@ namespace DraveLio.H42UartSerialCom.Services
                 SerialPort.WriteTimeout = 2000;
                 SerialPort.ReadTimeout = 2000;
                 // The handlers are attached before Open so that no early reply is missed. They are
-                // detached only on the success path.
+                // detached when the batch ends.
                 SerialPort.DataReceived += SerialPort_DataReceived;
                 SerialPort.ErrorReceived += SerialPort_ErrorReceived;
                 // finally SerialPort is opened
@@ -588,6 +596,15 @@ namespace DraveLio.H42UartSerialCom.Services
             catch (Exception ex)
             {
                 LogBook.LogEntry("SendCommand-Exception(H42)", ex);
+            }
+            finally
+            {
+                SerialPort.DataReceived -= SerialPort_DataReceived;
+                SerialPort.ErrorReceived -= SerialPort_ErrorReceived;
+                if (SerialPort.IsOpen)
+                {
+                    SerialPort.Close(true);
+                }
             }
 
             AppDataContext.MainViewModel.DisableRadProgressBusy();
