@@ -105,8 +105,10 @@ namespace DraveLio.H42UartSerialCom
                 AppDataContext.BrarerixApp.ProgressBar.SetMaximum(maximumStep);
             }
 
+            SerialPort.DataReceived -= serialPort_DataReceived;
+            SerialPort.ErrorReceived -= serialPort_ErrorReceived;
             SerialPort.DataReceived += serialPort_DataReceived;
-            SerialPort.ErrorReceived += (senderw, argws) => { SerialPort.StatusBarMessage = "error received: " + SerialPort.ReadExisting() + "\n"; };
+            SerialPort.ErrorReceived += serialPort_ErrorReceived;
 
             for (var index = 0; index < commandsList.Count; ++index)
             {
@@ -358,7 +360,7 @@ namespace DraveLio.H42UartSerialCom
 
             CommandSRecord.ProcessStarted = DateTime.Now;
             CommandSRecord.TotalElements = listOfPayloadData.Count;
-            await SendCommandToH42DeviceAsync(Commands, listOfPayloadData.Count);
+            var isTransferDone = await SendCommandToH42DeviceAsync(Commands, listOfPayloadData.Count);
             var countReceivedCommand = Commands.Where(item => item.IsCmdACKReceived == true).Count();
 
             var resultCount = new CounterCommands();
@@ -367,7 +369,8 @@ namespace DraveLio.H42UartSerialCom
 
             AppDataContext.BrarerixApp.ProgressBar.SetVisible(false);
             AppDataContext.BrarerixApp.ProgressBar.SetProgressValue(0);
-            AppDataContext.BrarerixApp.TextStatusBarMessage = Core.Resources.Resources.H42FirmwareUpdateSuccessfullHeader;
+            if (isTransferDone)
+                AppDataContext.BrarerixApp.TextStatusBarMessage = Core.Resources.Resources.H42FirmwareUpdateSuccessfullHeader;
             AppDataContext.MainViewModel.IsFirmwareUpgradeCurrentlyRunning = false;
             return resultCount;
         }
@@ -393,8 +396,10 @@ namespace DraveLio.H42UartSerialCom
             Open();
             SerialPort.DiscardOutBuffer();
             SerialPort.DiscardInBuffer();
+            SerialPort.DataReceived -= serialPort_DataReceived;
+            SerialPort.ErrorReceived -= serialPort_ErrorReceived;
             SerialPort.DataReceived += serialPort_DataReceived;
-            SerialPort.ErrorReceived += (senderw, argws) => { SerialPort.StatusBarMessage = "error received: " + SerialPort.ReadExisting() + "\n"; };
+            SerialPort.ErrorReceived += serialPort_ErrorReceived;
 
             for (int index = 0; index < commandsList.Count; ++index)
             {
@@ -413,7 +418,7 @@ namespace DraveLio.H42UartSerialCom
                     ++commandsList[index].CounterWaitingForCommand;
                     --index;
                     if (index < 0)
-                        index = 0;
+                        continue;
                 }
 
                 if (commandsList[index].IsCmdACKReceived)
@@ -437,6 +442,11 @@ namespace DraveLio.H42UartSerialCom
             {
                 AppDataContext.LogBook.LogEntry("DataReceived(H42)", exception);
             }
+        }
+
+        private void serialPort_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
+        {
+            SerialPort.StatusBarMessage = "error received: " + SerialPort.ReadExisting() + "\n";
         }
 
         StringBuilder incomingData = new StringBuilder();
