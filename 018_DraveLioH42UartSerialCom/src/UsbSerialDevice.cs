@@ -120,13 +120,12 @@ namespace DraveLio.H42UartSerialCom
             {
                 BrarerixApp.ProgressBar.SetMaximum(maximumStep);
             }
-            // Handlers are added on every call and never removed, so repeated sends attach more
-            // handlers to the shared port.
+            // The handlers are removed before they are added, so repeated sends keep one copy of
+            // each on the shared port.
+            SerialPort.DataReceived -= serialPort_DataReceived;
             SerialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
-            SerialPort.ErrorReceived += (object senderw, SerialErrorReceivedEventArgs argws) =>
-            {
-                SerialPort.StatusBarMessage = "error received: " + SerialPort.ReadExisting() + "\n";
-            };
+            SerialPort.ErrorReceived -= serialPort_ErrorReceived;
+            SerialPort.ErrorReceived += serialPort_ErrorReceived;
             // The loop repeats a command until it is acknowledged. Stepping ii back by one resends
             // the same command on the next pass.
             for (int ii = 0; ii < commandsList.Count; ii++)
@@ -272,11 +271,10 @@ namespace DraveLio.H42UartSerialCom
             // of new replies.
             SerialPort.DiscardInBuffer();
 
+            SerialPort.DataReceived -= serialPort_DataReceived;
             SerialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
-            SerialPort.ErrorReceived += (object senderw, SerialErrorReceivedEventArgs argws) =>
-            {
-                SerialPort.StatusBarMessage = "error received: " + SerialPort.ReadExisting() + "\n";
-            };
+            SerialPort.ErrorReceived -= serialPort_ErrorReceived;
+            SerialPort.ErrorReceived += serialPort_ErrorReceived;
 
             for (int ii = 0; ii < commandsList.Count; ii++)
             {
@@ -303,6 +301,11 @@ namespace DraveLio.H42UartSerialCom
             }
 
             Close();
+        }
+
+        private void serialPort_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
+        {
+            SerialPort.StatusBarMessage = "error received: " + SerialPort.ReadExisting() + "\n";
         }
 
         private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
