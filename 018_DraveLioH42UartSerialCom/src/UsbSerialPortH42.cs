@@ -71,13 +71,12 @@ namespace DraveLio.H42UartSerialCom
 			await ReadDataFromH42DeviceAsync();
 			Open();
 			SerialPort.DiscardOutBuffer();
-			// Both handlers are added on every call and never removed, so each further send adds
-			// another subscription to the shared port.
+			// Both handlers are removed before being added again and removed after the loop, so
+			// repeated sends keep a single subscription on the shared port.
+			SerialPort.DataReceived -= serialPort_DataReceived;
 			SerialPort.DataReceived += serialPort_DataReceived;
-			SerialPort.ErrorReceived += (object senderw, SerialErrorReceivedEventArgs argws) =>
-			{
-				SerialPort.StatusBarMessage = "error received: " + SerialPort.ReadExisting() + "\n";
-			};
+			SerialPort.ErrorReceived -= serialPort_ErrorReceived;
+			SerialPort.ErrorReceived += serialPort_ErrorReceived;
 
 			for (int ii = 0; ii < commandsList.Count; ii++)
 			{
@@ -102,6 +101,8 @@ namespace DraveLio.H42UartSerialCom
 					ii = ii - 1;
 				}
 			}
+			SerialPort.DataReceived -= serialPort_DataReceived;
+			SerialPort.ErrorReceived -= serialPort_ErrorReceived;
 			Close();
 		}
 
@@ -141,7 +142,7 @@ namespace DraveLio.H42UartSerialCom
 					// Tries to open up to five times; an exception from Open ends the loop and is
 					// only logged.
 					if (!m_serialPort.IsOpen) { m_serialPort?.Open(); }
-					if (!m_serialPort.IsOpen) { Task.Delay(1000); }
+					if (!m_serialPort.IsOpen) { Thread.Sleep(1000); }
 					else { break; }
 					times++;
 				}
@@ -267,11 +268,10 @@ namespace DraveLio.H42UartSerialCom
 			Open();
 			SerialPort.DiscardOutBuffer();
 			SerialPort.DiscardInBuffer();
+			SerialPort.DataReceived -= serialPort_DataReceived;
 			SerialPort.DataReceived += serialPort_DataReceived;
-			SerialPort.ErrorReceived += (object senderw, SerialErrorReceivedEventArgs argws) =>
-			{
-				SerialPort.StatusBarMessage = "error received: " + SerialPort.ReadExisting() + "\n";
-			};
+			SerialPort.ErrorReceived -= serialPort_ErrorReceived;
+			SerialPort.ErrorReceived += serialPort_ErrorReceived;
 
 			for (int ii = 0; ii < commandsList.Count; ii++)
 			{
@@ -295,7 +295,14 @@ namespace DraveLio.H42UartSerialCom
 					AppDataContext.BrarerixApp.ProgressBar.SetProgressBarCurrentValue(ii);
 				}
 			}
+			SerialPort.DataReceived -= serialPort_DataReceived;
+			SerialPort.ErrorReceived -= serialPort_ErrorReceived;
 			Close();
+		}
+
+		private void serialPort_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
+		{
+			SerialPort.StatusBarMessage = "error received: " + SerialPort.ReadExisting() + "\n";
 		}
 
 		private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
