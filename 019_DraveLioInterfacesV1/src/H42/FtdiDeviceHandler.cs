@@ -113,8 +113,8 @@ namespace DraveLio.Interfaces.V1.H42
 
         public FTDI.FT_STATUS OpenBySerialNumber()
         {
-            // Device is never assigned in this class, so this returns FT_OTHER_ERROR until it is
-            // set.
+            // Device is assigned when a device is found during a scan, so this returns
+            // FT_OTHER_ERROR until then.
             if (string.IsNullOrEmpty(Device?.SerialNumber)) { return FTDI.FT_STATUS.FT_OTHER_ERROR; }
 
             return UsbDevice.OpenBySerialNumber(Device.SerialNumber);
@@ -209,6 +209,7 @@ namespace DraveLio.Interfaces.V1.H42
         private void AddDevice(BrarerixFdtiDevice device)
         {
             if (device == null) return;
+            Device = device;
             // Ich muss ständig in einer liste aktualisieren, des dem schon angeschlossene
             // Geräte verwenden kann -> DeviceList
             if (!DeviceConnectedList.Contains(device)) { DeviceConnectedList.Add(device); }
