@@ -936,8 +936,8 @@ namespace DraveLio.Interfaces.V1.Model
 		}
 
 		/// <summary>
-		/// Adds 2% headroom away from zero for the axis: 50 gives 51, and -50 gives -51. Zero stays
-		/// zero.
+		/// Moves the upper bound 2% toward plus infinity for the axis: 50 gives 51, and -50 gives -49.
+		/// Zero stays zero.
 		/// </summary>
 		public double MaximumAdjusted
 		{
@@ -950,7 +950,7 @@ namespace DraveLio.Interfaces.V1.Model
 				}
 				else
 				{
-					maximumValue += 0.02 * maximumValue;
+					maximumValue -= 0.02 * maximumValue;
 				}
 
 				return maximumValue;
