@@ -20,5 +20,13 @@ namespace DraveLio.Interfaces.V1.Reports.Models
             return this.MaterialId == otherObject.MaterialId &&
                    this.ChargeGuid.Equals(otherObject.ChargeGuid);
         }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return (this.MaterialId * 397) ^ (this.ChargeGuid != null ? this.ChargeGuid.GetHashCode() : 0);
+            }
+        }
     }
 }
