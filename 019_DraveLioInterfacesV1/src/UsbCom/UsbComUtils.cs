@@ -52,7 +52,7 @@ namespace DraveLio.Interfaces.V1.UsbCom
             }
 
             //! remove doublon overgrip
-            string reg = @"\x02[^\x03]*\x03";
+            string reg = @"\x02[^\x02\x03]*\x03";
             // Use a deterministic comparer to keep the same result set
             var seen = new HashSet<string>(StringComparer.Ordinal);
             var results = new List<string>();
@@ -252,7 +252,7 @@ namespace DraveLio.Interfaces.V1.UsbCom
 
         /// <summary>
         /// Takes the first STX...ETX frame; if it holds several STX but only one ETX, takes the
-        /// frame from the last STX in the whole input instead.
+        /// frame from the last STX before that frame's ETX instead.
         /// </summary>
         private static CommandExtracted HandleGetTextStartAndEndTag(string incomingData)
         {
@@ -298,9 +298,8 @@ namespace DraveLio.Interfaces.V1.UsbCom
 
             if (cmd.CountStartText > 1 && cmd.CountEndText == 1)
             {
-                // This uses the last STX in the whole input, which can lie after the first frame's
-                // ETX.
-                startIndex = incomingData.LastIndexOf(startDelimiter);
+                // This uses the last STX before the first frame's ETX.
+                startIndex = incomingData.LastIndexOf(startDelimiter, endIndex - 1);
                 if (startIndex < 0)
                 {
                     return cmd;
