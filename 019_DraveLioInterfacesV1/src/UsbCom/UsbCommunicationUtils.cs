@@ -31,13 +31,13 @@ namespace DraveLio.Interfaces.V1.UsbCom
             if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(left) ||
                 string.IsNullOrEmpty(right)) return string.Empty;
 
-            var index1 = text.IndexOf(left);
+            var index1 = text.IndexOf(left, System.StringComparison.Ordinal);
 
             if (index1 == -1) return string.Empty;
 
             // Search starts at the left marker, so if left and right are the same string it
             // matches itself and only the left marker comes back.
-            var index2 = text.IndexOf(right, index1);
+            var index2 = text.IndexOf(right, index1, System.StringComparison.Ordinal);
 
             if (index2 == -1) return string.Empty;
 
@@ -58,11 +58,11 @@ namespace DraveLio.Interfaces.V1.UsbCom
 
             if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(left) || string.IsNullOrEmpty(right)) return string.Empty;
 
-            var index1 = text.IndexOf(left);
+            var index1 = text.IndexOf(left, System.StringComparison.Ordinal);
 
             if (index1 == -1) return string.Empty;
 
-            var index2 = text.IndexOf(right, index1);
+            var index2 = text.IndexOf(right, index1, System.StringComparison.Ordinal);
 
             if (index2 == -1) return string.Empty;
 
