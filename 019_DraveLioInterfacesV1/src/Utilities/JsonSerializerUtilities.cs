@@ -66,7 +66,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
 
             using (MemoryStream ms = new MemoryStream()) {
                 serializer.WriteObject(ms, data);
-                return System.Text.Encoding.Default.GetString(ms.ToArray());
+                return System.Text.Encoding.UTF8.GetString(ms.ToArray());
             }
         }
 
@@ -365,6 +365,9 @@ namespace DraveLio.Interfaces.V1.Utilities {
                 } catch (Exception exc) {
                     AppDataContext.LogBook.LogEntry("HelperGetJsonHeaderTyp(33X)", exc, "");
                 }
+                if (chargeConfig == null) {
+                    return pos;
+                }
                 // Rows and columns only apply in grid mode, so every other mode gets 0 for both.
                 if (chargeConfig.mode != (int)EMeasMode.MESSUNG_GRID) {
                     chargeConfig.columns = 0;
@@ -406,7 +409,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
 
             // GRAPH, SDCARD, EEPROM and H42 each map to their own config class. Any type not named
             // in this chain falls back to the SD card layout.
-            if (typeOfJson == EChargeConfigType.GRAPH_CONFIG) {
+            else if (typeOfJson == EChargeConfigType.GRAPH_CONFIG) {
                 chargeConfig = JsonSerializerUtilities.JSONDeserialize<JsonGraphChargeConfig>(strConfHeader);
             }
             else if (typeOfJson == EChargeConfigType.SDCARD_CONFIG) {
@@ -510,7 +513,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
             if (openedCurlyBrasescount > 1 && closedCurlyBrasescount > 1) {
                 var headerBeginn = inJsonObject.IndexOf("{");
                 var headerClosed = inJsonObject.IndexOf("}");
-                inJsonObject = inJsonObject.Substring(headerBeginn, headerClosed + 1);
+                inJsonObject = inJsonObject.Substring(headerBeginn, headerClosed - headerBeginn + 1);
             }
             return inJsonObject;
         }
@@ -548,7 +551,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
             var openedBlockpont = jsonExisting.IndexOf("{");
             var closedBlocPoint = jsonExisting.IndexOf("}");
             if (closedBlocPoint > openedBlockpont && openedBlockpont >= 0 && closedBlocPoint >= 0) {
-                jsonExisting = jsonExisting.Substring(openedBlockpont, closedBlocPoint);
+                jsonExisting = jsonExisting.Substring(openedBlockpont, closedBlocPoint - openedBlockpont);
             }
             return jsonExisting;
         }
