@@ -542,9 +542,9 @@ namespace DraveLio.Interfaces.V1.Utilities
             using (MemoryStream ms = new MemoryStream())
             {
                 serializer.WriteObject(ms, data);
-                // The bytes that DataContractJsonSerializer writes are UTF-8, but they are decoded
-                // with the system default code page, so non-ASCII text can come out changed.
-                return Encoding.Default.GetString(ms.ToArray());
+                // The bytes that DataContractJsonSerializer writes are UTF-8 and are decoded as
+                // UTF-8.
+                return Encoding.UTF8.GetString(ms.ToArray());
             }
         }
 
@@ -644,6 +644,10 @@ namespace DraveLio.Interfaces.V1.Utilities
             if (!string.IsNullOrEmpty(strHeader))
             {
                 chargeConfig = ExtractJsonConfigData(typeOfJson, strHeader);
+                if (chargeConfig == null)
+                {
+                    return index;
+                }
                 try
                 {
                     string extension = Path.GetExtension(filename);
@@ -655,8 +659,13 @@ namespace DraveLio.Interfaces.V1.Utilities
                         string serializedJson = SerializerUtils.JsonSerializer(chargeConfig);
                         if (File.Exists(filename) && isCompatibleToBeConvertedExtension)
                         {
+                            // Only the header is replaced; the data after it is kept.
+                            string fileContent = File.ReadAllText(filename);
+                            int headerEnd = fileContent.IndexOf("}");
+                            int firstLineEnd = fileContent.IndexOf('\n');
+                            string remainder = (fileContent.Contains("{") && headerEnd >= 0) ? fileContent.Substring(headerEnd + 1) : (firstLineEnd >= 0 ? fileContent.Substring(firstLineEnd) : "");
                             File.Delete(filename);
-                            File.WriteAllText(filename, serializedJson);
+                            File.WriteAllText(filename, serializedJson + remainder);
                         }
                     }
                 }
