@@ -88,9 +88,13 @@ namespace DraveLio.Interfaces.V1.Utilities
                     else
                     {
                         // Positions that are equal are counted here; positions that were skipped
-                        // stay 0.
+                        // are counted as equal below.
                         comparision[j] = 1;
                     }
+                }
+                else
+                {
+                    comparision[j] = 1;
                 }
             }
 
@@ -100,8 +104,8 @@ namespace DraveLio.Interfaces.V1.Utilities
                 count += item;
             }
 
-            // If every position was equal the result is false; if any position was skipped the
-            // result is true, so "1.x" counts as later than "1.0".
+            // If every position was equal or skipped the result is false, so "1.x" does not count
+            // as later than "1.0".
             if (count == lengthMax)
             {
                 result = false;
