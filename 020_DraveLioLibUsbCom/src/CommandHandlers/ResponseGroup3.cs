@@ -150,7 +150,8 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 
 		private void DecipherIncommingCommandPattern(string strPayLoadData, ReceivedCmdHandler devicecmd, bool checkIsWrittenPattern)
 		{
-			if (new Crc32Calc().CalculateCrcCode(strPayLoadData) != Crc32) ACKCmd = (byte)EnumUSB_CMD.ERROR;
+			var crcMismatch = new Crc32Calc().CalculateCrcCode(strPayLoadData) != Crc32;
+			if (crcMismatch) ACKCmd = (byte)EnumUSB_CMD.ERROR;
 			var cmdResp = SerializerUtils.DeserializeJsonData<ResponseCmd32>(strPayLoadData);
 			DecipherRespCmd = cmdResp;
 			CommandFactoryGroup2Handler.SetDecipherPelnonoDevice(DecipherRespCmd);
@@ -193,6 +194,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 				// The result is copied into the shared command handler, so the caller sees the ack
 				// or error decided here. If no response was deserialized, devicecmd is left
 				// unchanged.
+				if (crcMismatch) ACKCmd = (byte)EnumUSB_CMD.ERROR;
 				devicecmd.ACKCmd = ACKCmd;
 			}
 		}
