@@ -179,11 +179,11 @@ namespace DraveLio.LibUsbCom.CommandHandlers
 
             Crc32Calc crc32 = new Crc32Calc();
             UInt32 calculatedCrc32 = crc32.CalculateCrcCode(str);
-            // A CRC mismatch only marks the acknowledge as CRCError. Parsing, file writing and
-            // registration still go ahead with the same payload.
+            // A CRC mismatch marks the acknowledge as CRCError and the payload is not processed.
             if (calculatedCrc32 != Crc32)
             {
                 base.ACKCmd = (int)eCommAcknowledgeTypes.CRCError;
+                return;
             }
 
             var listOfProjects = SerializerUtils.DeserializeJsonData<List<JSONEEPROMProject>>(str);
@@ -288,6 +288,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
                 if (calculatedCrc32 != Crc32)
                 {
                     base.ACKCmd = (int)eCommAcknowledgeTypes.CRCError;
+                    return;
                 }
 
                 // A payload that does not end with ']' is treated like a CRC error. The
@@ -330,6 +331,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
                                 // Names containing characters that are invalid in file names are
                                 // skipped so they cannot add directory levels.
                                 if (SerializerUtils.FilePathHasInvalidChars(configData.pGUID)
+                                    || configData.pGUID.Trim() == ".."
                                     || !IsSinglePathSegment(configData.pGUID)
                                     || !IsSinglePathSegment(configData.GUID))
                                 {
@@ -435,6 +437,7 @@ namespace DraveLio.LibUsbCom.CommandHandlers
             if (calculatedCrc32 != Crc32)
             {
                 base.ACKCmd = (int)eCommAcknowledgeTypes.CRCError;
+                return;
             }
 
             MetaEEPromCSVData mdata = SerializerUtils.DeserializeJsonData<MetaEEPromCSVData>(str);
