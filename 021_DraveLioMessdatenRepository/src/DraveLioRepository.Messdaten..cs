@@ -770,8 +770,8 @@ namespace DraveLio.Messdaten.Repository
             {
                 BrarerixMaterial mateRight = BrarerixHolzListe.GetMaterialObjectByMaterialId(chargeConfigJsonData.matIDR0);
 
-                // Both sides look up the sensor with ESensorSide.LEFT.
-                ASensor sensorRight = BrarerixHolzListe.FindSensorByGivenMaterial(mateRight, ESensorSide.LEFT);
+                // Each side looks up the sensor with its own ESensorSide.
+                ASensor sensorRight = BrarerixHolzListe.FindSensorByGivenMaterial(mateRight, ESensorSide.RIGHT);
                 if (sensorRight != null)
                 {
                     chargeConfigJsonData.sensorIDR = (int)sensorRight.SensorTypId;
