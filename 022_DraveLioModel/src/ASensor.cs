@@ -76,7 +76,13 @@ namespace DraveLio.Model
             ImagePath = "/DraveLio.Model;component/Resources/select-icon-32x32.png";
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        private PropertyChangedEventHandler _propertyChanged;
+
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add { base.PropertyChanged += value; _propertyChanged += value; }
+            remove { base.PropertyChanged -= value; _propertyChanged -= value; }
+        }
 
         public virtual string AdditionalSettings
         {
@@ -493,7 +499,7 @@ namespace DraveLio.Model
 
         protected void OnNotifyPropertyChanged([CallerMemberName] string propertyName = null)
         {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            _propertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         /// <summary>
