@@ -98,8 +98,8 @@ namespace DraveLio.Model.ArchivedApp
                 var targetDirectory = fileResult.XmlFileAbsolutOld;
 
                 // Each backup directory (e.g. "H42") is copied from AppsDbDirectory into the
-                // target. A failure in one directory is logged inside CopyDirectories and the loop
-                // goes on.
+                // target. A failure in one directory is logged inside CopyDirectories and rethrown,
+                // which stops the archiving.
                 List<string> listofBackupDirs = brarerixApp.GetListBackupDirectories();
                 foreach (var itemDirectory in listofBackupDirs)
                 {
@@ -133,6 +133,7 @@ namespace DraveLio.Model.ArchivedApp
             catch (Exception ex)
             {
                 AppDataContext.LogBook.LogEntry("BrarerixApplication.ArchiveTheCurrentApps()", ex, "");
+                return;
             }
 
             // create empty application directory
@@ -140,7 +141,7 @@ namespace DraveLio.Model.ArchivedApp
             {
                 // line below need also for a new created appDir without name
                 var curentAppDirectory = brarerixApp.BrarerixAppConfigData.AppDataRootDirectory;
-                // This runs even when the copy step failed, because the catch above only logs. The
+                // This runs only when the copy step succeeded, because the catch above returns. The
                 // app data root is emptied and then recreated.
                 CommonUtils.DeleteAllContentsGivenDirectory(curentAppDirectory, true);
                 if (!Directory.Exists(curentAppDirectory))
@@ -199,7 +200,7 @@ namespace DraveLio.Model.ArchivedApp
         }
 
         /// <summary>
-        /// Exceptions are logged here so that one failing folder does not stop the others.
+        /// Exceptions are logged here and rethrown so that the caller does not clear unarchived data.
         /// </summary>
         private static void CopyDirectories(ABrarerixApplication brarerixApp, string targetDirectory, string itemDirectory)
         {
@@ -208,12 +209,15 @@ namespace DraveLio.Model.ArchivedApp
                 // Copy AppsDb/PROJECTS/..
                 var sourceDirName = Path.Combine(brarerixApp.BrarerixAppConfigData.AppsDbDirectory, itemDirectory);
                 var destDirName = Path.Combine(targetDirectory, itemDirectory);
+                // A backup folder that does not exist holds nothing to lose and is skipped.
+                if (!Directory.Exists(sourceDirName)) return;
                 
                 AppDataContext.DirectoryCopy(sourceDirName, destDirName, true);
             }
             catch (Exception ex)
             {
                 AppDataContext.LogBook.LogEntry("ArchiveTheCurrentApps-USB(45XB)", ex, "");
+                throw;
             }
         }
         /// <summary>

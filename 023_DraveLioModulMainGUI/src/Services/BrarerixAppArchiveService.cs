@@ -154,6 +154,8 @@ namespace DraveLio.Modul.MainGUI.Services
             {
                 var sourceDirectory = Path.Combine(brarerixApp.BrarerixAppConfigData.AppsDbDirectory, itemDirectory);
                 var destDirectory = Path.Combine(targetDirectory, itemDirectory);
+                // A backup folder that does not exist holds nothing to lose and is skipped.
+                if (!Directory.Exists(sourceDirectory)) return;
                 AppDataContext.DirectoryCopy(sourceDirectory,
                     destDirectory, true);
             }
