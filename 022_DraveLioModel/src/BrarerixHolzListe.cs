@@ -203,7 +203,7 @@ namespace DraveLio.Model
 
                 // This fills the construction list from the master catalogue, sorted by Id, with
                 // the listBau ids left out.
-                GetRelatedMaterialListe("BAU").ForEach(x => _listeMatBauSorte.Add(x));
+                if (_listeMatBauSorte.Count == 0) GetRelatedMaterialListe("BAU").ForEach(x => _listeMatBauSorte.Add(x));
             }
 
             return _listeMatBauSorte;
@@ -262,6 +262,7 @@ namespace DraveLio.Model
             {
                 int beginMatIndex = -1;
                 int endMatIndex = -1;
+                isVolumenSonde = false;
                 switch (str)
                 {
                     case TF_STICK_SENSOR:
@@ -534,7 +535,7 @@ namespace DraveLio.Model
                 // only once !
                 LoadXmlDataSavedResources();
 
-                GetRelatedMaterialListe("HOLZ").ForEach(x => _listeMatHolzSorte.Add(x));
+                if (_listeMatHolzSorte.Count == 0) GetRelatedMaterialListe("HOLZ").ForEach(x => _listeMatHolzSorte.Add(x));
             }
 
             return _listeMatHolzSorte;
