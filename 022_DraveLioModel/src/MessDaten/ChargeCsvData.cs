@@ -653,8 +653,7 @@ namespace DraveLio.Model.MessDaten
                 }
                 else
                 {
-                    // At this point material is null, so material.Unit throws for id 109 unless an
-                    // earlier step has set it.
+                    // At this point material is null, so no unit is appended for id 109.
                     if (materialId == 108 || materialId == 109)
                     {
                         string cmpLabel = "";
@@ -682,7 +681,7 @@ namespace DraveLio.Model.MessDaten
                                 unitString = CompensationWert.IRK_Comp.ToString();
                             }
 
-                            matDesc = materialPrefix + "Temp. Comp. - " + unitString + " [" + materialId + "] - " + material.Unit;
+                            matDesc = materialPrefix + "Temp. Comp. - " + unitString + " [" + materialId + "] - " + material?.Unit;
                         }
                     }
                 }
