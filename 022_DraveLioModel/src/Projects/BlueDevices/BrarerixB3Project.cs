@@ -180,7 +180,7 @@ namespace DraveLio.Model.Projects.BlueDevices
             {
                 var pSolutionMetaProjectDir = Path.Combine(AppDBSettings.AppSolutionMetaData, @"BL-Compact-B3\PROJECTS");
 
-                if (Directory.Exists(pSolutionMetaProjectDir))
+                if (!Directory.Exists(pSolutionMetaProjectDir))
                 {
                     AppDataContext.CreateDirectory(pSolutionMetaProjectDir);
                 }
