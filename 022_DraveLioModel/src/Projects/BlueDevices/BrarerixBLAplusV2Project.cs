@@ -159,7 +159,7 @@ namespace DraveLio.Model.Projects.BlueDevices
             try
             {
                 string directory = Path.Combine(AppDBSettings.AppSolutionMetaData, "BL-A-plus-V2\\PROJECTS");
-                if (Directory.Exists(directory))
+                if (!Directory.Exists(directory))
                 {
                     AppDataContext.CreateDirectory(directory);
                 }
