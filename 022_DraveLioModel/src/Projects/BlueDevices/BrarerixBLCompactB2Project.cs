@@ -177,7 +177,7 @@ namespace DraveLio.Model.Projects.BlueDevices
             {
                 var pSolutionMetaProjectDir = Path.Combine(AppDBSettings.AppSolutionMetaData, @"BL-Compact-B-2\PROJECTS");
 
-                if (Directory.Exists(pSolutionMetaProjectDir))
+                if (!Directory.Exists(pSolutionMetaProjectDir))
                 {
                     AppDataContext.CreateDirectory(pSolutionMetaProjectDir);
                 }
