@@ -173,8 +173,8 @@ namespace DraveLio.Model.Projects.BlueDevices
         }
 
         /// <summary>
-        /// This removes the whole BL-H42 PROJECTS folder with every project in it, not just this
-        /// project's subfolder, and then recreates the data repository.
+        /// This removes this project's subfolder and its .PRJ file, and then recreates the data
+        /// repository.
         /// </summary>
         public override bool DeleteProjectDirectory()
         {
@@ -183,11 +183,12 @@ namespace DraveLio.Model.Projects.BlueDevices
             var settings = AppDBSettings as IH42AppDBSettings;
             try
             {
-                string projectsSolutionDataDirectory = Path.Combine(settings.AppsDbDirectory, "BL-H42\\PROJECTS");
+                string projectsSolutionDataDirectory = Path.Combine(settings.AppsDbDirectory, "BL-H42\\PROJECTS", GUID);
                 if (Directory.Exists(projectsSolutionDataDirectory))
                 {
                     Directory.Delete(projectsSolutionDataDirectory, true);
                 }
+                AppDataContext.DeleteFile(Path.Combine(settings.AppsDbDirectory, "BL-H42\\PROJECTS", "CONF", GUID + ".PRJ"));
 
                 settings.CreateDataRepository();
 
