@@ -182,6 +182,10 @@ namespace DraveLio.Model.Sensors
             {
                 esondeTyp = ESondeTyp.BauHFMoist;
             }
+            else if (sensor.GetType() == typeof(SensorRFT28BL))
+            {
+                esondeTyp = ESondeTyp.RFT28BL;
+            }
             else if (sensor.GetType() == typeof(SensorIR40))
             {
                 esondeTyp = ESondeTyp.HOBO_IR;
