@@ -117,12 +117,12 @@ namespace DraveLio.Model.Sensors
 		{
 			get
 			{
-				// Material is dereferenced without a null check here, unlike in ImagePath.
-				if (this.Material.Id.Equals(109) && this.TemperatureCompensation is ManualTempCompensation)
+				// Material is checked for null before its id is compared, as in ImagePath.
+				if (this.Material != null && this.Material.Id.Equals(109) && this.TemperatureCompensation is ManualTempCompensation)
 				{
 					return Resources.ManualMarkerLabel;
 				}
-				else if(this.Material.Id.Equals(109) && this.TemperatureCompensation is AutomaticTempCompensation)
+				else if(this.Material != null && this.Material.Id.Equals(109) && this.TemperatureCompensation is AutomaticTempCompensation)
 				{
 					return Resources.AutomaticMarkerLabel;
 				}
