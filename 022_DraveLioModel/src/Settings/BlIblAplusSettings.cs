@@ -113,15 +113,15 @@ namespace DraveLio.Model.Settings
                 // The old data folder is resolved against the apps database directory, while the
                 // two folders below are resolved against the app root.
                 if (Directory.Exists(oldDir))
-                    AppDataContext.MoveDirectory(oldDir, AppDataRootDirectory); // AppsDbDirectory
+                    MoveOldDirectory(oldDir, AppDataRootDirectory); // AppsDbDirectory
 
                 oldDir = Path.Combine(AppRootDirectory, cls.ARCHIVES_DIRECTORY_OLD);
                 if (Directory.Exists(oldDir))
-                    AppDataContext.MoveDirectory(oldDir, ArchiveDirectory); // App Directory
+                    MoveOldDirectory(oldDir, ArchiveDirectory); // App Directory
 
                 oldDir = Path.Combine(AppRootDirectory, cls.APP_BACKUP_ORDNER_OLD);
                 if (Directory.Exists(oldDir))
-                    AppDataContext.MoveDirectory(oldDir, AppBackupDirectory); // App Directory
+                    MoveOldDirectory(oldDir, AppBackupDirectory); // App Directory
                                                                               // Backup Ordner
 
             }
@@ -131,6 +131,18 @@ namespace DraveLio.Model.Settings
                 BrarerixLogger.LogBook.LogEntry("RenameOldDirectory(3)", ex);
             }
 
+        }
+
+        private void MoveOldDirectory(string oldDir, string newDir)
+        {
+            try
+            {
+                AppDataContext.MoveDirectory(oldDir, newDir);
+            }
+            catch (Exception ex)
+            {
+                BrarerixLogger.LogBook.LogEntry("RenameOldDirectory(3)", ex);
+            }
         }
 
 
