@@ -16,7 +16,7 @@ namespace DraveLio.Model.States
 
         public override bool Equals(object obj)
         {
-            var dev = obj as H42.H42Device;
+            var dev = obj as H42DeviceDto;
             if (dev == null && this != null)
                 return false;
             else if (dev == null && this == null)
