@@ -129,7 +129,7 @@ namespace DraveLio.Model.Utilities
             if (!string.IsNullOrEmpty(cultureName))
             {
                 InitializeApplicationLanguage();
-                cultureInfo = m_brarerixLanguage.Where(item => cultureName.Contains(item.LanguageID)).OrderBy(item => item).FirstOrDefault();
+                cultureInfo = m_brarerixLanguage.Skip(1).Where(item => cultureName.Contains(item.LanguageID)).OrderBy(item => item).FirstOrDefault();
             }
 
             return cultureInfo;
