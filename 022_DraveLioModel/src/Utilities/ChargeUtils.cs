@@ -375,14 +375,13 @@ namespace DraveLio.Model.Utilities
         private static string RemoveBetween(string inputString, char begin, char end)
         {
             // The begin and end arguments are ignored; the brackets '[' and ']' are always used.
-            int startIndex = inputString.IndexOf('[');
-            int length = inputString.IndexOf(']') - startIndex;
-            // With no ']' after the first '[', or no brackets at all, the string is returned
+            int startIndex = inputString.LastIndexOf('[');
+            int length = inputString.LastIndexOf(']') - startIndex;
+            // With no ']' after the last '[', or no brackets at all, the string is returned
             // unchanged.
             if (length > 0 && length < inputString.Length)
             {
-                string strToRemove = inputString.Substring(startIndex, length + 1);
-                inputString = inputString.Replace(strToRemove, "[]");
+                inputString = inputString.Substring(0, startIndex) + "[]" + inputString.Substring(startIndex + length + 1);
                 return inputString;
             }
             else
