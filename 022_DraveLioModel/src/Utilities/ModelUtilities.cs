@@ -157,8 +157,8 @@ namespace DraveLio.Model.Utilities
                 foreach (int id in listeofLeftSensors)
                 {
                     material = BrarerixHolzListe.GetMaterialObjectByMaterialId(id);
-                    // Every sensor is built as Right, whatever side was requested.
-                    sensor = convertESondeTypeToSensorObject.ConvertSensorEnumToObject(material, ESensorSide.Right);
+                    // Every sensor is built on the requested side.
+                    sensor = convertESondeTypeToSensorObject.ConvertSensorEnumToObject(material, sensorLeftSide);
                     // Assumes the converter never returns null; a null sensor here would throw.
                     sensor.Material = material;
                     // Compensation and air-flow properties are read per sensor from the same batch
@@ -441,12 +441,14 @@ namespace DraveLio.Model.Utilities
         {
             if (isSpecialMaterialId && sensor is SensorMoistureWood)
             {
-                // The existing compensation is read and then replaced, and the new object is never
-                // assigned back to the sensor; only HasAdditonalSetting changes on it.
+                // The existing compensation is read and then replaced, and the new object is
+                // assigned back to the sensor; without id 109 there is none and the old one stays.
                 ATemperaturComp temperatureCompensation = ((SensorMoistureWood)sensor).TemperatureCompensation;
                 temperatureCompensation = ModelUtilities.GetTempCompensation(jsonChargeJsonObject, sensorSide);
                 sensor.HasAdditonalSetting = true;
                 ExtractAdditonalSettingsValues(jsonChargeJsonObject, ref temperatureCompensation, listLeftSensorMaterialIds, sensorSide);
+                if (temperatureCompensation != null)
+                    ((SensorMoistureWood)sensor).TemperatureCompensation = temperatureCompensation;
             }
         }
 
