@@ -37,9 +37,12 @@ namespace DraveLio.Modul.MainGUI.AppsSettings.OptionsModel
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // Forces a selection on load, which fires SelectionChanged and overwrites any stored
-            // language with the first item's choice.
-            comboListeOfLanguages.SelectedIndex = 0;
+            // Selects the stored language on load, or the first item when none is stored.
+            if (AppDataContext.ListeOfKeyValuesPairOptionsSettings.TryGetValue("SelectedAppLanguage", out var storedLang)
+                && storedLang is BrarerixLanguage storedLanguage)
+                comboListeOfLanguages.SelectedItem = storedLanguage;
+            else
+                comboListeOfLanguages.SelectedIndex = 0;
         }
     }
 }
