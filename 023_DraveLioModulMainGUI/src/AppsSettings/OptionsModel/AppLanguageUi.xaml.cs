@@ -46,8 +46,14 @@ namespace DraveLio.Modul.MainGUI.AppsSettings.OptionsModel
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // Selecting index 0 on load raises SelectionChanged, which writes the setting again
-            // each time the page loads.
+            // On load the stored language is selected again when it is in the list; otherwise
+            // index 0 is selected, which raises SelectionChanged and writes the setting.
+            if (AppDataContext.ListeOfKeyValuesPairOptionsSettings.TryGetValue("SelectedAppLanguage", out var storedLanguage)
+                && storedLanguage != null && comboListeOfLanguages.Items.Contains(storedLanguage))
+            {
+                comboListeOfLanguages.SelectedItem = storedLanguage;
+                return;
+            }
             comboListeOfLanguages.SelectedIndex = 0;
         }
     }
