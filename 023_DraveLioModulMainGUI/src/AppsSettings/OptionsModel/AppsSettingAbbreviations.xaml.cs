@@ -101,6 +101,7 @@ namespace DraveLio.Modul.MainGUI.AppsSettings.OptionsModel
             // The timer runs only once. After this the next DataLoading creates a new timer.
             _mDispatcherTimer.Stop();
             _mDispatcherTimer.Tick -= m_DispatcherTimer_Tick;
+            DataGridShowAbbreviations.IsBusy = false;
             radBusyIndicator.IsBusy = false;
         }
     }
