@@ -400,6 +400,7 @@ namespace DraveLio.Modul.MainGUI
       newCommand.Command = CmdProjectAdd.AddProjectCommand; // Create a Command
       newCommand.Executed += AddNewBrarerixProject_Handler;
       newCommand.CanExecute += CanAddANewBrarerixProject_Handler;
+      mainWindow.CommandBindings.Add(newCommand);
       CommandBinding loadChargeImageCmdBinding = new CommandBinding();
       loadChargeImageCmdBinding.Command = CmdLoadChargeImage.LoadChargeImageCommand;
       loadChargeImageCmdBinding.Executed += _chargeImage_Executed;
@@ -1191,6 +1192,7 @@ namespace DraveLio.Modul.MainGUI
         var title = Resources.TextArchiveCurrentSolutionTitle;
         var message = Resources.TextArchiveCurrentSolutionMessage;
         MessageBoxExit.ShowWarning(title, DialogViewsState.MainWindow, message, "", MessageBoxImage.Asterisk, false, MessageBoxOptions.None);
+        DialogViewsState.DisableRadBusyIndicator();
         return;
       }
       // The selection refresh runs through MTimerUpdateSelection five seconds after the import
@@ -1702,14 +1704,14 @@ namespace DraveLio.Modul.MainGUI
     /// </param>
     private void BrarerixApp_NewBrarerixUsbDeviceListAdded(object sender, NewBrarerixUsbDeviceAddedArgs e)
     {
-      // The "already handled" flag is cleared only when the stored handling time is at least 2
-      // seconds later than the event's own timestamp. If either timestamp is null, the flag keeps
+      // The "already handled" flag is cleared only when the event's own timestamp is at least 2
+      // seconds later than the stored handling time. If either timestamp is null, the flag keeps
       // its current value.
       if (_lastDeviceHandledDateTime != null)
       {
         if (e.Datetime != null)
         {
-          if ((_lastDeviceHandledDateTime.Value - e.Datetime.Value).TotalSeconds >= 2)
+          if ((e.Datetime.Value - _lastDeviceHandledDateTime.Value).TotalSeconds >= 2)
           {
             _isListedAddedDeviceAlreadyHandled = false;
           }
@@ -2179,12 +2181,13 @@ namespace DraveLio.Modul.MainGUI
 
       #endregion load and initialize Data
 
-      // The charge is read before the default is set. If none was selected, the published event
-      // below still carries null rather than the newly chosen default.
+      // The charge is read before the default is set. If none was selected, it is read again
+      // after the default has been chosen.
       var finecharge = ViewModel?.BrarerixApp?.CurrentProject?.SelectedCharge;
       if (finecharge == null)
       {
         ViewModel?.BrarerixApp?.CurrentProject?.SetDefaultSelectedCharge();
+        finecharge = ViewModel?.BrarerixApp?.CurrentProject?.SelectedCharge;
         finecharge?.LoadSensorListOnFirstAndSecondMeasuringChannels(false);
       }
       DialogViewsState.DisableRadBusyIndicator();
