@@ -55,11 +55,11 @@ namespace DraveLio.Modul.MainGUI.ChargeReport
       DialogViewsState.EnableRadBusyIndicator( true);
       currentCharge?.ReportDefaultImages?.ClearDefaultReportImages();
       currentCharge?.UpdateChargeReportImages();
-      if (!currentCharge.ReportDefaultImages.ExistReportImages())
+      if (currentCharge?.ReportDefaultImages?.ExistReportImages() == false)
         await Task.Delay(100);
       try
       {
-        if (!currentCharge.ReportDefaultImages.ExistReportImages())
+        if (currentCharge?.ReportDefaultImages?.ExistReportImages() == false)
           await DialogIoc.Instance.Resolve<IReportService>().GenerateChargeDefaultImagesAsync();
       }
       catch (Exception e)
