@@ -125,9 +125,8 @@ namespace DraveLio.Modul.MainGUI.Commands
 				string title = rsrc.Resources.TextMessageBoxTitleRestartApplication;
 				string caption = rsrc.Resources.TextChangeAppCurrentLanguage;
 				MessageBoxResult messageBoxResult = MessageBoxExit.ShowWarning(title, DialogViewsState.MainWindow, caption, "", MessageBoxImage.Exclamation, true, MessageBoxOptions.None);
-				// The previous language id is read before CurrentAppLanguage is replaced, and that
-				// id is what gets passed to the restart.
-				string languageId = MainViewModel.CurrentAppLanguage.LanguageID;
+				// The chosen language id is what gets passed to the restart.
+				string languageId = brarerixLanguage.LanguageID;
 				if (messageBoxResult == MessageBoxResult.OK)
 				{
 					MainViewModel.CurrentAppLanguage = brarerixLanguage;
@@ -326,13 +325,14 @@ namespace DraveLio.Modul.MainGUI.Commands
 								break;
 							}
 						}
-						if (!isWorksheetExisting)
+						if (isWorksheetExisting)
 						{
-							// When a sheet with the same name already exists, workSheetNew keeps
-							// the sheet from an earlier charge, so the metadata and formats below
-							// are written onto that sheet.
-							workSheetNew = xlWorkBook.Worksheets.Add(dataTable);
+							// When a sheet with the same name already exists, a numbered name is
+							// used so every charge gets its own sheet.
+							workSheetName = GetUniqueWorkSheetName(xlWorkBook, workSheetName);
+							dataTable.TableName = workSheetName;
 						}
+						workSheetNew = xlWorkBook.Worksheets.Add(dataTable);
 						// Column letter is computed by adding to 'A' (65); the +2 leaves one empty
 						// column after the table. Example: 5 data columns gives 'H'. This only
 						// yields a single letter while the table has at most 24 columns; beyond
@@ -807,6 +807,17 @@ namespace DraveLio.Modul.MainGUI.Commands
 			}
 		}
 
+		private static string GetUniqueWorkSheetName(XLWorkbook workbook, string workSheetName)
+		{
+			string uniqueName = workSheetName;
+			for (int index = 2; workbook.Worksheets.Contains(uniqueName); index++)
+			{
+				string suffix = "_" + index;
+				uniqueName = workSheetName.Substring(0, Math.Min(workSheetName.Length, 30 - suffix.Length)) + suffix;
+			}
+			return uniqueName;
+		}
+
 		private static void AddStartEndMeasurementDateTime(ABrarerixProject project, IXLWorksheet workSheetNew, char startColumn, int startIndex)
 		{
 			try
@@ -820,13 +831,14 @@ namespace DraveLio.Modul.MainGUI.Commands
 		}
 
 		/// <summary>
-		/// Queries signed PnP drivers through WMI. The result is true whenever any signed driver
-		/// exists at all; the VID/PID match does not affect the return value.
+		/// Queries signed PnP drivers through WMI. The result is true only when a signed driver
+		/// has a property matching the VID/PID.
 		/// </summary>
 		private static bool AreDriversInstalled()
 		{
 			ManagementObjectCollection collection = new ManagementObjectSearcher(new SelectQuery("SELECT * FROM Win32_PnPSignedDriver")).Get();
 			int i = 0;
+			bool isDriverFound = false;
 			foreach (ManagementObject driver in collection)
 			{
 				string deviceName = (string)driver.GetPropertyValue("Name");
@@ -846,6 +858,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 						if (!string.IsNullOrEmpty(name))
 						{
 							_ = pr.Value;
+							isDriverFound = true;
 						}
 					}
 				}
@@ -854,7 +867,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 				}
 				i++;
 			}
-			return collection.Count > 0;
+			return isDriverFound;
 		}
 
 		private static void OnDisplaySoftwareUpToDate(bool isManuallyCheckForUpdates = false)
@@ -1174,12 +1187,13 @@ namespace DraveLio.Modul.MainGUI.Commands
 					allSelectedIndexes.Add(jj);
 				}
 			}
-			// Data and image sheet names end in "(1)" and "(2)", and both are trimmed to 30
-			// characters. Two charges whose names agree after trimming would collide on
-			// Worksheets.Add.
-			string workSheetName = chargeName + "  (1)";
+			// Data and image sheet names end in "(1)" and "(2)"; the charge name is cut first so
+			// the suffix survives the trim to 30 characters. Two charges whose names agree after
+			// trimming would collide on Worksheets.Add.
+			string shortChargeName = chargeName.Length > 25 ? chargeName.Substring(0, 25) : chargeName;
+			string workSheetName = shortChargeName + "  (1)";
 			workSheetName = AppDataContext.Utils.GetMaxLimitedName(workSheetName, 30);
-			string workSheetNameImage = chargeName + "  (2)";
+			string workSheetNameImage = shortChargeName + "  (2)";
 			workSheetNameImage = AppDataContext.Utils.GetMaxLimitedName(workSheetNameImage, 30);
 			IXLWorksheet worksheetHistogramData = workbook.Worksheets.Add(workSheetName);
 			IXLWorksheet workSheetImage = workbook.Worksheets.Add(workSheetNameImage);
