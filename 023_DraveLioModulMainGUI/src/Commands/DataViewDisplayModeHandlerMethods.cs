@@ -24,8 +24,8 @@ namespace DraveLio.Modul.MainGUI.Commands
                 // Data is cleaned before the new tab is selected.
                 viewModel.StartCommand(EAction.CLEAN_DATA);
                 ECloseableType eType = ECloseableType.POST_VIEW;
-                // SelectedCharge must not be null here, or the switch throws.
-                switch (viewModel.SelectedCharge.DataDisplayMode)
+                // Without a selected batch the switch falls through to the default tab.
+                switch (viewModel.SelectedCharge?.DataDisplayMode)
                 {
                     case EDataDisplayMode.ImEmitEmpfangenStaement:
                         eType = ECloseableType.POST_VIEW;
