@@ -130,6 +130,7 @@ namespace DraveLio.Modul.MainGUI.Commands
                 // The chart is rendered to BMP in memory and copied as a bitmap, so nothing is
                 // written to disk.
                 chartControl.SaveImage(stream, ChartImageFormat.Bmp);
+                stream.Position = 0;
                 System.Windows.Forms.Clipboard.SetImage(new System.Drawing.Bitmap(stream));
             }
             viewModel.TextStatusBarMessage = Resources.TextSnapShotCopyImageToClipBoard;
@@ -390,6 +391,8 @@ namespace DraveLio.Modul.MainGUI.Commands
             if (_isHydrometteRunning) return;
 
             _isHydrometteRunning = true;
+            try
+            {
             if (Service.DeviceManager.IsCH17UsbDeviceConnected)
             {
                 List<IRecordCmd> cmdList = new List<IRecordCmd>();
@@ -420,9 +423,12 @@ namespace DraveLio.Modul.MainGUI.Commands
 
                 AppReportSettings.IsCommandDateTimeRequestFromCH17Released();
             }
-            // Reset only when the body returns normally; if sending throws, the flag stays set and
-            // every later request returns at once.
-            _isHydrometteRunning = false;
+            }
+            finally
+            {
+                // Reset however the body ends, so a later request can run again.
+                _isHydrometteRunning = false;
+            }
         }
         #endregion methods
     }
