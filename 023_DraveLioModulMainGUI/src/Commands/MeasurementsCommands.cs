@@ -120,9 +120,9 @@ namespace DraveLio.Modul.MainGUI.Commands
             MainViewModel.ChargeNew = charge;
             // The charge is added before the dialog opens so the dialog can show it. If the dialog
             // is cancelled, it is removed again.
+            ABrarerixCharge oldCharge = prjCurrent.SelectedCharge;
             prjCurrent.AddNewBrarerixCharge(charge);
             prjCurrent?.SetCurrentChargeAsSelected(charge);
-            ABrarerixCharge oldCharge = prjCurrent.SelectedCharge;
             MainViewModel?.BrarerixApp?.SetProjectAsSelected(prjCurrent);
             prjCurrent.SetCurrentChargeAsSelected(charge);
 
@@ -504,8 +504,7 @@ namespace DraveLio.Modul.MainGUI.Commands
             prjCurrent.SetCurrentChargeAsSelected(selectedCharge);
             dlgEditMeasurement.IsControlEnable = false;
             // The edit dialog is bound to this clone through ChargeNew. On accept, only the name
-            // and the grid size are taken from it. On cancel, it replaces the original charge at
-            // the original index.
+            // is taken from it. On cancel, it replaces the original charge at the original index.
             ABrarerixCharge chargeOrg = selectedCharge.Clone() as ABrarerixCharge;
             modelView.ChargeNew = chargeOrg;
             MainTabCtrlMeasurementSettings ucMainTabCtrlMeasurementSettings = new MainTabCtrlMeasurementSettings();
@@ -529,12 +528,11 @@ namespace DraveLio.Modul.MainGUI.Commands
 
                     if (sensor != null)
                     {
-                        chargeOrg.ChargeFileConfigData.JsonConfig.columns = sensor.ColumnCount;
-                        chargeOrg.ChargeFileConfigData.JsonConfig.rows = sensor.RowCount;
+                        selectedCharge.SetChargeColumnAndRowNumber(sensor.ColumnCount, sensor.RowCount);
                     }
 
-                    // The name is copied from the clone the dialog edited. The other settings are
-                    // saved from the selected charge itself.
+                    // The name is copied from the clone the dialog edited. The other settings,
+                    // the grid size included, are saved from the selected charge itself.
                     selectedCharge.Name = chargeOrg.Name;
                     selectedCharge.SensorListFirstMessKanal.Clear();
                     selectedCharge.SensorListSecondMessKanal.Clear();
