@@ -96,9 +96,9 @@ namespace DraveLio.Modul.MainGUI.Commands
             // The charge is added and selected before the dialog opens, because the dialog works
             // on the current selection. A cancel must therefore remove it again.
             MainViewModel.ChargeNew = charge;
+            var selectedBackupCharge = projectCurrent.SelectedCharge;
             projectCurrent.AddNewBrarerixCharge(charge);
             projectCurrent?.SetCurrentChargeAsSelected(charge);
-            var selectedBackupCharge = projectCurrent.SelectedCharge;
             MainViewModel?.BrarerixApp?.SetProjectAsSelected(projectCurrent);
             projectCurrent.SetCurrentChargeAsSelected(charge);
             // ShowDialog blocks until the window closes. Only true counts as confirmed; false and
@@ -473,8 +473,8 @@ namespace DraveLio.Modul.MainGUI.Commands
                     var imageBlock = selectedCharge?.SelectedImageMessObjectBild;
                     if (imageBlock != null)
                     {
-                        backupCharge.ChargeFileConfigData.JsonConfig.columns = imageBlock.ColumnCount;
-                        backupCharge.ChargeFileConfigData.JsonConfig.rows = imageBlock.RowCount;
+                        selectedCharge.ChargeFileConfigData.JsonConfig.columns = imageBlock.ColumnCount;
+                        selectedCharge.ChargeFileConfigData.JsonConfig.rows = imageBlock.RowCount;
                     }
                     // On confirm only the name is taken from the clone. Sensors and settings are
                     // read from the selected charge itself.
