@@ -43,7 +43,7 @@ namespace DraveLio.Modul.MainGUI.Controller
             }
 
             var viewModel = DialogUiState.ViewModel;
-            var control = viewModel.AdditionalTagObjectMessageHandler as System.Windows.Controls.Control;
+            var control = viewModel?.AdditionalTagObjectMessageHandler as System.Windows.Controls.Control;
 
             // The balloon only appears when the current view model lacks device rights and its
             // message handler object is a WPF Control to anchor to.
