@@ -278,14 +278,21 @@ namespace DraveLio.Modul.MainGUI.Controller
                     {
                     };
 
-                    // These lookups run before the S3 service is resolved, so the upload service
-                    // is created after them.
-                    ErrorReporting.GetAccessKeys();
-                    ErrorReporting.GetClientSecrets();
-                    ErrorReporting.GetBucketName();
+                    try
+                    {
+                        // These lookups run before the S3 service is resolved, so the upload service
+                        // is created after them.
+                        ErrorReporting.GetAccessKeys();
+                        ErrorReporting.GetClientSecrets();
+                        ErrorReporting.GetBucketName();
 
-                    _amazonSevice = DialogIoc.Instance.Resolve<IAmazonS3ClientService>();
-                    await _amazonSevice.UploadLocalFileAndDeleteAfterSuccessToAmazonBucketAsync();
+                        _amazonSevice = DialogIoc.Instance.Resolve<IAmazonS3ClientService>();
+                        await _amazonSevice.UploadLocalFileAndDeleteAfterSuccessToAmazonBucketAsync();
+                    }
+                    catch (Exception ex2)
+                    {
+                        BrarerixLogger.LogBook.LogEntry("HelperFcnUpload(102)", ex2);
+                    }
                 };
 
                 _mTimerErrorReporting.Start();
