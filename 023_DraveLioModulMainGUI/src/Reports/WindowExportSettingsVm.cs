@@ -44,19 +44,23 @@ public class WindowExportSettingsVm : BindableBase
     {
         _reportViewer = reportViewer;
 
-        // Either part of this chain may be null; every later access to settings is guarded except
-        // the reset for a missing charge.
+        // Either part of this chain may be null; every later access to settings is guarded.
         var settings = AppDataContext.BrarerixApp?.AppAxisGlobalSettings?.ReportSectionSettings;
         var charge = DialogIoc.Instance.Resolve<IChargeReportService>().Charge as ABrarerixCharge;
 
         IsBalkenDiagrammVisible = true;
+        IsBoxPlotMenuItemVisible = true;
+        IsIncludeBoxPlotChartVisible = true;
 
         // Without a charge the bar and box plot charts cannot be drawn, so their stored flags are
         // cleared before being copied into the view model below.
         if (charge == null)
         {
-            settings.IncludeBoxPlotChart = false;
-            settings.IncludeBarChart = false;
+            if (settings != null)
+            {
+                settings.IncludeBoxPlotChart = false;
+                settings.IncludeBarChart = false;
+            }
             IsBoxPlotMenuItemVisible = false;
         }
 
