@@ -62,7 +62,7 @@ namespace DraveLio.Modul.MainGUI.Services
             MinWidth = 410,
             MaxHeight = 750,
             MaxWidth = 800,
-            Visibility = Visibility.Visible,
+            Visibility = Visibility.Collapsed,
             Owner = DialogViewsState.MainWindow,
             Icon = DialogViewsState.MainWindow.Icon,
             ProjectAction = Resources.strProjectActionArchive,
@@ -224,14 +224,13 @@ namespace DraveLio.Modul.MainGUI.Services
                      string title = Resources.TextArchiveCurrentSolutionTaskAbortedTitle;
                      string msg = Resources.TextArchiveCurrentSolutionTaskAbortedDescription;
                      MessageBoxExit.ShowWarning(title, DialogViewsState.MainWindow, msg, "", MessageBoxImage.Asterisk, false, MessageBoxOptions.None);
-                     return;
                   }
 
                   // user selected App project
                   var selectedApp = ArchiveService.UnzippedBrarerixApp.CurrentSelectedBrarerixApp as ABrarerixApplication;
 
                   // ask the user if he want to delete the current DraveLio Project
-                  response = HelperDialogResultImportingSolution(windowDialog, selectedApp);
+                  response = response == MessageBoxResult.OK ? HelperDialogResultImportingSolution(windowDialog, selectedApp) : response;
                   if (response == MessageBoxResult.OK)
                   {
                      // set the flag to avoid charge extraction on import
@@ -319,9 +318,9 @@ namespace DraveLio.Modul.MainGUI.Services
             try
             {
                // set the default select project for charges in UI
-               ABrarerixCharge selectedCharge = MainViewModel?.BrarerixApp?.CurrentProject?.SelectedCharge;
                MainViewModel?.BrarerixApp?.UpdateDefaultSelectedProject();
                MainViewModel?.BrarerixApp?.CurrentProject?.SetDefaultSelectedCharge();
+               ABrarerixCharge selectedCharge = MainViewModel?.BrarerixApp?.CurrentProject?.SelectedCharge;
                selectedCharge?.LoadSensorListOnFirstAndSecondMeasuringChannels(false);
 
                MainViewModel?.CurrentProject?.SetDisplayModeForAllCharges(EDataDisplayMode.NonGraphMode);
