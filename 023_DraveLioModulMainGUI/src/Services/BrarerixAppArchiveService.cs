@@ -44,6 +44,7 @@ namespace DraveLio.Modul.MainGUI.Services
                 // the archive carries the archive time.
                 await Task.Run(() => { brarerixApp.SerializeAppStatesAsJson(); });
 
+                var archived = false;
                 try
                 {
                     // The copy step runs first and returns the JSON copy and the target folder
@@ -53,13 +54,14 @@ namespace DraveLio.Modul.MainGUI.Services
                     var listDirectories = brarerixApp.GetListBackupDirectories();
                     foreach (var itemDirectory in listDirectories)
                     {
-                        // Each backup folder is copied on its own. CopyDirectories logs its own
-                        // errors, so one failing folder does not stop the rest.
+                        // Each backup folder is copied on its own. CopyDirectories logs and rethrows
+                        // its errors, so a failing folder stops the archive here.
                         await Task.Run(() =>
                         {
                             CopyDirectories(brarerixApp, zipDirectory, itemDirectory);
                         });
                     }
+                    archived = true;
 
                     if (brarerixApp?.CurrentProject != null)
                     {
@@ -82,8 +84,8 @@ namespace DraveLio.Modul.MainGUI.Services
                     BrarerixLogger.LogBook.LogEntry("BrarerixApplication.ArchiveTheCurrentApps()", e);
                 }
 
-                // The data folder is cleared whether or not the copy block above succeeded,
-                // because its errors are only logged.
+                // The data folder is cleared only when the copy steps above succeeded.
+                if (archived)
                 await Task.Run(() =>
                 {
                     try
@@ -162,6 +164,7 @@ namespace DraveLio.Modul.MainGUI.Services
             catch (Exception e)
             {
                 BrarerixLogger.LogBook.LogEntry("ArchiveTheCurrentApps-USB(45XB)", e);
+                throw;
             }
         }
 
