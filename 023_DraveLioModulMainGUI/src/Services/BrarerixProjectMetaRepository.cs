@@ -26,6 +26,8 @@ namespace DraveLio.Modul.MainGUI.Services
 
         private readonly List<ProjectMetaData> m_listProjectsMetaData = new List<ProjectMetaData>();
         private readonly List<ABrarerixCharge> m_allChargeConfigData = new List<ABrarerixCharge>();
+        private static readonly Random s_random = new Random();
+        private static readonly object s_randomLock = new object();
 
         #endregion fields
 
@@ -653,10 +655,8 @@ namespace DraveLio.Modul.MainGUI.Services
                 // int, so every written charge file carries a usable uuid.
                 if (IsNullOrEmptyOrContainsNull(jsonObject?.uuid) || (jsonObject.uuid.Equals("0")))
                 {
-                    // Random.Next() never returns a negative value; a new Random per call is
-                    // seeded from the clock, so calls in quick succession can yield the same
-                    // number.
-                    jsonObject.uuid = new Random().Next().ToString();
+                    // Random.Next() never returns a negative value.
+                    jsonObject.uuid = NextRandomUuid();
                 }
 
                 PlausibilitätsCheckUpdateSensorIds(jsonObject);
@@ -758,8 +758,8 @@ namespace DraveLio.Modul.MainGUI.Services
             if (chargeConfigJsonData.sensorIDR == 0 && !chargeConfigJsonData.matIDR0.IsInvalidBrarerixNumber())
             {
                 var material = BrarerixHolzListe.GetMaterialObjectByMaterialId(chargeConfigJsonData.matIDR0);
-                // The right-side sensor is also looked up with ESensorSide.Left here.
-                var sensor = BrarerixHolzListe.FindSensorByGivenMaterial(material, ESensorSide.Left);
+                // The right-side sensor is looked up with ESensorSide.Right here.
+                var sensor = BrarerixHolzListe.FindSensorByGivenMaterial(material, ESensorSide.Right);
                 if (sensor != null)
                 {
                     chargeConfigJsonData.sensorIDR = (int)sensor.SensorTypId;
@@ -936,7 +936,7 @@ namespace DraveLio.Modul.MainGUI.Services
                 jsonProjectData.isLastSelected = projectItem.IsCurent ? 1 : 0;
                 jsonProjectData.isCreatedByDraveLio = projectItem.IsCreatedByDraveLio ? 1 : 0;
 
-                jsonProjectData.uuid = string.IsNullOrEmpty(projectItem.Uuid) ? new Random().Next().ToString() : projectItem.Uuid;
+                jsonProjectData.uuid = string.IsNullOrEmpty(projectItem.Uuid) ? NextRandomUuid() : projectItem.Uuid;
                 // The creation date is stored back on the project so later saves write the same
                 // date instead of a new "now".
                 var dateProjectCreation = (projectItem.DateProjectCreation == null) ? DateTime.Now : projectItem.DateProjectCreation;
@@ -995,7 +995,7 @@ namespace DraveLio.Modul.MainGUI.Services
                     if (jsonSdCardProject != null && string.IsNullOrEmpty(jsonSdCardProject.uuid))
                     {
                         //negative Guid dürfen nicht verwendet werden
-                        jsonSdCardProject.uuid = new Random().Next().ToString();
+                        jsonSdCardProject.uuid = NextRandomUuid();
                         var jsonSdCardProjectContent = JsonSerializerUtilities.SerializeJsonData(jsonSdCardProject);
                         File.WriteAllText(f, jsonSdCardProjectContent);
                     }
@@ -1083,7 +1083,7 @@ namespace DraveLio.Modul.MainGUI.Services
                     if (jsonSdCardProject != null && string.IsNullOrEmpty(jsonSdCardProject.uuid))
                     {
                         //negative Guid dürfen nicht verwendet werden
-                        jsonSdCardProject.uuid = new Random().Next().ToString();
+                        jsonSdCardProject.uuid = NextRandomUuid();
                         var jsonSdCardProjectContent = JsonSerializerUtilities.SerializeJsonData(jsonSdCardProject);
                         File.WriteAllText(f, jsonSdCardProjectContent);
                     }
@@ -1222,7 +1222,7 @@ namespace DraveLio.Modul.MainGUI.Services
                         istGeänderte = true;
                     }
 
-                    if (IsNullOrEmptyOrContainsNull(jsonProject.displayName))
+                    if (string.IsNullOrEmpty(jsonProject.displayName) || jsonProject.displayName.Equals("null", StringComparison.OrdinalIgnoreCase))
                     {
                         // A missing display name falls back to the project GUID so the project
                         // still shows a label.
@@ -1232,7 +1232,7 @@ namespace DraveLio.Modul.MainGUI.Services
 
                     if (IsNullOrEmptyOrContainsNull(jsonProject.uuid))
                     {
-                        jsonProject.uuid = new Random().Next().ToString();
+                        jsonProject.uuid = NextRandomUuid();
                         istGeänderte = true;
                     }
 
@@ -1251,8 +1251,7 @@ namespace DraveLio.Modul.MainGUI.Services
 
         /// <summary>
         /// True for null or empty text and for any text that holds "null" in any letter case.
-        /// Example: "NULL", "nullable" and "2020-null" all count, so a display name with that word
-        /// inside is replaced too.
+        /// Example: "NULL", "nullable" and "2020-null" all count.
         /// </summary>
         private bool IsNullOrEmptyOrContainsNull(string inputString)
         {
@@ -1268,6 +1267,14 @@ namespace DraveLio.Modul.MainGUI.Services
             }
 
             return istNull;
+        }
+
+        private static string NextRandomUuid()
+        {
+            lock (s_randomLock)
+            {
+                return s_random.Next().ToString();
+            }
         }
 
         public void SaveProjectConfigAndMetaData(ABrarerixProject projectNew)
