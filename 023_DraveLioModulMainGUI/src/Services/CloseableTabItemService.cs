@@ -483,14 +483,14 @@ namespace DraveLio.Modul.MainGUI.Services
                         ECloseableType.CH07MeasurementUIDataTable);
                 }
 
-                // The log book viewer is set as content and then replaced by an empty UserControl,
-                // so the tab ends up showing the empty control; both are created on every read.
-                var logBookViewer = new LogBookViewer();
-                var label = new UserControl();
-                _mTabitemLogViewer.Content = logBookViewer;
+                // The log book viewer is created once and kept as the tab content.
+                if (_mTabitemLogViewer.Content == null)
+                {
+                    var logBookViewer = new LogBookViewer();
+                    _mTabitemLogViewer.Content = logBookViewer;
+                }
                 _mTabitemLogViewer.IsSelected = true;
                 _mTabitemLogViewer.Title = Resources.TextLogBookViewerTitel;
-                _mTabitemLogViewer.Content = label;
                 return _mTabitemLogViewer;
             }
             set { _mTabitemLogViewer = value; }
