@@ -50,7 +50,7 @@ namespace DraveLio.Modul.MainGUI.Services
          windowProxy.MinWidth = 410;
          windowProxy.MaxHeight = 500;
          windowProxy.MaxWidth = 650;
-         windowProxy.Visibility = Visibility.Visible;
+         windowProxy.Visibility = Visibility.Collapsed;
          windowProxy.Owner = DialogViewsState.MainWindow;
          windowProxy.Icon = DialogViewsState.MainWindow.Icon;
          windowProxy.WindowStartupLocation = WindowStartupLocation.CenterOwner;
@@ -73,7 +73,7 @@ namespace DraveLio.Modul.MainGUI.Services
             MaxHeight = 400,
             WindowStartupLocation = WindowStartupLocation.CenterOwner,
             Title = Resources.TextSystemMeasurementUnitSystem,
-            Visibility = Visibility.Visible,
+            Visibility = Visibility.Collapsed,
             Icon = IconHelper.ToImageSource(DraveLio.Modul.MainGUI.Properties.Resources.gannico),
             DataContext = viewModel,
             Owner = DialogViewsState.MainWindow,
