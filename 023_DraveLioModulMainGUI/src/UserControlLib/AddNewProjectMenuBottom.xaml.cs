@@ -52,9 +52,13 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
             if (parent != null)
             {
-                // Reassigning the same text makes the binding push the value again, which
-                // refreshes the validation rules on the name before the error check below.
-                parent.textProjectName.Text = parent.textProjectName.Text;
+                // Pushing the current text through the binding again refreshes the validation
+                // rules on the name before the error check below.
+                var nameBinding = parent.textProjectName.GetBindingExpression(TextBox.TextProperty);
+                if (nameBinding != null)
+                {
+                    nameBinding.UpdateSource();
+                }
 
                 if (!Validation.GetHasError(parent.textProjectName))
                 {
@@ -95,10 +99,13 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             Window window = DialogViewsReferences.window;
             if (window != null)
             {
-                // The window is hidden before DialogResult is set; setting DialogResult closes a
+                // DialogResult is set first; setting DialogResult closes a
                 // modal window and returns true to the caller.
-                window.Visibility = System.Windows.Visibility.Collapsed;
                 window.DialogResult = true;
+                if (window.IsVisible)
+                {
+                    window.Visibility = System.Windows.Visibility.Collapsed;
+                }
             }
         }
 
