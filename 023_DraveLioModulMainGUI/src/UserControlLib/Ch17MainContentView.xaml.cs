@@ -62,6 +62,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         /// </summary>
         public async Task InitializeAppViewModelAsync()
         {
+            if (this.ViewModel.BrarerixApp == null)
+            {
+                await this.ViewModel.ReadBrarerixAppJsonObjectAsync();
+            }
+
             BrarerixCH17Application brarerixApp = this.ViewModel.BrarerixApp as BrarerixCH17Application;
 
             await DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>().ExtractAllCH17DeviceProjectsAndChargeMetaDataAsync(brarerixApp);
@@ -115,7 +120,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
         /// <summary>
         /// async void because it is called from a command; the first two steps log their own
-        /// failures and work continues, but an exception from the later steps is not caught here.
+        /// failures and work continues, and an exception from the later steps is logged here.
         /// </summary>
         private async void OnLoadedCommand(object obj)
         {
@@ -139,11 +144,18 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             }
 
 
-            await this.InitializeAppViewModelAsync();
+            try
+            {
+                await this.InitializeAppViewModelAsync();
 
-            // Runs last, after the workspace is initialized, and uses the application held by
-            // AppDataContext.
-            await DialogIoc.Instance.Resolve<IServiceDeserializedProjectFolders>().RenameAllArchiveConfigFilesNameAsync(AppDataContext.BrarerixApp);
+                // Runs last, after the workspace is initialized, and uses the application held by
+                // AppDataContext.
+                await DialogIoc.Instance.Resolve<IServiceDeserializedProjectFolders>().RenameAllArchiveConfigFilesNameAsync(AppDataContext.BrarerixApp);
+            }
+            catch (Exception ex)
+            {
+                BrarerixLogger.LogBook.LogEntry("InitializeAppViewModelAsync(main-1)", ex, "");
+            }
         }
 
     
