@@ -17,10 +17,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
     public partial class ChargeGridDataPresentation
     {
         /// <summary>
-        /// Resolved on every Loaded of the control, so the MessReiheSelected handler below is added
-        /// again each time the control loads.
+        /// Resolved on every Loaded of the control; the MessReiheSelected handler below is added
+        /// only on the first load.
         /// </summary>
         private IDraveLioReportService _dialogReportService;
+        private bool _mIsMessReiheSubscribed;
         private Grid _mGridImage;
         /// <summary>
         /// Set only by controlDataGrid_Loaded; until then flip view selection changes publish
@@ -77,6 +78,9 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
             // The report service can raise this off the UI thread, so the redraw is marshalled
             // back before touching WPF elements.
+            if (_mIsMessReiheSubscribed == false)
+            {
+            _mIsMessReiheSubscribed = true;
             _dialogReportService.MessReiheSelected += (senderObj, args) =>
                                                       {
                                                           if (AppDataContext.IsCallingThreadInBackGround())
@@ -95,6 +99,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                                                                   args.MessReihe as ABrarerixMessReihe);
                                                           }
                                                       };
+            }
         }
 
         private void CheckBox_Checked(object sender, System.Windows.RoutedEventArgs e)
@@ -119,6 +124,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             _mIsAlreadyLaoded = true;
             InitDataContent();
             InitializesLinearBrushes();
+            AppDataContext.Events.ChargeImageUpdated -= Events_ChargeImageUpdated;
             AppDataContext.Events.ChargeImageUpdated += Events_ChargeImageUpdated;
         }
 
@@ -341,7 +347,6 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         {
             DialogViewsState.EnableRadBusyIndicator();
 
-            if (isItemChecked)
             {
                 if (selectedMessreihe != null)
                 {
@@ -350,8 +355,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
                 if (_viewModel?.BrarerixApp?.CurrentProject != null)
                 {
-                    // Inside the isItemChecked branch this condition is never true, so the label
-                    // is not cleared here.
+                    // When the series was unchecked, the label is cleared here.
                     if (isItemChecked == false)
                     {
                         _viewModel.BrarerixApp.CurrentProject.CustomLabelGridData = "";
