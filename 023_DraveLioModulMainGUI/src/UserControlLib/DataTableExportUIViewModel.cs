@@ -181,7 +181,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 var tableName = projName + "_" + chgName + " " + Core.Resources.Resources.TextStringLabelData;
 
                 // Define a regular expression for characters not allowed in names.
-                System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"[\\/:*?""<>|]");
+                System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"[\\/:*?""<>|\[\]]");
 
                 // Replace matched characters using string replacement. 
                 tableName = rx.Replace(tableName, "");
