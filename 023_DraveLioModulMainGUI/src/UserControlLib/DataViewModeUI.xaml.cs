@@ -319,13 +319,10 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         {
             try
             {
-                if (ViewModel != null && ViewModel.BrarerixApp != null && ViewModel.CurrentProject != null)
+                if (ViewModel != null && ViewModel.BrarerixApp != null)
                 {
-                    ViewModel.CurrentProject.PropertyChanged -= BrarerixApp_PropertyChanged;
-                    if (ViewModel.CurrentProject.SelectedCharge != null)
-                    {
-                        ViewModel.CurrentProject.SelectedCharge.PropertyChanged -= viewModel_PropertyChanged;
-                    }
+                    ViewModel.BrarerixApp.PropertyChanged -= BrarerixApp_PropertyChanged;
+                    ViewModel.PropertyChanged -= viewModel_PropertyChanged;
                 }
             }
             catch (System.Exception ex)
