@@ -24,7 +24,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             double range = this.Maximum - this.Minimum;
             double margin_side = ReservedSpace * 0.5;
             renderSize.Width -= (int)ReservedSpace;   // prevents the numbers from printing out to the side
-            double Pixels_Per_Unit = renderSize.Width * this.TickFrequency
+            double Pixels_Per_Unit = renderSize.Width
                                     / (Maximum - Minimum);
 
             int j = 0;
