@@ -38,6 +38,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         internal static string MIdMessSettings = "WebBrowserBrarerix";
         internal static CloseableBrarerixTabItem MTabitem = null;
         private bool _isLoading;
+        private bool _eventHandlersHooked;
 
         private StartingOption _startingOption = new StartingOption();
 
@@ -237,7 +238,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             RaiseChargesRelatedCommandChanged();
             RaiseCanExecuteChanged();
             RaiseChargesRelatedCommandChanged();
-            HookEventHandlers();
+            if (!_eventHandlersHooked)
+            {
+                _eventHandlersHooked = true;
+                HookEventHandlers();
+            }
             await ServiceRepository.DeSerializeGlobalAppSettingsAsync(AppDataContext.BrarerixApp);
         }
 
@@ -272,6 +277,11 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
         private async Task ExecuteHandleTreeViewCommandAsync(ABrarerixProject project)
         {
             DialogViewsState.EnableRadBusyIndicator(false);
+            if (project == null)
+            {
+                DialogViewsState.DisableRadBusyIndicator();
+                return;
+            }
             if (project != null)
             {
                 try
@@ -294,11 +304,17 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
                 // This sits outside the try, so the measurement data is loaded even if the
                 // selection steps above failed and were logged.
-                await DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>()
-                    .LoadMeasurementDataAndUpdateChargeAsync(ViewModel.BrarerixApp, ViewModel.BrarerixApp.CurrentProject);
+                try
+                {
+                    await DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>()
+                        .LoadMeasurementDataAndUpdateChargeAsync(ViewModel.BrarerixApp, ViewModel.BrarerixApp.CurrentProject);
 
-                ViewModel.BrarerixApp?.CurrentProject?.UpDateCurrentSelectedCharge();
-                DialogViewsState.DisableRadBusyIndicator();
+                    ViewModel.BrarerixApp?.CurrentProject?.UpDateCurrentSelectedCharge();
+                }
+                finally
+                {
+                    DialogViewsState.DisableRadBusyIndicator();
+                }
             }
         }
 
@@ -625,8 +641,15 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
             DialogViewsState.EnableRadBusyIndicator();
 
-            await DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>()
-                .LoadChargeMessdatenAsync(selectedCharge);
+            try
+            {
+                await DialogIoc.Instance.Resolve<IAppMeasurementDataDisplayService>()
+                    .LoadChargeMessdatenAsync(selectedCharge);
+            }
+            catch (Exception exc)
+            {
+                BrarerixLogger.LogBook.LogEntry("SelectedCharge_SelectionChanged", exc);
+            }
 
             DialogViewsState.DisableRadBusyIndicator();
         }
