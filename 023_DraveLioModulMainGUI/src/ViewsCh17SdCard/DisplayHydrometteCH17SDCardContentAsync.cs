@@ -451,6 +451,7 @@ namespace DraveLio.Modul.MainGUI.ViewsCh17SdCard
                 };
                 if (eventProp.Cancelled)
                 {
+                    AppDataContext.MainViewModel.ShouldImportImagesFromCH17 = false;
                     return;
                 }
 
