@@ -60,6 +60,25 @@ namespace DraveLio.Tests
         }
 
         [Fact]
+        public async Task SignedInUser_ShowsAsLoggedIn_UntilSignOutOrExpiry()
+        {
+            var service = NewService();
+            var email = await SignUpAndConfirmAsync(service, "Passw0rd!");
+            service.SerializeAccount(new Account { UserName = email, Password = "Passw0rd!", ExpirationDate = DateTime.Now.AddHours(1) });
+
+            await new AuthenticationService(service).LoginUserAsync();
+            Assert.True(service.IsUserLogIn);
+            Assert.EndsWith("user-is-login-64.png", service.ImagePathLogIn);
+
+            service.SerializeAccount(new Account { UserName = email, Password = "Passw0rd!", ExpirationDate = DateTime.Now.AddHours(-1) });
+            Assert.False(service.IsUserLogIn);
+
+            await service.SignOutUserAsync();
+            Assert.False(service.IsUserLogIn);
+            Assert.EndsWith("account-login-64.png", service.ImagePathLogIn);
+        }
+
+        [Fact]
         public async Task SignInWithAWrongPassword_Fails()
         {
             var service = NewService();
