@@ -42,9 +42,9 @@ namespace DraveLio.Model.JSONTODEVICE
             if (sensorIn == null)
                 return null;
             ASensor outModel = null;
-            // A sensor is built only when BrarerixType equals the SensorAirFlow class name; any
-            // other value, including "GsSensorDto", yields null.
-            if (sensorIn.BrarerixType == (typeof(DraveLio.Model.Sensors.SensorAirFlow)).Name)
+            // A sensor is built only when BrarerixType or SensorType equals the SensorAirFlow class
+            // name; any other value yields null.
+            if (sensorIn.BrarerixType == (typeof(DraveLio.Model.Sensors.SensorAirFlow)).Name || sensorIn.SensorType == (typeof(DraveLio.Model.Sensors.SensorAirFlow)).Name)
             {
                 outModel = new DraveLio.Model.Sensors.SensorAirFlow();
                 // Only Material is carried back; location, Y-axis position and type id keep the
