@@ -625,12 +625,12 @@ public partial class TelerikLinesChartView : UserControl, IBrarerixRadChartView
     }
 
     /// <summary>
-    /// Runs on a thread-pool thread. The helpers guarded by IsCallingThreadInBackGround post their
-    /// work to the dispatcher and return before it has run.
+    /// Runs the backward step on the calling thread.
     /// </summary>
     private Task HandlePreviewListArrowSelectedAsync()
     {
-        return Task.Run(() => HandlePreviewListArrowSelected());
+        HandlePreviewListArrowSelected();
+        return Task.CompletedTask;
     }
 
     private void InitChartGridTypes()
