@@ -223,5 +223,14 @@ namespace DraveLio.Tests
             Assert.Contains("Holzbau Meier", result[0]);
             Assert.Contains("Anna Berg", result[1]);
         }
+
+        // The charge report book of a workspace with no project open.
+        [Fact]
+        public void ChargeReportBook_WithoutAProject_IsBuiltWithTheFallbackName()
+        {
+            var result = InStart(() => InNewWorkspace(() => new[] { new DraveLio.Reports.ReportBook.BrarerixReportBook().DocumentName }));
+
+            Assert.Equal("DocumentReport#Report", result.Single());
+        }
     }
 }
