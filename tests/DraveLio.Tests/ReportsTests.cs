@@ -145,6 +145,39 @@ namespace DraveLio.Tests
                     Directory.Delete(root, true);
             }
         }
+
+        // A grid charge whose measuring stopped before the last cell (3 readings for 2 x 2 cells).
+        [Fact]
+        public async Task UnfinishedGridCharge_IsConvertedWithTheCellsItHas()
+        {
+            var root = "H005" + Guid.NewGuid().ToString("N").ToUpperInvariant();
+            try
+            {
+                var projects = Path.Combine(root, "APPSDB", "APP", "PROJECTS");
+                Directory.CreateDirectory(Path.Combine(projects, "CONF"));
+                Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CONF"));
+                Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CSV"));
+                File.WriteAllText(Path.Combine(projects, "CONF", "PROJEC01.PRJ"), "{\"GUID\":\"PROJEC01\",\"displayName\":\"Keller\",\"creationDate\":\"02.02.2026 10:11:12\",\"isLastSelected\":1,\"uuid\":\"P1\"}");
+                File.WriteAllText(Path.Combine(projects, "PROJEC01", "CONF", "CHARGE01.MES"), "{\"GUID\":\"CHARGE01\",\"displayName\":\"Wand\",\"uuid\":\"C1\",\"mode\":1,\"columns\":2,\"rows\":2,\"matIDL0\":101,\"matIDL1\":-32768,\"valNumL\":3,\"sensorIDL\":3}");
+                File.WriteAllText(Path.Combine(projects, "PROJEC01", "CSV", "CHARGE01.csv"), "02.02.2026_10:13:01;18.0;1.0;--?--;--?--\n02.02.2026_10:14:22;19.0;1.0;--?--;--?--\n02.02.2026_10:15:40;20.0;1.0;--?--;--?--\n");
+                var app = new BrarerixCH17Application(root, Path.Combine(root, "APPSDB"));
+                var extractor = DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>();
+                await extractor.ExtractAllStandardProjectsMetaDataAsync<JSONSDCardProject, BrarerixSDCardProject>(app, app.BrarerixAppConfigData.MeasurementsProjectConfDirectory);
+                await extractor.ExtractAllStandardProjectsChargeConfMetaDataAsync(app);
+                app.SetShouldLoadRawCsvMessdaten(true);
+                await DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>().ExtractAllStandardProjectsChargeCsvMessDataAsync(app);
+
+                var grid = new ReportRepository().ConvertGetChargeGridData(app.BrarerixProjects[0].FindChargeByGuid("CHARGE01")).First();
+
+                Assert.Equal(new[] { 18f, 19f, 20f }, grid.MessDaten.Select(d => d.Value));
+                Assert.Equal(new[] { 0, 1, 0 }, grid.MessDaten.Select(d => d.ColumnIndex));
+            }
+            finally
+            {
+                if (Directory.Exists(root))
+                    Directory.Delete(root, true);
+            }
+        }
     }
     /// <summary>
     /// Report jobs on the start's services (DraveLioStartServices) in an own application domain,
