@@ -471,8 +471,8 @@ namespace DraveLio.UIs.Interfaces
             try
             {
                 // The toast view model is shared, so an image left from an earlier toast is
-                // cleared before this text-only toast.
-                ViewModelToastNotification.BitMapImage = null;
+                // replaced by this toast's image (or none).
+                ViewModelToastNotification.BitMapImage = bitmap?.ToBitmapSource() as System.Windows.Media.Imaging.BitmapImage;
                 if (AppDataContext.MainViewModel.IsFirmwareUpdatesRunning == false)
                 {
                     OnOpenNotification(messageId, message, title, duration);
