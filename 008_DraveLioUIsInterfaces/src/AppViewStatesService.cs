@@ -1245,9 +1245,9 @@ namespace DraveLio.UIs.Interfaces
 
             try
             {
-                // Cleared before every toast so that an image from the previous toast does not
+                // Replaced before every toast so that an image from the previous toast does not
                 // carry over.
-                ViewModelToastNotification.BitMapImage = null;
+                ViewModelToastNotification.BitMapImage = bitmap?.ToBitmapSource() as System.Windows.Media.Imaging.BitmapImage;
                 if (!AppDataContext.MainViewModel.IsFirmwareUpgradeCurrentlyRunning)
                 {
                     OnOpenNotification(messageId, message, title, duration);
