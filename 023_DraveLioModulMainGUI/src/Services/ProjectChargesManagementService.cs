@@ -64,8 +64,8 @@ namespace DraveLio.Modul.MainGUI.Services
             var windowUserControlNewProject = new WindowCreateNewBrarerixProjectView(ViewModel);
             windowUserControlNewProject.Instruction = Resources.TextResourceProjectNewText;
             windowUserControlNewProject.ProjectAction = Resources.TextAddProjectMetadata;
-            // Both dialog paths set CountProjects to the fixed text "10" before ShowDialog.
-            ViewModel.BrarerixApp.CountProjects = 10.ToString();
+            // Both dialog paths set CountProjects to the number of projects before ShowDialog.
+            ViewModel.BrarerixApp.CountProjects = ViewModel.BrarerixApp.BrarerixProjects.Count.ToString();
             var result = windowUserControlNewProject.ShowDialog();
             if (result == true)
             {
@@ -135,10 +135,10 @@ namespace DraveLio.Modul.MainGUI.Services
             var windowUserControlNewProject = new WindowCreateNewBrarerixProjectView(ViewModel);
             windowUserControlNewProject.Instruction = caption;
             windowUserControlNewProject.ProjectAction = Resources.TextEditProjectMetadataHeader;
-            ViewModel.BrarerixApp.CountProjects = 10.ToString();
+            ViewModel.BrarerixApp.CountProjects = ViewModel.BrarerixApp.BrarerixProjects.Count.ToString();
             windowUserControlNewProject.Title = AppConfigInfo.FullVersionName;
             UserPreferencesUtilities.SetAddNewProjectUserControlSize(windowUserControlNewProject);
-            ViewModel.BrarerixApp.CountProjects = 10.ToString();
+            ViewModel.BrarerixApp.CountProjects = ViewModel.BrarerixApp.BrarerixProjects.Count.ToString();
             var result = windowUserControlNewProject.ShowDialog();
             if (result == true)
             {
