@@ -69,5 +69,35 @@ namespace DraveLio.Tests
             Assert.Equal("remote log", File.ReadAllText(Path.Combine(archives, key)));
             Assert.False(Directory.Exists(Path.Combine(archives, "Actions")));
         }
+
+        [Fact]
+        public async Task ErrorLogsOfTheMonth_AreDownloadedAgainWhenItsFolderExists()
+        {
+            var archives = NewFolder();
+            TestApp.Settings.Values["LogsArchivesDirectory"] = archives;
+            var folder = $"LogsDraveLio/{DateTime.Now.Year}-{DateTime.Now.Month}";
+            Directory.CreateDirectory(Path.Combine(archives, folder));
+            File.WriteAllText(Server.ObjectFile(Bucket, folder + "/later-" + Guid.NewGuid().ToString("N") + ".txt"), "new log");
+
+            await new AmazonS3ClientService("key", "secret", Bucket).DownloadErrorLogsAsync();
+
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(archives, folder), "later-*"));
+        }
+
+        [Fact]
+        public async Task ActionsOfTheMonth_AreListedAgainOnALaterCall()
+        {
+            var archives = NewFolder();
+            TestApp.Settings.Values["LogsArchivesDirectory"] = archives;
+            var monthStart = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            var service = new AmazonS3ClientService("key", "secret", Bucket);
+            await service.DownloadLogActionsObjectAsync(monthStart);
+            var key = $"Actions/{DateTime.Now.Year}-{DateTime.Now.Month}/action-{Guid.NewGuid():N}.log";
+            File.WriteAllText(Server.ObjectFile(Bucket, key), "later action");
+
+            await service.DownloadLogActionsObjectAsync(monthStart);
+
+            Assert.True(File.Exists(Path.Combine(archives, key)));
+        }
     }
 }
