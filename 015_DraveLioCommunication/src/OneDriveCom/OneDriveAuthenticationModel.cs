@@ -591,8 +591,15 @@ namespace DraveLio.Communication.OneDriveCom
         public async Task<List<Item>> GetChildrenForAnItem(Item folderItem)
         {
             IItemChildrenCollectionPage childrenItems = await OneDriveClient.Drive.Items[folderItem.Id].Children.Request().GetAsync();
+            var result = childrenItems.ToList();
 
-            return childrenItems.ToList();
+            while (childrenItems.NextPageRequest != null)
+            {
+                childrenItems = await childrenItems.NextPageRequest.GetAsync();
+                result.AddRange(childrenItems);
+            }
+
+            return result;
         }
 
         public async Task<Item> GetAnItemById(string itemId)
