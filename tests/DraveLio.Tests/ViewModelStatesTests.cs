@@ -1,15 +1,22 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 using DraveLio.Extension.ViewModel;
+using DraveLio.Extension.ViewModel.HelperClasses;
 using DraveLio.Extension.ViewModel.Modules;
 using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.Enums;
+using DraveLio.Interfaces.V1.JSON;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
 using DraveLio.Interfaces.V1.ViewModels;
+using DraveLio.Model;
 using DraveLio.Model.App;
+using DraveLio.Model.MessDaten;
+using DraveLio.Model.Projects;
+using DraveLio.Model.Sensors;
 using DraveLio.Model.Utilities;
 using Xunit;
 
@@ -87,6 +94,34 @@ namespace DraveLio.Tests
             Assert.False(File.Exists(oldFile));
             Assert.Equal(guid, restored.BrarerixSolutionGUID);
             Assert.Equal("8080", restored.ProxyServerPort);
+        }
+
+        // In the CSV grid mode only images without measured data take the grid's size, and the
+        // image the user selected stays selected.
+        [Fact]
+        public void GridDataModus_SizesOnlyEmptyImagesAndKeepsTheSelectedImage()
+        {
+            var app = NewCh17App(NewFolder());
+            var project = app.CreateAProject<BrarerixSDCardProject>(DateTime.Now, "PROJEC01");
+            var table = new DataTable();
+            table.Columns.Add("creationDate", typeof(DateTime));
+            table.Columns.Add("matIDL0", typeof(float));
+            table.Rows.Add(DateTime.Now, 11f);
+            var charge = new BrarerixCharge(project, null, null, DateTime.Now, EMeasMode.MESSUNG_GRID) { DataDisplayMode = EDataDisplayMode.GridViewCSVData };
+            charge.SetChargeFileCsvData(new ChargeCsvData(new JsonSDCardChargeConfig { matIDL0 = 1700, columns = 3, rows = 2 }, table));
+            var measured = new MessObjectImage { ImagePath = "wall.png", ColumnCount = 4, RowCount = 4 };
+            measured.MessDaten.Add(new MessReihe(new SensorNoType(), "matIDL0", table));
+            var empty = new MessObjectImage { ImagePath = "floor.png" };
+            charge.AddImageAssociatedToCharge(empty);
+            charge.AddImageAssociatedToCharge(measured);
+            charge.LoadSelectedImage(empty);
+            app.CurrentProject = project;
+            project.SelectedCharge = charge;
+
+            BrarerixProjectMainVMHelperClass.ForGridDataModusFillImageWithMeasuredData(app);
+
+            Assert.Same(empty, charge.SelectedImageMessObjectBild);
+            Assert.Equal(new[] { 3, 2, 4, 4 }, new[] { empty.ColumnCount, empty.RowCount, measured.ColumnCount, measured.RowCount });
         }
 
         // As the start calls it: the states are read, then the application of the workspace is
