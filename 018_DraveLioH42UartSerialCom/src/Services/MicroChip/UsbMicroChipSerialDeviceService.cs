@@ -405,7 +405,7 @@ public class
 
                 foreach (var texts in textFromStartAndEnd)
                 {
-                    _splittedReceivedCommand.Add(texts);
+                    if (!_splittedReceivedCommand.Contains(texts)) _splittedReceivedCommand.Add(texts);
                 }
 
                 // Iterates a snapshot because matching entries are removed from the list inside
