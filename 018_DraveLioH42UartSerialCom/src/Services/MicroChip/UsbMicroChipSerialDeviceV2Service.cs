@@ -485,7 +485,7 @@ namespace DraveLio.H42UartSerialCom.Services.MicroChip
                     // congregate all received commands
                     listOfReceivedLineCommands.ForEach(command =>
                     {
-                        _splittedReceivedCommand.Add(command);
+                        if (!_splittedReceivedCommand.Contains(command)) _splittedReceivedCommand.Add(command);
                     });
 
                     // Iterates over a copy because entries are removed from the list inside the
