@@ -446,7 +446,7 @@ namespace DraveLio.H42UartSerialCom.Services
 
                     receivedCommandTokens.ForEach(command =>
                     {
-                        _splittedReceivedCommand.Add(command);
+                        if (!_splittedReceivedCommand.Contains(command)) _splittedReceivedCommand.Add(command);
                     });
                     // The loop iterates over a copy, because entries are removed from the list
                     // inside it.
