@@ -541,10 +541,8 @@ public class
                 }
             }
 
-            // Handlers are detached and the port disposed only on success; on an exception they
-            // stay attached to the port.
-            this.SerialPort.DataReceived -= this.SerialPort_DataReceived;
-            this.SerialPort.ErrorReceived -= this.SerialPort_ErrorReceived;
+            // The port is disposed only on success; finally detaches the handlers and closes the
+            // port on an exception too.
             this.SerialPort.Close(true);
             this.SerialPort.Dispose();
             _splittedReceivedCommand.Clear();
@@ -565,6 +563,15 @@ public class
         catch (Exception exception)
         {
             LogBook.LogEntry("SendCommand-Exception(H42)", exception);
+        }
+        finally
+        {
+            this.SerialPort.DataReceived -= this.SerialPort_DataReceived;
+            this.SerialPort.ErrorReceived -= this.SerialPort_ErrorReceived;
+            if (this.SerialPort.IsOpen)
+            {
+                this.SerialPort.Close(true);
+            }
         }
 
         MainViewModel.DisableRadProgressBusy();
