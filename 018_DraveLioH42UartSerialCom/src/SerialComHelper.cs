@@ -100,7 +100,8 @@ public static class SerialComHelper
 
         BrarerixApp.ProgressBar.SetVisible(false);
         BrarerixApp.ProgressBar.SetProgressValue(0);
-        BrarerixApp.TextStatusBarMessage = string.Format(Core.Resources.Resources.H42FirmwareUpdateSuccessfullHeader, MainViewModel.DeviceShortName);
+        if (totalOfCommandsSuccess == commands.Count)
+            BrarerixApp.TextStatusBarMessage = string.Format(Core.Resources.Resources.H42FirmwareUpdateSuccessfullHeader, MainViewModel.DeviceShortName);
         MainViewModel.IsFirmwareUpdatesRunning = false;
         return counterAccess;
     }
