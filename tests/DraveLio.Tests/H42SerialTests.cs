@@ -137,6 +137,19 @@ namespace DraveLio.Tests
         }
 
         [Fact]
+        public void Firmware_2_2_AReplyToNoSentCommandIsNotAcknowledged()
+        {
+            var command = s_service.GetSRecordCommand_2_2(new List<SRecordFormatted> { new SRecordFormatted { SRecord = "{" + SRecord(0) + "}", SRecordCount = 1 } })[0];
+            var reply = "\u000202#02#\u0006#00000000#" + (command.PacketId + 1).ToString("X8") + "#OK;[1,1,1,1]\u0003";
+
+            var handler = new ReceivedCommandHandler(s_service, reply, new List<IRecordCmd> { command }, s_service.SerialPort.FdtiSerialDeviceHandler);
+            handler.HandleIncomningCommand();
+
+            Assert.Null(handler.SentActualCommand);
+            Assert.False(command.IsCmdACKReceived);
+        }
+
+        [Fact]
         public async Task DeviceId_1_3_UnansweredWhenTheMeterIsGone()
         {
             var commands = s_service.GetSerialUsbDeviceIdCommand_1_3();
