@@ -48,5 +48,16 @@ namespace DraveLio.Tests
             Assert.Equal(9.8, yAxis.Ymin, 4);
             Assert.Equal(51, yAxis.Ymax, 4);
         }
+
+        [Fact]
+        public void AnAxisOfASeriesBelowZeroKeepsItsHighestValueInside()
+        {
+            var yAxis = Charge().ChartAxisModel.YLeftAxis02;
+
+            ChartUtilities.UpdateYAxisYminYmax(yAxis, Series(-20, -10).Statistics);
+
+            Assert.Equal(-20.4, yAxis.Ymin, 4);
+            Assert.Equal(-9.8, yAxis.Ymax, 4);
+        }
     }
 }
