@@ -358,8 +358,13 @@ namespace DraveLio.Interfaces.V1.Utilities {
                         chargeConfig.uuid = new Random().Next().ToString();
                         var temp = JsonSerializerUtilities.SerializeJsonData<AJsonChargeConfig>(chargeConfig);
                         if (File.Exists(filename) && isProjectOrMesFile) {
+                            // Only the header is replaced; the data after it is kept.
+                            string fileContent = File.ReadAllText(filename);
+                            int headerEnd = fileContent.IndexOf("}");
+                            int firstLineEnd = fileContent.IndexOf('\n');
+                            string remainder = (fileContent.Contains("{") && headerEnd >= 0) ? fileContent.Substring(headerEnd + 1) : (firstLineEnd >= 0 ? fileContent.Substring(firstLineEnd) : "");
                             File.Delete(filename);
-                            File.WriteAllText(filename, temp);
+                            File.WriteAllText(filename, temp + remainder);
                         }
                     }
                 } catch (Exception exc) {
