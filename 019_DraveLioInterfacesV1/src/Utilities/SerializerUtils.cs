@@ -708,9 +708,9 @@ namespace DraveLio.Interfaces.V1.Utilities
             int end = jsonExisting.IndexOf("}");
             if ((start < end) && (start >= 0) && (end >= 0))
             {
-                // The second Substring argument is a length, not an end index, so when start is
-                // above 0 the text taken runs past the first "}".
-                jsonExisting = jsonExisting.Substring(start, end);
+                // The second Substring argument is a length, so it is taken from start to the
+                // first "}".
+                jsonExisting = jsonExisting.Substring(start, end - start);
             }
             return jsonExisting;
         }
