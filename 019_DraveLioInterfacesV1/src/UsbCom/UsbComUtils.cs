@@ -273,13 +273,13 @@ namespace DraveLio.Interfaces.V1.UsbCom
                 return cmd;
             }
 
-            int startIndex = incomingData.IndexOf(startDelimiter);
+            int startIndex = incomingData.IndexOf(startDelimiter, StringComparison.Ordinal);
             if (startIndex < 0)
             {
                 return cmd;
             }
 
-            int endIndex = incomingData.IndexOf(endDelimiter, startIndex);
+            int endIndex = incomingData.IndexOf(endDelimiter, startIndex, StringComparison.Ordinal);
             // An ETX that comes before the first STX is skipped because the search starts at
             // startIndex; if no ETX follows, Command stays empty.
             if (startIndex != -1 && endIndex != -1 && endIndex > startIndex)
@@ -299,13 +299,13 @@ namespace DraveLio.Interfaces.V1.UsbCom
             if (cmd.CountStartText > 1 && cmd.CountEndText == 1)
             {
                 // This uses the last STX before the first frame's ETX.
-                startIndex = incomingData.LastIndexOf(startDelimiter, endIndex - 1);
+                startIndex = incomingData.LastIndexOf(startDelimiter, endIndex - 1, StringComparison.Ordinal);
                 if (startIndex < 0)
                 {
                     return cmd;
                 }
 
-                endIndex = incomingData.IndexOf(endDelimiter, startIndex);
+                endIndex = incomingData.IndexOf(endDelimiter, startIndex, StringComparison.Ordinal);
                 if (startIndex != -1 && endIndex != -1 && endIndex > startIndex)
                 {
                     // Add 1 to also include the end delimiter
