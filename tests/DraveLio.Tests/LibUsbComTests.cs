@@ -166,6 +166,19 @@ namespace DraveLio.Tests
         }
 
         [Fact]
+        public void ResetReplyWithWrongCrc_IsFlaggedAndTheRequestSentAgain()
+        {
+            UsbCommLogErrorRecorder.ClearAll();
+            m_meter.InjectFault(SimulatedFault.WrongCrc);
+            var commands = CommandFactoryGroup3.GetCommandResetDevicePassword_3_12();
+
+            m_usb.SendSRecordEventDrivenToDevice(0, null, commands);
+
+            Assert.Equal(EnErrorCode.CRC_INVALID, UsbCommLogErrorRecorder.Entries.Single().ErrorCode);
+            Assert.Equal(2, commands[0].CounterWaitingForCommand);
+        }
+
+        [Fact]
         public void RefusedRequest_IsSentAgainUntilTheMeterAnswers()
         {
             CommandFactoryGroup2Handler.ListeOfResponseCmd210.Paths.Clear();
