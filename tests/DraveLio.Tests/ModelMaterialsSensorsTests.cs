@@ -41,6 +41,19 @@ namespace DraveLio.Tests
             Assert.Null(BrarerixHolzListe.FindSensorByGivenMaterial(new BrarerixMaterial { Id = short.MinValue }));
         }
 
+        // A view bound to a sensor hears of its changes.
+        [Fact]
+        public void SensorChange_IsReportedToItsBinding()
+        {
+            var sensor = new SensorPT100();
+            var changed = new System.Collections.Generic.List<string>();
+            ((System.ComponentModel.INotifyPropertyChanged)sensor).PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            sensor.Description = "Kiln 2";
+
+            Assert.Equal(new[] { "Description" }, changed);
+        }
+
         [Fact]
         public void ManualTemperatureCompensationOfTheChargeConfig_IsAppliedToTheWoodSensor()
         {
