@@ -42,6 +42,26 @@ namespace DraveLio.Tests
             }
         }
 
+        // A measurement file without uuid gets one written into its header; its rows stay.
+        [Fact]
+        public void ChargeFileWithoutUuid_KeepsItsRowsWhenTheUuidIsAdded()
+        {
+            string file = Path.ChangeExtension(Path.GetTempFileName(), ".mes");
+            try
+            {
+                File.WriteAllText(file, "{\"GUID\":\"CHARGE01\",\"mode\":0}\n01.01.2020 10:00;12.5\n");
+
+                var config = SerializerUtils.GetRelatedConfigJsonData(file, EChargeConfigType.SDCARD_CONFIG);
+
+                Assert.False(string.IsNullOrEmpty(config.uuid));
+                Assert.EndsWith("}\n01.01.2020 10:00;12.5\n", File.ReadAllText(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         [Fact]
         public void ChargeConfig_SurvivesAJsonRoundTrip()
         {
@@ -62,6 +82,13 @@ namespace DraveLio.Tests
             Assert.Equal(new[] { "\u0002A#1\u0003", "\u0002B#2\u0003" }, UsbComUtils.GetTextFromStartAndEndV2(data));
             Assert.Equal("\u0002A#1\u0003", UsbCommunicationUtils.GetTextFromStartAndEnd(data));
             Assert.Empty(UsbComUtils.GetTextFromStartAndEndV2("\u0002no end"));
+        }
+
+        // A frame whose start arrived without its end does not hide the whole frame after it.
+        [Fact]
+        public void UsbFrames_AfterACutOffStartAreKept()
+        {
+            Assert.Equal(new[] { "\u0002A#1\u0003" }, UsbComUtils.GetTextFromStartAndEndV2("\u0002cut\u0002A#1\u0003"));
         }
 
         [Fact]
@@ -91,6 +118,7 @@ namespace DraveLio.Tests
         [InlineData("1.2", "1.2.0", false)]
         [InlineData("2.0", "10.0", false)]
         [InlineData("", "1.0", false)]
+        [InlineData("1.x", "1.x", false)]
         public void IsVersionLater_ComparesEachNumberOfTheVersion(string current, string other, bool later)
         {
             Assert.Equal(later, current.IsVersionLater(other));
