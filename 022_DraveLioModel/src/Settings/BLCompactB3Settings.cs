@@ -114,21 +114,33 @@ namespace DraveLio.Model.Settings
                 // two folders below are resolved against the app root.
                 string oldDir = Path.Combine(AppsDbDirectory, cls.APP_OLD_DIRECTORY);
                 if (Directory.Exists(oldDir))
-                    AppDataContext.MoveDirectory(oldDir, AppDataRootDirectory); // AppsDbDirectory
+                    MoveOldDirectory(oldDir, AppDataRootDirectory); // AppsDbDirectory
 
                 oldDir = Path.Combine(AppRootDirectory, cls.ARCHIVES_DIRECTORY_OLD);
                 if (Directory.Exists(oldDir))
-                    AppDataContext.MoveDirectory(oldDir, ArchiveDirectory); // App Directory
+                    MoveOldDirectory(oldDir, ArchiveDirectory); // App Directory
 
                 oldDir = Path.Combine(AppRootDirectory, cls.APP_BACKUP_ORDNER_OLD);
                 if (Directory.Exists(oldDir))
-                    AppDataContext.MoveDirectory(oldDir, AppBackupDirectory); // App Directory
+                    MoveOldDirectory(oldDir, AppBackupDirectory); // App Directory
                                                                               // Backup Ordner
 
             }
             catch (Exception ex)
             {
 
+                BrarerixLogger.LogBook.LogEntry("RenameOldDirectory", ex);
+            }
+        }
+
+        private void MoveOldDirectory(string oldDir, string newDir)
+        {
+            try
+            {
+                AppDataContext.MoveDirectory(oldDir, newDir);
+            }
+            catch (Exception ex)
+            {
                 BrarerixLogger.LogBook.LogEntry("RenameOldDirectory", ex);
             }
         }
