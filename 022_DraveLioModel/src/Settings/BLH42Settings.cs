@@ -151,8 +151,8 @@ namespace DraveLio.Model.Settings
         /// </summary>
         private void RenameOldDirectory()
         {
-            // All three moves share one try block, so a failure in one move skips the moves after
-            // it. The error is logged, not thrown.
+            // Each move catches and logs its own error, so a failure in one move does not skip the
+            // moves after it.
             try
             {
                 // The as-casts assume m_ConfigSetting is a BLH42Config, which the constructor
@@ -163,23 +163,35 @@ namespace DraveLio.Model.Settings
                 string path = Path.Combine(AppsDbDirectory, dir);
                 if (Directory.Exists(path))
                 {
-                    AppDataContext.MoveDirectory(path, AppDataRootDirectory);
+                    MoveOldDirectory(path, AppDataRootDirectory);
                 }
 
                dir = (m_ConfigSetting as BLH42Config).ARCHIVES_DIRECTORY_OLD;
                 string archivesPath = Path.Combine(AppRootDirectory, dir);
                 if (Directory.Exists(archivesPath))
                 {
-                    AppDataContext.MoveDirectory(archivesPath, ArchiveDirectory);
+                    MoveOldDirectory(archivesPath, ArchiveDirectory);
                 }
                 dir = (m_ConfigSetting as BLH42Config).APP_BACKUP_ORDNER_OLD;
                string backupPath = Path.Combine(AppRootDirectory, dir);
                 if (Directory.Exists(backupPath))
                 {
-                    AppDataContext.MoveDirectory(backupPath, AppBackupDirectory);
+                    MoveOldDirectory(backupPath, AppBackupDirectory);
                 }
             }
             catch(Exception e)
+            {
+                BrarerixLogger.LogBook.LogEntry("RenameOldDirectory(2)", e);
+            }
+        }
+
+        private void MoveOldDirectory(string oldDir, string newDir)
+        {
+            try
+            {
+                AppDataContext.MoveDirectory(oldDir, newDir);
+            }
+            catch (Exception e)
             {
                 BrarerixLogger.LogBook.LogEntry("RenameOldDirectory(2)", e);
             }
