@@ -99,15 +99,16 @@ namespace DraveLio.Model.Projects.BlueDevices
         }
 
         /// <summary>
-        /// Deletes the PROJECTS folder of the device (all its projects) and creates it empty again.
+        /// Deletes this project's folder and its .PRJ file, and creates the PROJECTS folder again.
         /// </summary>
         public override bool DeleteProjectDirectory()
         {
             try
             {
-                var directory = Path.Combine(AppDBSettings.AppsDbDirectory, ProjectsDirectoryRelativ);
+                var directory = Path.Combine(AppDBSettings.AppsDbDirectory, ProjectsDirectoryRelativ, GUID);
                 if (Directory.Exists(directory))
                     Directory.Delete(directory, true);
+                AppDataContext.DeleteFile(Path.Combine(AppDBSettings.AppsDbDirectory, ConfileFileNameRelativ));
 
                 (AppDBSettings as IBlueSeriesAppDBSettings)?.CreateDataRepository();
                 return true;
