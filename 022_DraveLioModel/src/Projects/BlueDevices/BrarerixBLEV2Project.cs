@@ -175,14 +175,14 @@ namespace DraveLio.Model.Projects.BlueDevices
             var settings = AppDBSettings as IBLEV2Settings;
             try
             {
-                // This removes the whole BLE-V2\PROJECTS tree, including every project's CONF and
-                // CSV folders. A null settings makes Path.Combine throw, so the method returns
-                // false.
-                var path = Path.Combine(settings?.AppsDbDirectory, @"BLE-V2\PROJECTS");
+                // This removes this project's folder and its .PRJ file. A null settings makes
+                // Path.Combine throw, so the method returns false.
+                var path = Path.Combine(settings?.AppsDbDirectory, @"BLE-V2\PROJECTS", GUID);
                 if (Directory.Exists(path))
                     Directory.Delete(path, true);
-                // The data repository is rebuilt after the delete, because its files lived under
-                // the tree that was just removed.
+                AppDataContext.DeleteFile(Path.Combine(settings.AppsDbDirectory, ConfileFileNameRelativ));
+                // The data repository is rebuilt after the delete, in case its folders are
+                // missing.
                 settings?.CreateDataRepository();
                 return true;
             }
