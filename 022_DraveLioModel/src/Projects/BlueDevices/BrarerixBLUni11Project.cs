@@ -167,8 +167,8 @@ namespace DraveLio.Model.Projects.BlueDevices
 
 
         /// <summary>
-        /// Removes the whole BL-UNI-11\PROJECTS tree recursively, so every project of this device
-        /// type is deleted, not only this GUID.
+        /// Removes this project's folder under BL-UNI-11\PROJECTS and its .PRJ file; the other
+        /// projects of this device type stay.
         /// </summary>
         public override bool DeleteProjectDirectory()
         {
@@ -178,11 +178,12 @@ namespace DraveLio.Model.Projects.BlueDevices
                 
                 // If the settings are not IBLUNI11Settings, Path.Combine gets null and throws. The
                 // catch then logs it and returns false.
-                var directory = Path.Combine(blUni11Settings?.AppsDbDirectory, GetProjectDirectoryRelativ());
+                var directory = Path.Combine(blUni11Settings?.AppsDbDirectory, GetProjectDirectoryRelativ(), GUID);
                 if (Directory.Exists(directory))
                 {
                     Directory.Delete(directory, true);
                 }
+                AppDataContext.DeleteFile(Path.Combine(blUni11Settings.AppsDbDirectory, ConfileFileNameRelativ));
                 blUni11Settings?.CreateDataRepository();
                 return true;
             }
