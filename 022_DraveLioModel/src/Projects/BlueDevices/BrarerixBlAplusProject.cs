@@ -159,8 +159,8 @@ namespace DraveLio.Model.Projects.BlueDevices
         }
 
         /// <summary>
-        /// Deletes the whole PROJECTS tree for this device, not only this project's folder, and
-        /// then recreates the data repository.
+        /// Deletes this project's folder and its .PRJ file, and then recreates the data
+        /// repository.
         /// </summary>
         public override bool DeleteProjectDirectory()
         {
@@ -170,9 +170,10 @@ namespace DraveLio.Model.Projects.BlueDevices
                 // A null settings cast passes null to Path.Combine, which throws, so the method
                 // logs and returns false.
                 var projectDirectory = Path.Combine(settingsBleSeries?.AppsDbDirectory,
-                    "BL-A-plus\\PROJECTS");
+                    "BL-A-plus\\PROJECTS", GUID);
                 if (Directory.Exists(projectDirectory))
                     Directory.Delete(projectDirectory, true);
+                AppDataContext.DeleteFile(Path.Combine(settingsBleSeries.AppsDbDirectory, ConfileFileNameRelativ));
                 settingsBleSeries?.CreateDataRepository();
                 return true;
             }
