@@ -216,8 +216,8 @@ namespace DraveLio.Model.Projects
         }
 
         /// <summary>
-        /// This removes the whole BL-H42-V2\PROJECTS tree, so every project of this device kind
-        /// goes, not just this one. The repository is then recreated empty.
+        /// This removes this project's folder under BL-H42-V2\PROJECTS and its .PRJ file. The
+        /// repository is then recreated.
         /// </summary>
         public override bool DeleteProjectDirectory()
         {
@@ -227,11 +227,12 @@ namespace DraveLio.Model.Projects
             {
                 // If AppDBSettings does not implement IH42AppDBSettings, dbSettings is null here.
                 // The exception that follows is caught and the method returns false.
-                string appsDbRootDir = Path.Combine(dbSettings.AppsDbDirectory, @"BL-H42-V2\PROJECTS");
+                string appsDbRootDir = Path.Combine(dbSettings.AppsDbDirectory, @"BL-H42-V2\PROJECTS", GUID);
                 if (Directory.Exists(appsDbRootDir))
                 {
                     Directory.Delete(appsDbRootDir, true);
                 }
+                AppDataContext.DeleteFile(Path.Combine(dbSettings.AppsDbDirectory, ConfileFileNameRelativ));
 
                 dbSettings.CreateDataRepository();
 
