@@ -71,6 +71,24 @@ namespace DraveLio.Tests
         }
 
         [Fact]
+        public void DeletingOneBlueSeriesProjectKeepsTheOtherProject()
+        {
+            var app = new BrarerixBLH42Application(m_root, AppsDb);
+            var kept = app.CreateProject("PROJEC01");
+            var deleted = app.CreateProject("PROJEC02");
+            Assert.True(kept.CreateProjectDirectory());
+            Assert.True(deleted.CreateProjectDirectory());
+
+            Assert.True(deleted.DeleteProjectDirectory());
+
+            var projects = Path.Combine(AppsDb, @"BL-H42\PROJECTS");
+            Assert.True(Directory.Exists(Path.Combine(projects, "PROJEC01", "CSV")));
+            Assert.True(File.Exists(Path.Combine(projects, "CONF", "PROJEC01.PRJ")));
+            Assert.False(Directory.Exists(Path.Combine(projects, "PROJEC02")));
+            Assert.False(File.Exists(Path.Combine(projects, "CONF", "PROJEC02.PRJ")));
+        }
+
+        [Fact]
         public void SeriesStatisticsAndBoxPlotOfAKnownSeries()
         {
             var table = new DataTable();
