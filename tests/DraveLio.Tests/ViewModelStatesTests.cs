@@ -74,6 +74,16 @@ namespace DraveLio.Tests
             Assert.Equal(saved.LastFirmwareUpdateDateTime, restored.LastFirmwareUpdateDateTime);
         }
 
+        // The current language of an English culture is English, not the select-language entry.
+        [Fact]
+        public void LanguageOfAnEnglishCulture_IsEnglishNotTheSelectPlaceholder()
+        {
+            var language = BrarerixLanguageList.FindCurrentCulture2(new System.Globalization.CultureInfo("en-US"));
+
+            Assert.Equal("English", language.CultureName);
+            Assert.False(language.IsDefaultLanguage);
+        }
+
         // The global XML file of the early versions is read once into the view model, deleted,
         // and its values written to the JSON states file.
         [Fact]
