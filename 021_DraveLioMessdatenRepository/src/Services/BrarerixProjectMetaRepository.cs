@@ -28,6 +28,9 @@ namespace DraveLio.Messdaten.Repository.Services
 {
     public class BrarerixProjectMetaRepository : IProjectMetaRepository
     {
+        private static readonly Random s_random = new Random();
+        private static readonly object s_randomLock = new object();
+
         private IDraveLioProViewModel MainViewModel
         {
             get => AppDataContext.MainViewModel;
@@ -312,7 +315,7 @@ namespace DraveLio.Messdaten.Repository.Services
                 // A uuid that is empty, contains "null" in any casing, or equals "0" is replaced
                 // by a non-negative random int in text form, for example "184023771".
                 if (IsNullOrEmptyOrContainsNull(chargeConfigJsonData?.uuid) || chargeConfigJsonData.uuid.Equals("0"))
-                    chargeConfigJsonData.uuid = new Random().Next().ToString();
+                    chargeConfigJsonData.uuid = NextRandomUuid();
 
                 //Falls atatsächlich Sensor-Id vorgefunden wurde
                 //Wir übernehmen diese in das Json-Sensor-Id-Feld
@@ -512,7 +515,7 @@ namespace DraveLio.Messdaten.Repository.Services
                     // project, so each save writes a different one. A missing creation date, by
                     // contrast, is stored on the project.
                     jsonChargeConfig.uuid = String.IsNullOrEmpty(projectItem.Uuid)
-                        ? new Random().Next().ToString()
+                        ? NextRandomUuid()
                         : projectItem.Uuid;
                     DateTime? creationDate = !projectItem.DateProjectCreation.HasValue
                         ? DateTime.Now
@@ -903,7 +906,7 @@ namespace DraveLio.Messdaten.Repository.Services
                     // the file before the project is built.
                     if (jsonProjectData != null && String.IsNullOrEmpty(jsonProjectData.uuid))
                     {
-                        jsonProjectData.uuid = new Random().Next().ToString();
+                        jsonProjectData.uuid = NextRandomUuid();
                         string jsonConfigurationString = SerializerUtils.JsonSerializer(jsonProjectData);
                         File.WriteAllText(filepath, jsonConfigurationString);
                     }
@@ -994,7 +997,7 @@ namespace DraveLio.Messdaten.Repository.Services
                         SerializerUtils.DeserializeJsonData<JSONSDCardProject>(serializedData);
                     if (jsonProjectData != null && String.IsNullOrEmpty(jsonProjectData.uuid))
                     {
-                        jsonProjectData.uuid = new Random().Next().ToString();
+                        jsonProjectData.uuid = NextRandomUuid();
                         string jsonConfigurationString = SerializerUtils.JsonSerializer(jsonProjectData);
                         File.WriteAllText(filepath, jsonConfigurationString);
                     }
@@ -1040,6 +1043,14 @@ namespace DraveLio.Messdaten.Repository.Services
                 return true;
 
             return isNull;
+        }
+
+        private static string NextRandomUuid()
+        {
+            lock (s_randomLock)
+            {
+                return s_random.Next().ToString();
+            }
         }
 
         private void OnExecuteDeleteGraphProjectCharge(ABrarerixProject projectItem, ABrarerixCharge selectedCharge,
@@ -1120,7 +1131,7 @@ namespace DraveLio.Messdaten.Repository.Services
                         hat0Charachter = true;
                     }
 
-                    if (IsNullOrEmptyOrContainsNull(jsonProjecSD.displayName))
+                    if (String.IsNullOrEmpty(jsonProjecSD.displayName) || jsonProjecSD.displayName.Equals("null", StringComparison.OrdinalIgnoreCase))
                     {
                         jsonProjecSD.displayName = project.GUID;
                         hat0Charachter = true;
@@ -1128,7 +1139,7 @@ namespace DraveLio.Messdaten.Repository.Services
 
                     if (IsNullOrEmptyOrContainsNull(jsonProjecSD.uuid))
                     {
-                        jsonProjecSD.uuid = new Random().Next().ToString();
+                        jsonProjecSD.uuid = NextRandomUuid();
                         hat0Charachter = true;
                     }
 
