@@ -519,24 +519,24 @@ namespace DraveLio.Modul.MainGUI.Commands
     }
 
     /// <summary>
-    /// Fills empty project and charge UUIDs with random non-negative ints. A new Random for each
-    /// item can repeat seeds when called quickly, so duplicate values are possible.
+    /// Fills empty project and charge UUIDs with random non-negative ints from one Random.
     /// </summary>
     private static void UpdateProjectUuids(ABrarerixApplication brarerixApp)
 
     {
+      var random = new Random();
       foreach (ABrarerixProject project in brarerixApp.BrarerixProjects)
       {
         if (string.IsNullOrEmpty(project.Uuid))
         {
-          project.Uuid = new Random().Next().ToString();
+          project.Uuid = random.Next().ToString();
         }
 
         foreach (ABrarerixCharge charge in project.Charges)
         {
           if (string.IsNullOrEmpty(charge.UUID))
           {
-            charge.UUID = new Random().Next().ToString();
+            charge.UUID = random.Next().ToString();
           }
         }
       }
