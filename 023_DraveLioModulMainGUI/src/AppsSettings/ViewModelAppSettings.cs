@@ -226,12 +226,12 @@ namespace DraveLio.Modul.MainGUI.AppsSettings
             // is attached.
             wnd.BorderMain.Child = null;
             wnd.BorderMain.Child = new AppsOptionsPageUi(this);
-            wnd.Visibility = Visibility.Visible;
+            wnd.Visibility = Visibility.Collapsed;
             wnd.MinWidth = 600;
             wnd.MinHeight = 500;
             wnd.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             wnd.Title = Resources.TextApplicationSettings;
-            wnd.Visibility = Visibility.Visible;
+            wnd.Visibility = Visibility.Collapsed;
             wnd.DataContext = _mViewModel;
             wnd.Owner = DialogViewsState.MainWindow;
             // ShowDialog blocks until the window closes. Only a true result applies the changes.
