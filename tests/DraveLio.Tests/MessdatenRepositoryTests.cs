@@ -115,6 +115,20 @@ namespace DraveLio.Tests
             Assert.False(string.IsNullOrEmpty(read.uuid));
         }
 
+        // A project name that holds the word "null" is a name, not a missing one: saving the
+        // project keeps it in the project file.
+        [Fact]
+        public void SavedProject_KeepsANameHoldingNull()
+        {
+            var app = new BrarerixCH17Application(m_root, Path.Combine(m_root, "APPSDB"));
+            var project = app.CreateAProject<BrarerixSDCardProject>(DateTime.Now, "PROJEC03");
+            project.Name = "Nullpunkt Keller";
+
+            DialogIoc.Instance.Resolve<IProjectMetaRepository>().SaveProjectConfigAndMetaData(project, app.BrarerixAppConfigData);
+
+            Assert.Contains("Nullpunkt Keller", File.ReadAllText(Path.Combine(app.BrarerixAppConfigData.AppDataRootDirectory, project.ConfileFileNameRelativ)));
+        }
+
         [Fact]
         public async Task DeletingACharge_RemovesItsConfigCsvAndMetaDataOnly()
         {
