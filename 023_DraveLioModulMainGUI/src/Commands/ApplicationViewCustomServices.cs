@@ -104,7 +104,7 @@ namespace DraveLio.Modul.MainGUI.Commands
 				MinHeight = 195.0,
 				MaxWidth = 500.0,
 				MaxHeight = 250.0,
-				Visibility = Visibility.Visible,
+				Visibility = Visibility.Collapsed,
 				Icon = IconHelper.ToImageSource(Properties.Resources.gannico),
 				DataContext = MainViewModel,
 				Content = languageSetting
