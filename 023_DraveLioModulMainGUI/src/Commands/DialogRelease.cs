@@ -235,7 +235,7 @@ namespace DraveLio.Modul.MainGUI.Commands
                 };
             // Title is null when there is no current solution.
             devPropertiesWindow.Title = _mViewModel.BrarerixApp?.NameSolution;
-            devPropertiesWindow.Visibility = Visibility.Visible;
+            devPropertiesWindow.Visibility = Visibility.Collapsed;
             devPropertiesWindow.Icon = IconHelper.ToImageSource(Properties.Resources.gannico);
             devPropertiesWindow.Owner = DialogViewsState.MainWindow;
             devPropertiesWindow.WindowStartupLocation = WindowStartupLocation.CenterOwner;
