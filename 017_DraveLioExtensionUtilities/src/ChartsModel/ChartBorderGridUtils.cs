@@ -318,12 +318,12 @@ namespace DraveLio.Extension.Utilities.ChartsModel
                                     }
 
 
-                                    // This reading is shown as NaN instead of a number. The
-                                    // heat-map input was copied before this check and keeps the
-                                    // raw value.
+                                    // This reading is shown as NaN instead of a number, and the
+                                    // heat-map input becomes NaN too.
                                     if (messDatenFloat == (float)-32768)
                                     {
                                         messDatenFloat = float.NaN;
+                                        messDatenFloatOriginal = float.NaN;
                                     }
 
                                     var description = viewModel.BrarerixApp.AppAxisGlobalSettings.RasterMessungTextColor;
