@@ -19,6 +19,18 @@ namespace DraveLio.Interfaces.V1.Utilities
 {
     public static class SerializerUtils
     {
+        // One shared Random: instances made in quick succession share their clock seed and give
+        // equal ids.
+        private static readonly Random s_random = new Random();
+
+        private static string NextRandomUuid()
+        {
+            lock (s_random)
+            {
+                return s_random.Next().ToString();
+            }
+        }
+
 
         /// <summary>
         /// Two rows count as equal when every cell after the first matches in order, so the first
@@ -576,7 +588,7 @@ namespace DraveLio.Interfaces.V1.Utilities
                 {
                     // The new id is a random non-negative int as text, not a GUID, so uniqueness
                     // is not guaranteed; only ".prj" files are rewritten.
-                    jsonProject.uuid = new Random().Next().ToString();
+                    jsonProject.uuid = NextRandomUuid();
                     var serializedJson = SerializerUtils.JsonSerializer(jsonProject);
                     if (File.Exists(projectFileName))
                     {
@@ -655,7 +667,7 @@ namespace DraveLio.Interfaces.V1.Utilities
                     if ((chargeConfig != null && string.IsNullOrEmpty(chargeConfig.uuid)) && isCompatibleToBeConvertedExtension)
                     {
                         //Add missing Guid to the system
-                        chargeConfig.uuid = new Random().Next().ToString();
+                        chargeConfig.uuid = NextRandomUuid();
                         string serializedJson = SerializerUtils.JsonSerializer(chargeConfig);
                         if (File.Exists(filename) && isCompatibleToBeConvertedExtension)
                         {
