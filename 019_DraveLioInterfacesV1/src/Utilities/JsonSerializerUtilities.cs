@@ -20,6 +20,18 @@ namespace DraveLio.Interfaces.V1.Utilities {
 	/// Description of JsonSerializerUtilities.
 	/// </summary>
 	public static class JsonSerializerUtilities {
+        // One shared Random: instances made in quick succession share their clock seed and give
+        // equal ids.
+        private static readonly Random s_random = new Random();
+
+        private static string NextRandomUuid()
+        {
+            lock (s_random)
+            {
+                return s_random.Next().ToString();
+            }
+        }
+
         #region project
 
         /// <summary>
@@ -111,7 +123,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
                 var fileExential = Path.GetExtension(projectFileName);
                 if (string.IsNullOrEmpty(jsonProject.uuid) && fileExential.ToLower().Equals(".prj")) {
                     // The new uuid is a non-negative random int written as decimal text.
-                    jsonProject.uuid = new Random().Next().ToString();
+                    jsonProject.uuid = NextRandomUuid();
                     var temp = JsonSerializerUtilities.SerializeJsonData<AJSONProject>(jsonProject);
                     // The file is replaced whole by the serialized project object.
                     if (File.Exists(projectFileName)) {
@@ -355,7 +367,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
                     // case. Errors are logged, and the cleanup below still runs.
                     var isProjectOrMesFile = fileExential.ToLower().Equals(".mes") || fileExential.ToLower().Equals(".prj");
                     if (chargeConfig != null && string.IsNullOrEmpty(chargeConfig.uuid) && isProjectOrMesFile) {
-                        chargeConfig.uuid = new Random().Next().ToString();
+                        chargeConfig.uuid = NextRandomUuid();
                         var temp = JsonSerializerUtilities.SerializeJsonData<AJsonChargeConfig>(chargeConfig);
                         if (File.Exists(filename) && isProjectOrMesFile) {
                             // Only the header is replaced; the data after it is kept.
