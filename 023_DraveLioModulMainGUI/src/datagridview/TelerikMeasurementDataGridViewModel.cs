@@ -18,7 +18,7 @@ namespace DraveLio.Charts.Utilities.datagridview
         {
             OnDisplayedChargeDataTable = new BrarerixDelegateCommand(p => _chartUtilities.DoPlotChargeAsDataTable(gridViewData, viewModel));
             OnDisplayedChargeStatistics = new BrarerixDelegateCommand(p =>
-                _chartUtilities.DoExecuteDisplayedChargeStatistics(viewModel, (p as ABrarerixCharge) ?? viewModel?.SelectedCharge as ABrarerixCharge, gridViewStatistics));
+                _chartUtilities.DoExecuteDisplayedChargeStatistics(viewModel, (p as ABrarerixCharge) ?? viewModel?.SelectedCharge, gridViewStatistics));
         }
 
         public BrarerixDelegateCommand OnDisplayedChargeDataTable { get; }
