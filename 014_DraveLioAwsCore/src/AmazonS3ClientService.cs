@@ -190,10 +190,10 @@ public class AmazonS3ClientService : IAmazonS3ClientService
                     await UploadLocalFileAndDeleteAfterSuccessToAmazonBucketAsync(fileName, "LogsDraveLio");
 
             // 3. upload Action files
-            var mDfs = AppDataContext.ActionsService.GetAllActionsFiles();
+            var actionFiles = AppDataContext.ActionsService.GetAllActionsFiles();
             // Action files go under "Actions", matching the prefix DownloadLogActionsObjectFcn
             // lists.
-            foreach (var fileName in mDfs)
+            foreach (var fileName in actionFiles)
                 if (File.Exists(fileName))
                     await UploadLocalFileAndDeleteAfterSuccessToAmazonBucketAsync(fileName, "Actions");
         }

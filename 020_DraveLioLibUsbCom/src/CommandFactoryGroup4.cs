@@ -343,7 +343,7 @@ namespace DraveLio.LibUsbCom
                 {
                     var jsonEEPROMProject =
                         SerializerUtils.DeserializeJson<JSONEEPROMProject>(File.ReadAllText(strArray[index]).Trim());
-                    var rgnn06 = AppDataContext.BrarerixApp.FindBrarerixProjectByGuid(jsonEEPROMProject);
+                    var project = AppDataContext.BrarerixApp.FindBrarerixProjectByGuid(jsonEEPROMProject);
                     var fileName = Path.GetFileNameWithoutExtension(strArray[index])
                         .ToUpper();
                     var projectCOnfDir = Path.Combine(appSetings.AppDataRootDirectory, "EEPROM", fileName, "CONF");
@@ -353,7 +353,7 @@ namespace DraveLio.LibUsbCom
                         continue;
                     }
 
-                    FillCommandGetChargeMessdaten(ref frameId, listeCommands, appSetings, rgnn06, fileName, projectCOnfDir);
+                    FillCommandGetChargeMessdaten(ref frameId, listeCommands, appSetings, project, fileName, projectCOnfDir);
                 }
                 catch (Exception ex)
                 {

@@ -198,10 +198,10 @@ namespace DraveLio.H42UartSerialCom.MeasuremntParser
             var dataReceivedMeasurement = new H42Messdaten();
             // The "{...}" part carries the channel as "x:n". It is stored one higher, so ":0"
             // gives ChargeIndex 1.
-            var H4242 = UsbComUtils.GetTextFromStartAndEnd(ReceivedPayLoad, "{", "}");
+            var strChannelPart = UsbComUtils.GetTextFromStartAndEnd(ReceivedPayLoad, "{", "}");
 
-            H4242 = H4242.Replace("#", "");
-            string messagedatensend = H4242.Replace("#", "").Replace("{", "").Replace("}", "").Trim();
+            strChannelPart = strChannelPart.Replace("#", "");
+            string messagedatensend = strChannelPart.Replace("#", "").Replace("{", "").Replace("}", "").Trim();
             var strKanaleChannel = messagedatensend.Split(':');
 
             if (strKanaleChannel.Length >= 2)
@@ -211,7 +211,7 @@ namespace DraveLio.H42UartSerialCom.MeasuremntParser
             }
 
             // Strips the channel part, leaving ';'-separated JSON arrays such as "[235,201,7]".
-            string strMessdatenSendData = ReceivedPayLoad.Replace(H4242, "");
+            string strMessdatenSendData = ReceivedPayLoad.Replace(strChannelPart, "");
             strMessdatenSendData = strMessdatenSendData.Replace("#", "");
             var data = strMessdatenSendData.Split(';');
 

@@ -106,11 +106,11 @@ namespace DraveLio.Interfaces.V1.Utilities
             {
                 if (item is XmlElement xe)
                 {
-                    foreach (var xpb in xe.ChildNodes)
+                    foreach (var childNode in xe.ChildNodes)
                     {
                         // This reuses the pattern variable xe for the child node, so after this
                         // line xe no longer refers to the parent element.
-                        xe = xpb as XmlElement;
+                        xe = childNode as XmlElement;
                         if (xe != null && xe.LocalName.Equals("LanguageID"))
                         {
                             vms.LanguageId = xe.InnerText;
