@@ -91,7 +91,7 @@ namespace DraveLio.Tests
                 for (var wait = 0; wait < 100 && !display.Calls.ContainsKey("ShowSelectedChargeMessdatenDetails"); wait++)
                     Task.Delay(100).Wait();
 
-                var charge = (ABrarerixCharge)app.CurrentProject?.SelectedCharge;
+                var charge = app.CurrentProject?.SelectedCharge;
                 return app.BrarerixProjects.Select(p => p.GUID + ":" + string.Join(",", p.Charges.Select(c => c.GUID)))
                     .Concat(new[] { charge?.GUID, charge?.ChargeFileCsvData?.DataTable?.Rows.Count.ToString(), display.Calls.Count.ToString() }).ToArray();
             }));
