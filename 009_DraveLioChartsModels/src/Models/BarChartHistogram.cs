@@ -138,7 +138,7 @@ public class BarChartHistogram
       {
         var headerText = Resources.TextNoMeasurementDataFoundHeader;
         var title = Resources.TextNoMeasurementDataFoundTitle;
-        DialogViewsState.OpenAndShowSystemSimpleNotifyIcon("no_measurement_data", headerText, title, 5000);
+        DialogViewsState.OpenAndShowSystemSimpleNotifyIcon("no_measurement_data", headerText, title, AppDataContext.TOAST_DURATION_MS);
         return;
       }
 
