@@ -280,7 +280,7 @@ namespace DraveLio.Charts.Core.Utilities.views
             if (materialValueNullable.HasValue && float.IsNaN(materialValueNullable.Value))
                 materialValueNullable = null;
 
-            ChartDataObject obj = new ChartDataObject() { DateTime = time, Value = materialValueNullable == null ? (double?)null : (double?)materialValueNullable.Value, Index = nextIndex };
+            ChartDataObject obj = new ChartDataObject() { DateTime = time, Value = materialValueNullable == null ? null : materialValueNullable.Value, Index = nextIndex };
             AddChartDataObjectToList(dataSouceListMeasurements, obj);
         }
 
@@ -464,7 +464,7 @@ namespace DraveLio.Charts.Core.Utilities.views
                 await AppDataContext.BeginInvoke(new Action(() =>
                 {
                     DialogIoc.Instance.Resolve<IShowExternalChartDiagramService>().DisplayExternalWindowDiagram(
-                    BrarerixApp.Clone() as ABrarerixApplication,
+                    BrarerixApp.Clone(),
                     CurrentProject?.Clone() as ABrarerixProject,
                     SelectedCharge?.Clone() as ABrarerixCharge);
                 }));
@@ -472,7 +472,7 @@ namespace DraveLio.Charts.Core.Utilities.views
             else
             {
                 DialogIoc.Instance.Resolve<IShowExternalChartDiagramService>().DisplayExternalWindowDiagram(
-                BrarerixApp.Clone() as ABrarerixApplication,
+                BrarerixApp.Clone(),
                 CurrentProject?.Clone() as ABrarerixProject,
                 SelectedCharge?.Clone() as ABrarerixCharge);
             }
