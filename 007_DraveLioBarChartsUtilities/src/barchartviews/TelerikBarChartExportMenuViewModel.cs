@@ -328,7 +328,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
 
             // The view's Tag is expected to hold the owning window; if it holds anything else,
             // null is passed on.
-            var winWindow = ((TabItemMainBartTelerikView)m_telerikLineChartView).Tag as System.Windows.Window;
+            var winWindow = m_telerikLineChartView.Tag as System.Windows.Window;
 
             ChartRadViewUtils.CopyUIElementToClipboard(m_telerikLineChartView, winWindow);
         }

@@ -345,7 +345,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
             // histogramm bar chart
             string friendSeriesName = messreihe.GetFriendlySeriesNameByGivenSensor();
             DataTable measurementData = messreihe.GetMeasurementData(charge.CurentUnitSystem);
-            List<DateTime> recordTimeList = (from s in measurementData.AsEnumerable() select (DateTime)s.Field<DateTime>("creationDate")).ToList();
+            List<DateTime> recordTimeList = (from s in measurementData.AsEnumerable() select s.Field<DateTime>("creationDate")).ToList();
             List<float> allDataValues = new List<float>(recordTimeList.Count);
             recordTimeList.ForEach(srecordItem => {
                 allDataValues.Add(float.NaN);
@@ -455,7 +455,7 @@ namespace DraveLio.BarCharts.Utilities.barchartviews
                 }
 
                 DataTable measurementData01 = item.GetMeasurementData(charge.CurentUnitSystem);
-                List<DateTime> recordTimeList01 = (from s in measurementData01.AsEnumerable() select (DateTime)s.Field<DateTime>("creationDate")).ToList();
+                List<DateTime> recordTimeList01 = (from s in measurementData01.AsEnumerable() select s.Field<DateTime>("creationDate")).ToList();
                 List<float> allDataValues01 = new List<float>(recordTimeList01.Count);
                 recordTimeList01.ForEach(srecordItem => {
                     allDataValues01.Add(float.NaN);
