@@ -569,7 +569,7 @@ namespace DraveLio.UIs.Interfaces
         /// </summary>
         private static double GetOffSet(double firstValue, int secondValue)
         {
-            return (double)firstValue / (double)secondValue;
+            return (double)firstValue / secondValue;
         }
 
         private static void InitializeGradientColorsGreen()
