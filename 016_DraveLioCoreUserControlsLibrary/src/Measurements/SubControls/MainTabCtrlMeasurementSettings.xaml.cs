@@ -149,7 +149,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
                     if (null != viewModel.BrarerixApp.CurrentProject &&
                            null != viewModel.BrarerixApp.CurrentProject.SelectedCharge)
                     {
-                        if ((bool)tabitem.IsSelected)
+                        if (tabitem.IsSelected)
                         {
                             // "Selected" and "NoSelected" are the Tag values that the header
                             // styles react to. All three header parts (text, border, image) have

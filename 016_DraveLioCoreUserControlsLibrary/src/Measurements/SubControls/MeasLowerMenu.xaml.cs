@@ -220,7 +220,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
             BrarerixMaterial material = (sender as DataGrid).SelectedItem as BrarerixMaterial;
             if (this.ViewModel != null)
             {
-                this.ViewModel.TempObject = material as object;
+                this.ViewModel.TempObject = material;
             }
             if (material != null)
             {
@@ -306,7 +306,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
                 if (item?.SensorListFirstMessKanal?.Count > 0)
                 {
                     // When the channel list is empty, TempObject keeps its earlier value.
-                    ViewModel.TempObject = (object)item?.SensorListFirstMessKanal[0].Material;
+                    ViewModel.TempObject = item?.SensorListFirstMessKanal[0].Material;
                     ViewModel.BrarerixApp.CurrentProject.SelectedCharge.SensorRefFirstOrSecondMessKanal = item?.SensorListFirstMessKanal[0];
                 }
             }
@@ -314,7 +314,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
             {
                 if (item?.SensorListSecondMessKanal?.Count > 0)
                 {
-                    ViewModel.TempObject = (object)item?.SensorListSecondMessKanal[0].Material;
+                    ViewModel.TempObject = item?.SensorListSecondMessKanal[0].Material;
                     ViewModel.BrarerixApp.CurrentProject.SelectedCharge.SensorRefFirstOrSecondMessKanal = item?.SensorListSecondMessKanal[0];
                 }
             }
@@ -336,7 +336,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
             {
                 for (int i = 0; i < items.Count; i++)
                 {
-                    if (((ABrarerixMaterial)items[i]).Id == mat.Id)
+                    if (items[i].Id == mat.Id)
                     {
                         rowIndex = i;
                         break;
@@ -380,7 +380,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
             {
                 if (item?.SensorListFirstMessKanal?.Count > 0)
                 {
-                    this.ViewModel.TempObject = (object)item?.SensorListFirstMessKanal[0].Material;
+                    this.ViewModel.TempObject = item?.SensorListFirstMessKanal[0].Material;
                     this.ViewModel.BrarerixApp.CurrentProject.SelectedCharge.SensorRefFirstOrSecondMessKanal = item?.SensorListFirstMessKanal[0];
                     return;
                 }
@@ -389,7 +389,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
             {
                 if (item?.SensorListSecondMessKanal?.Count > 0)
                 {
-                    this.ViewModel.TempObject = (object)item?.SensorListSecondMessKanal[0].Material;
+                    this.ViewModel.TempObject = item?.SensorListSecondMessKanal[0].Material;
                     this.ViewModel.BrarerixApp.CurrentProject.SelectedCharge.SensorRefFirstOrSecondMessKanal = item?.SensorListSecondMessKanal[0];
                 }
             }

@@ -212,7 +212,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 			}
 			this.btnMeasurementBack.IsEnabled = false;
 			base.Loaded += this.WindowsMeasurementSettingsMainMenu_Loaded;
-			((BindableBase)this.ViewModel).PropertyChanged += this.ViewModel_PropertyChanged;
+			this.ViewModel.PropertyChanged += this.ViewModel_PropertyChanged;
 		}
 
 		private void ResetSelectedSensor()
@@ -297,7 +297,7 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 			get
 			{
 				AMessObjectImage result;
-				if ((result = ((this.ViewModel?.BrarerixApp?.CurrentProject?.SelectedCharge?.SelectedImageMessObjectBild) as AMessObjectImage)) == null)
+				if ((result = (this.ViewModel?.BrarerixApp?.CurrentProject?.SelectedCharge?.SelectedImageMessObjectBild)) == null)
 				{
 					return null;
 				}
