@@ -146,31 +146,31 @@ namespace DraveLio.Extension.Utilities
 
             try
             {
-                if (((ABrarerixDevice)brarerixDevice).CurrentFirmwareStatus == EFirmwareDeviceStatus.NewVersion)
+                if (brarerixDevice.CurrentFirmwareStatus == EFirmwareDeviceStatus.NewVersion)
                 {
                     result = global::DraveLio.Core.Resources.Resources.TextNewFirmWareUpgrade;
                 }
-                else if (((ABrarerixDevice)brarerixDevice).CurrentFirmwareStatus == EFirmwareDeviceStatus.OldVersion)
+                else if (brarerixDevice.CurrentFirmwareStatus == EFirmwareDeviceStatus.OldVersion)
                 {
                     result = global::DraveLio.Core.Resources.Resources.TextNewFirmWareUpdate;
                 }
-                else if (((ABrarerixDevice)brarerixDevice).CurrentFirmwareStatus == EFirmwareDeviceStatus.LastVersion)
+                else if (brarerixDevice.CurrentFirmwareStatus == EFirmwareDeviceStatus.LastVersion)
                 {
                     result = global::DraveLio.Core.Resources.Resources.TextFirmWareUpToDate;
                 }
-                else if (((ABrarerixDevice)brarerixDevice).CurrentFirmwareStatus == EFirmwareDeviceStatus.NotSpecialDevice)
+                else if (brarerixDevice.CurrentFirmwareStatus == EFirmwareDeviceStatus.NotSpecialDevice)
                 {
-                    result = string.Format(global::DraveLio.Core.Resources.Resources.TextMessageBoxTitleDeviceInvalid, ((ABrarerixDevice)brarerixDevice).DeviceSerialNumber);
+                    result = string.Format(global::DraveLio.Core.Resources.Resources.TextMessageBoxTitleDeviceInvalid, brarerixDevice.DeviceSerialNumber);
                 }
-                else if (((ABrarerixDevice)brarerixDevice).CurrentFirmwareStatus == EFirmwareDeviceStatus.FileDownlaodError)
+                else if (brarerixDevice.CurrentFirmwareStatus == EFirmwareDeviceStatus.FileDownlaodError)
                 {
                     result = global::DraveLio.Core.Resources.Resources.TextMessageServerParsingError;
                 }
-                else if (((ABrarerixDevice)brarerixDevice).IsNonVersioningFirmwareVersionFoundInPelnonoOtaCloud())
+                else if (brarerixDevice.IsNonVersioningFirmwareVersionFoundInPelnonoOtaCloud())
                 {
                     result = global::DraveLio.Core.Resources.Resources.TextReflashDeviceFirmare;
                 }
-                else if (((ABrarerixDevice)brarerixDevice).CurrentFirmwareStatus == EFirmwareDeviceStatus.None)
+                else if (brarerixDevice.CurrentFirmwareStatus == EFirmwareDeviceStatus.None)
                 {
                     result = global::DraveLio.Core.Resources.Resources.TextDeviceFirmwareStatusNotActual;
                 }

@@ -320,7 +320,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
 
                                     // This reading is shown as NaN instead of a number, and the
                                     // heat-map input becomes NaN too.
-                                    if (messDatenFloat == (float)-32768)
+                                    if (messDatenFloat == -32768)
                                     {
                                         messDatenFloat = float.NaN;
                                         messDatenFloatOriginal = float.NaN;
@@ -372,7 +372,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
 
                                     // Only series flagged for grid measurement set the cell
                                     // colour. If several are flagged, the last one wins.
-                                    if (messReihe?.IsSelectedForGridMeasurement == (bool?)true)
+                                    if (messReihe?.IsSelectedForGridMeasurement == true)
                                     {
                                         var chargeHeatMap = new ColorHeatMap();
                                         System.Drawing.Color precipitationRateAsColor = chargeHeatMap.GetColorForValue(
@@ -488,7 +488,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
                                             messDatenFloat = (float)messDaten.Rows[index][1];
                                         }
 
-                                        if (messDatenFloat == (float)-32768)
+                                        if (messDatenFloat == -32768)
                                         {
                                             messDatenFloat = float.NaN;
                                         }

@@ -80,7 +80,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
         {
             // Fallback red is returned if colour generation throws; the exception is logged and
             // not rethrown.
-            System.Drawing.Color resultcolor = System.Drawing.Color.FromArgb((int)Alpha, 200, 00, 00);
+            System.Drawing.Color resultcolor = System.Drawing.Color.FromArgb(Alpha, 200, 00, 00);
             try
             {
                 resultcolor = GenerateNewColor(val);
@@ -96,7 +96,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
 
         public System.Drawing.Color GetColorForValue(double value, double minimumn, double maximum)
         {
-            System.Drawing.Color resultcolor = System.Drawing.Color.FromArgb((int)Alpha, 200, 00, 00);
+            System.Drawing.Color resultcolor = System.Drawing.Color.FromArgb(Alpha, 200, 00, 00);
             try
             {
                 resultcolor = GenerateNewColor(value, minimumn, maximum);
@@ -122,7 +122,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
             try
             {
                 var colormediea = GetColor(value);
-                return System.Drawing.Color.FromArgb((int)Alpha, colormediea.R, colormediea.G, colormediea.B);
+                return System.Drawing.Color.FromArgb(Alpha, colormediea.R, colormediea.G, colormediea.B);
             }
             finally
             {
@@ -141,7 +141,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
             try
             {
                 var colormediea = GetColor(value, minimum, maximum);
-                return System.Drawing.Color.FromArgb((int)Alpha, colormediea.R, colormediea.G, colormediea.B);
+                return System.Drawing.Color.FromArgb(Alpha, colormediea.R, colormediea.G, colormediea.B);
             }
             finally
             {
@@ -317,11 +317,11 @@ namespace DraveLio.Extension.Utilities.ChartsModel
         {
             ColorsOfMap.AddRange(new System.Drawing.Color[]
             {
-                System.Drawing.Color.FromArgb((int)Alpha, 224, 0xE0, 0xE0),
-                System.Drawing.Color.FromArgb((int)Alpha, 0xB3, 0xB3, 0xFF),
-                System.Drawing.Color.FromArgb((int)Alpha, 00, 0xFF, 00),
-                System.Drawing.Color.FromArgb((int)Alpha, 0xFF, 0xFF, 00),
-                System.Drawing.Color.FromArgb((int)Alpha, 0xFF, 00, 00)
+                System.Drawing.Color.FromArgb(Alpha, 224, 0xE0, 0xE0),
+                System.Drawing.Color.FromArgb(Alpha, 0xB3, 0xB3, 0xFF),
+                System.Drawing.Color.FromArgb(Alpha, 00, 0xFF, 00),
+                System.Drawing.Color.FromArgb(Alpha, 0xFF, 0xFF, 00),
+                System.Drawing.Color.FromArgb(Alpha, 0xFF, 00, 00)
             });
         }
     }

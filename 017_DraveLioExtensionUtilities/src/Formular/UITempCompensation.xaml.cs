@@ -135,7 +135,7 @@ namespace DraveLio.Extension.Utilities.Formular
                     numericDownUpPressure.IsEnabled = true;
                     // If this changes Value, ValueChanged then stores a new manual object with the
                     // same integer value.
-                    numericDownUpPressure.Value = (float)(sensorFlow.PressureCompensation as ManualCompensationPressure).Value;
+                    numericDownUpPressure.Value = (sensorFlow.PressureCompensation as ManualCompensationPressure).Value;
                 }
                 else if (sensorFlow?.PressureCompensation is AutoCompensationPressure)
                 {
