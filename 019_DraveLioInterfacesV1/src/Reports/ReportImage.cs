@@ -18,7 +18,7 @@ namespace DraveLio.Interfaces.V1.Reports
         public string Title
         {
             get { return _title; }
-            set { SetProperty(ref _title, (string)value); }
+            set { SetProperty(ref _title, value); }
         }
 
         private string _footer;
@@ -27,7 +27,7 @@ namespace DraveLio.Interfaces.V1.Reports
         public string Footer
         {
             get { return _footer; }
-            set { SetProperty(ref _footer, (string)value); }
+            set { SetProperty(ref _footer, value); }
         }
 
         private string _guid;
@@ -42,7 +42,7 @@ namespace DraveLio.Interfaces.V1.Reports
 
             set
             {
-                SetProperty(ref _guid, (string)value);
+                SetProperty(ref _guid, value);
             }
         }
 
@@ -52,7 +52,7 @@ namespace DraveLio.Interfaces.V1.Reports
         public string ImagePath
         {
             get { return _imagePath; }
-            set { SetProperty(ref _imagePath, (string)value); }
+            set { SetProperty(ref _imagePath, value); }
         }
 
         /// <summary>

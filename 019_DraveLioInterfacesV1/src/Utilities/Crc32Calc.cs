@@ -89,7 +89,7 @@ namespace DraveLio.Interfaces.V1.Utilities
             }
             for (int i = 0; i < len; i++)
             {
-                c = (uint)(crc_table[((int)c ^ buf[i]) & 0xff] ^ (c >> 8));
+                c = crc_table[((int)c ^ buf[i]) & 0xff] ^ (c >> 8);
             }
             return c;
         }

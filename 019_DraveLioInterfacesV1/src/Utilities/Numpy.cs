@@ -49,7 +49,7 @@ namespace DraveLio.Interfaces.V1.Utilities
             {
                 // Without endpoint the step is (stop-start)/num, e.g. 0..10 with 5 gives 0, 2, 4,
                 // 6, 8.
-                var step = (stop - start) / ((double)num);
+                var step = (stop - start) / num;
                 result = Numpy.Arange(0, num).Select(v => (v * step) + start).ToList();
             }
 
