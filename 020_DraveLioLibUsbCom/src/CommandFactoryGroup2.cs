@@ -49,7 +49,7 @@ namespace DraveLio.LibUsbCom
             var dataContent = "";
             // The commands 2/20 to 2/23 each carry an empty payload and frame id 0. The unused
             // list is never returned.
-            var item = new HydroCH17Command((byte)2, (byte)20, dataContent, index);
+            var item = new HydroCH17Command(2, 20, dataContent, index);
             return item;
         }
 
@@ -62,7 +62,7 @@ namespace DraveLio.LibUsbCom
             var items = new List<IRecordCmd>();
             int index = 0;
             var dataContent = "";
-            var item = new HydroCH17Command((byte)2, (byte)21, dataContent, index);
+            var item = new HydroCH17Command(2, 21, dataContent, index);
             return item;
         }
 
@@ -75,7 +75,7 @@ namespace DraveLio.LibUsbCom
             var items = new List<IRecordCmd>();
             int index = 0;
             var dataContent = "";
-            var item = new HydroCH17Command((byte)2, (byte)22, dataContent, index);
+            var item = new HydroCH17Command(2, 22, dataContent, index);
             return item;
         }
 
@@ -88,7 +88,7 @@ namespace DraveLio.LibUsbCom
             var items = new List<IRecordCmd>();
             int index = 0;
             var dataContent = "";
-            var item = new HydroCH17Command((byte)2, (byte)23, dataContent, index);
+            var item = new HydroCH17Command(2, 23, dataContent, index);
             return item;
         }
 
@@ -102,7 +102,7 @@ namespace DraveLio.LibUsbCom
             int index = 0;
             var dataContent = "";
 
-            var item = new HydroCH17Command((byte)2, (byte)9, dataContent, index);
+            var item = new HydroCH17Command(2, 9, dataContent, index);
             index++;
             items.Add(item);
             return items;
@@ -114,7 +114,7 @@ namespace DraveLio.LibUsbCom
 
             var itemList = new List<IRecordCmd>()
             {
-                new HydroCH17Command((byte)2, (byte)25, data, (long)0)
+                new HydroCH17Command(2, 25, data, 0)
             };
             return itemList;
         }
@@ -128,7 +128,7 @@ namespace DraveLio.LibUsbCom
             var items = new List<IRecordCmd>();
             int index = 0;
             var dataContent = "";
-            var item = new HydroCH17Command((byte)2, (byte)15, dataContent, index);
+            var item = new HydroCH17Command(2, 15, dataContent, index);
             return item;
         }
 
@@ -138,7 +138,7 @@ namespace DraveLio.LibUsbCom
             int index = 0;
             var dataContent = "";
 
-            var item = new HydroCH17Command((byte)2, (byte)10, dataContent, index);
+            var item = new HydroCH17Command(2, 10, dataContent, index);
             index++;
             items.Add(item);
 
@@ -157,7 +157,7 @@ namespace DraveLio.LibUsbCom
             var index = 0;
             foreach (var filePath in files)
             {
-                var content = File.ReadAllText((string)filePath);
+                var content = File.ReadAllText(filePath);
                 // The cast throws if the file does not deserialize to a JSONSDCardProject. The
                 // loop has no catch, so one bad project file aborts the whole list.
                 var data = (AJSONProject)SerializerUtils.DeserializeJsonData<JSONSDCardProject>(SerializerUtils.GetJsonDataFromStartAndClosingTag(content));
@@ -183,7 +183,7 @@ namespace DraveLio.LibUsbCom
             // must pass the form the device expects.
             filePath = filePath.Replace("\\", "<");  // we have to do this due to handle transportation problems if we use \\ without <
             var commandData = "{\"Path\":\"" + filePath + "\"}";
-            return new HydroCH17Command((byte)2, (byte)26, commandData, (long)currentIndex)
+            return new HydroCH17Command(2, 26, commandData, currentIndex)
             { ItemDescription = String.Format(Resources.TextDirectoryExtractingFiles, directory), ItemDescriptionAdd = String.Format(Resources.TextDirectoryExtractingFiles, directory), };
         }
 
@@ -193,7 +193,7 @@ namespace DraveLio.LibUsbCom
             int index = 0;
             var dataContent = "";
 
-            var item = new HydroCH17Command((byte)2, (byte)7, dataContent, index);
+            var item = new HydroCH17Command(2, 7, dataContent, index);
             index++;
             items.Add(item);
 
@@ -205,7 +205,7 @@ namespace DraveLio.LibUsbCom
             var items = new List<IRecordCmd>();
             int index = 0;
             var dataContent = "";
-            var item = new HydroCH17Command((byte)2, (byte)24, dataContent, index);
+            var item = new HydroCH17Command(2, 24, dataContent, index);
             return item;
         }
 
@@ -219,7 +219,7 @@ namespace DraveLio.LibUsbCom
             filePath = filePath.Replace("\\", "<");  // we have to do this due to handle transportation problems if we use \\ without <
             var commandData = "{\"File\":\"" + filePath + "\"}";
 
-            return new HydroCH17Command((byte)2, (byte)27, commandData, (long)frameId)
+            return new HydroCH17Command(2, 27, commandData, frameId)
             { ItemDescription = String.Format(Resources.TextFileIsBeeingDeleted, fileNameAbsolut), ItemDescriptionAdd = String.Format(Resources.TextFileIsBeeingDeleted, fileNameAbsolut), };
         }
     }

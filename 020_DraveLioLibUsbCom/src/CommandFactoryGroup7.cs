@@ -41,7 +41,7 @@ namespace DraveLio.LibUsbCom
             // The header JSON is built by hand and the language data is appended after the
             // separator unchanged.
             var commandData = $"{{\"memSlot\":{memorySlot.ToString()}, \"language\":{spracheId.ToString()}, \"fileIndex\":{fileIndex}}}{SEPARATOR_DATA_PAYLOAD}{sprachenDaten}";
-            var item = new HydroCH17Command((byte)7, (byte)10, commandData, (long)startFrameId);
+            var item = new HydroCH17Command(7, 10, commandData, startFrameId);
             item.ItemDescription = fortschritt;
             item.ItemDescriptionAdd = fortschritt;
             listCommands.Add(item);
@@ -94,7 +94,7 @@ namespace DraveLio.LibUsbCom
                 string commandData = "{\"Path\":\"" + pathItem + "\"}";
                 // The frame id is the loop index, so the ids start at 0 and do not follow on from
                 // other command lists.
-                var item = new HydroCH17Command((byte)7, (byte)2, commandData, (long)i);
+                var item = new HydroCH17Command(7, 2, commandData, i);
                 item.ItemDescription = pathItem;
                 // The description undoes the transport form, so "0:<APP<PIC" is shown as
                 // "APP\PIC".
@@ -110,7 +110,7 @@ namespace DraveLio.LibUsbCom
         {
             var listCommands = new List<IRecordCmd>();
             var dataContent = "";
-            var item = new HydroCH17Command((byte)7, (byte)5, dataContent, 0);
+            var item = new HydroCH17Command(7, 5, dataContent, 0);
             listCommands.Add(item);
             return listCommands;
         }
@@ -120,10 +120,10 @@ namespace DraveLio.LibUsbCom
             var listCommands = new List<IRecordCmd>();
 
             // The same 7/7 command is queued twice, with frame ids 0 and 1.
-            var item = new HydroCH17Command((byte)7, (byte)7, "", 0);
+            var item = new HydroCH17Command(7, 7, "", 0);
             listCommands.Add(item);
 
-            item = new HydroCH17Command((byte)7, (byte)7, "", 1);
+            item = new HydroCH17Command(7, 7, "", 1);
             listCommands.Add(item);
 
             return listCommands;
@@ -159,7 +159,7 @@ namespace DraveLio.LibUsbCom
                     // EVERY FILE MUST HAVE A NAME WITH A MINIMUM LENGTH OF 2
                     if (!string.IsNullOrEmpty(newFileNameWithoutExtension) && newFileNameWithoutExtension.Length < 2)
                     {
-                        var messageRead = string.Format(DraveLio.Core.Resources.Resources.TextShortFileFileMessage, (object)newFileNameWithExtension);
+                        var messageRead = string.Format(DraveLio.Core.Resources.Resources.TextShortFileFileMessage, newFileNameWithExtension);
                         UsbCommLogErrorRecorder.AddMessageItem(EnErrorCode.ERROR_SHORTNAMES_NOT_ALLOWED, messageRead, messageRead);
                     }
                     var fileExtension = System.IO.Path.GetExtension(filePath);
@@ -239,7 +239,7 @@ namespace DraveLio.LibUsbCom
                         {
                             // For .mes files the device serial number is written into the
                             // $.devSerNum field before sending, when a device is connected.
-                            dataContent = JsonExtensions.ReplacePath(dataContent, "$.devSerNum", (string)testData);
+                            dataContent = JsonExtensions.ReplacePath(dataContent, "$.devSerNum", testData);
                         }
                     }
 
@@ -269,7 +269,7 @@ namespace DraveLio.LibUsbCom
                         // not the length of the converted string.
                         command = "{\"File\":\"" + fileNameCommand + "\", \"Path\":\"" + newDirectoryRel + "\", \"task\":" + 0.ToString() + ", \"NReadBytes\":" + fileSize + "}" + SEPARATOR_DATA_PAYLOAD + dataContent;
                         index++;
-                        var item = new HydroCH17Command((byte)7, (byte)3, command, (long)index);
+                        var item = new HydroCH17Command(7, 3, command, index);
                         item.ItemDescription = fileNameCommand;
                         item.ItemDescription = item.ItemDescription.Replace("<", "\\");
                         item.ItemDescription = item.ItemDescription.Replace("0:\\", "");
@@ -327,7 +327,7 @@ namespace DraveLio.LibUsbCom
         {
             List<IRecordCmd> listCommands = new List<IRecordCmd>();
             var command = "";
-            var item = new HydroCH17Command((byte)7, (byte)4, command, (long)0);
+            var item = new HydroCH17Command(7, 4, command, 0);
             listCommands.Add(item);
 
             return listCommands;
@@ -400,7 +400,7 @@ namespace DraveLio.LibUsbCom
                 equalBlockCount++;
 
                 frameId++;
-                item = new HydroCH17Command((byte)7, (byte)3, fileNameCommand, frameId);
+                item = new HydroCH17Command(7, 3, fileNameCommand, frameId);
                 item.ItemDescription = fileNameRelativ;
                 item.ItemDescription = item.ItemDescription.Replace("<", "\\");
                 item.ItemDescription = item.ItemDescription.Replace("0:\\", "");
@@ -424,7 +424,7 @@ namespace DraveLio.LibUsbCom
             fileNameCommand = "{\"File\":\"" + fileNameRelativ + "\", \"Path\":\"" + newDirectoryRel + "\", \"task\":" + task.ToString() + ", \"NReadBytes\":" + dataContentBlock.Length + "}" + SEPARATOR_DATA_PAYLOAD + dataContentBlock;
             equalBlockCount++;
 
-            item = new HydroCH17Command((byte)7, (byte)3, fileNameCommand, frameId);
+            item = new HydroCH17Command(7, 3, fileNameCommand, frameId);
             item.ItemDescription = fileNameRelativ;
             item.ItemDescription = item.ItemDescription.Replace("<", "\\");
             item.ItemDescription = item.ItemDescription.Replace("0:\\", "");

@@ -21,7 +21,7 @@ namespace DraveLio.LibUsbCom.SRecordsUtils
             while (ulCount-- != 0)
             {
                 lTmp = (ulCRC >> 8) & 0x00FFFFFF;
-                data = CRC32Value((ulCRC ^ (uint)ucBuffer[i]) & 0xFF);
+                data = CRC32Value((ulCRC ^ ucBuffer[i]) & 0xFF);
                 ulCRC = lTmp ^ data;
                 i++;
             }
