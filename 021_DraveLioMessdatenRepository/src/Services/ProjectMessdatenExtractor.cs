@@ -57,7 +57,7 @@ namespace DraveLio.Messdaten.Repository.Services
             IBrarerixCharge aBrarerixCharge,
             bool isAppliedForAllCharges)
         {
-            return Task.Run((Action)(() => { AddChargeMeasurementWithAdditionalSensorValues(project, aBrarerixCharge, isAppliedForAllCharges); }));
+            return Task.Run(() => { AddChargeMeasurementWithAdditionalSensorValues(project, aBrarerixCharge, isAppliedForAllCharges); });
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace DraveLio.Messdaten.Repository.Services
             // Task.Run always puts the call on a pool thread, so the check always goes through the
             // BeginInvoke path. Awaiting this task only waits until the work is queued, not until
             // the charges are marked.
-            return Task.Run((Action)(() => { CheckIfLogFileDataReallyExistsAndMarkitAsExists(brarerixApp); }));
+            return Task.Run(() => { CheckIfLogFileDataReallyExistsAndMarkitAsExists(brarerixApp); });
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace DraveLio.Messdaten.Repository.Services
         public Task CopyAllImportDirectoryFolderContentToMainAppDirectory(string sourceDirectory,
             IDraveLioProViewModel viewmodelIn)
         {
-            return Task.Run((Action)(() => { CopyAllImportDirectoriesFolderToMainApp(sourceDirectory, viewmodelIn); }));
+            return Task.Run(() => { CopyAllImportDirectoriesFolderToMainApp(sourceDirectory, viewmodelIn); });
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace DraveLio.Messdaten.Repository.Services
         public Task ExtractAllStandardProjectsChargeCsvMessDataAsync(IBrarerixApplication brarerixApp)
         {
             Guards.AgainstNull(brarerixApp);
-            return Task.Run((Action)(() => { ExtractChargeCsvMessdaten(brarerixApp); }));
+            return Task.Run(() => { ExtractChargeCsvMessdaten(brarerixApp); });
         }
 
         public void ExtractCsvRawMessdaten(IBrarerixApplication brarerixApp, IStandardProject projectIn)
