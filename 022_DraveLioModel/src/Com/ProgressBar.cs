@@ -132,7 +132,7 @@ namespace DraveLio.Model.Com
 				value = 100;
 			}
 			this.ProgressValue = value;
-			this.CounterProgress = ((float)ProgressValue) / 100f;
+			this.CounterProgress = ProgressValue / 100f;
 
 			// At zero or at the end of a transfer the bar hides and busy mode turns on.
 			if ((currentValue == 0) || (currentValue >= Maximum))

@@ -231,8 +231,8 @@ namespace DraveLio.Model.Projects.BlueDevices
 
             // -32768 stays in both fields when the batch has no readings, or when the first
             // reading has no mapping (for tmpStop) or is not a BlSensorData (for tmpComp).
-            var tmpComp = (int) (-32768);
-            var tmpStop = (int) (-32768);
+            var tmpComp = -32768;
+            var tmpStop = -32768;
             if (seriesMessdata.ListSensorDaten.Count > 0)
             {
                 var mapping = GetLookUpDataTable(seriesMessdata.ListSensorDaten[0]);
