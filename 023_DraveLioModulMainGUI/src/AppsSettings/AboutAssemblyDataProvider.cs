@@ -33,8 +33,8 @@ namespace DraveLio.Modul.MainGUI.AppsSettings
       {
         T attr = (T) customAttributes[0];
         PropertyInfo pi = attr.GetType().GetProperty(propertyName, BindingFlags.Instance | BindingFlags.Public);
-        if (pi != (PropertyInfo) null)
-          returnValue = pi.GetValue(customAttributes[0], (object[]) null) as string;
+        if (pi != null)
+          returnValue = pi.GetValue(customAttributes[0], null) as string;
       }
 
       return returnValue;
@@ -198,7 +198,7 @@ namespace DraveLio.Modul.MainGUI.AppsSettings
         if (this._xmlDoc == null)
         {
           XmlDataProvider xdp = Application.Current.TryFindResource(ResourceKey) as XmlDataProvider;
-          if (xdp != (XmlDataProvider) null)
+          if (xdp != null)
             this._xmlDoc = xdp.Document;
         }
         return this._xmlDoc;

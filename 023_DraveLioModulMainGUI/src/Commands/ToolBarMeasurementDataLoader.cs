@@ -197,7 +197,7 @@ namespace DraveLio.Modul.MainGUI.Commands
     {
       ABrarerixApplication brarerixApp = brarerixAppIn as ABrarerixApplication;
 
-      ((ContentControl)CloseableTabItemService.TabItemChargeDetailsListenMessungConfig).Content = null;
+      CloseableTabItemService.TabItemChargeDetailsListenMessungConfig.Content = null;
 
       IProjectMessdatenExtractor projektMessdatenExtractor =
           DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>();

@@ -333,7 +333,7 @@ namespace DraveLio.Modul.MainGUI.Controller
         private void m_TimerCleanUp_Tick(object sender, EventArgs e)
         {
             try
-            { DialogViewsState.SetControlEnableOrDisable((Control)DialogViewsState.CH17Views.TreeViewProjectsUI, true); }
+            { DialogViewsState.SetControlEnableOrDisable(DialogViewsState.CH17Views.TreeViewProjectsUI, true); }
             catch (Exception ex1)
             {
                 BrarerixLogger.LogBook.LogEntry("m_TimerCleanUp(2)", ex1);

@@ -120,7 +120,7 @@ public static class ReportUtils
                     chargeModel.Name = window.ViewModel.ChargeName;
                     chargeModel.Description = window.ViewModel.ShortDescription;
                     chargeModel.DocumentXaml = window.ViewModel.LongDescription;
-                    (projekt as ABrarerixProject)?.UpdateChargeMetaData(chargeModel);
+                    projekt?.UpdateChargeMetaData(chargeModel);
                 }
             }
 

@@ -41,7 +41,7 @@ namespace DraveLio.Modul.MainGUI.Services
                 // asynchronously and return before it has run.
                 if (AppDataContext.IsCallingThreadInBackGround())
                 {
-                    AppDataContext.BeginInvoke((Action)(() => { DialogViewsState.CH17Views.ClearTabControlItems(); }));
+                    AppDataContext.BeginInvoke(() => { DialogViewsState.CH17Views.ClearTabControlItems(); });
                 }
                 else
                 {
@@ -166,8 +166,8 @@ namespace DraveLio.Modul.MainGUI.Services
         {
             if (AppDataContext.IsCallingThreadInBackGround())
             {
-                AppDataContext.BeginInvoke((Action)(() =>
-                    CloseableTabItemService.AddTabItem(CloseableTabItemService.TabItemBrarerixECloseableUsbLogViewer)));
+                AppDataContext.BeginInvoke(() =>
+                    CloseableTabItemService.AddTabItem(CloseableTabItemService.TabItemBrarerixECloseableUsbLogViewer));
             }
             else
             {

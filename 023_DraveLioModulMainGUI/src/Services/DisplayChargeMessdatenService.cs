@@ -220,7 +220,7 @@ namespace DraveLio.Modul.MainGUI.Services
         {
 
             var application = coregannApp as ABrarerixApplication;
-            DataGridView = GetTelerikMeasurementDataGridView((ABrarerixApplication)application);
+            DataGridView = GetTelerikMeasurementDataGridView(application);
             DataGridView.Visibility = System.Windows.Visibility.Visible;
             // The busy indicator is enabled only on the first call; later calls rely on the grid
             // already being loaded.
@@ -252,7 +252,7 @@ namespace DraveLio.Modul.MainGUI.Services
             }
 
             application.SetCurrentChargeAsCurrentlySelected(brarerixCharge);
-            DataGridView = GetTelerikMeasurementDataGridView((ABrarerixApplication)application);
+            DataGridView = GetTelerikMeasurementDataGridView(application);
 
             if (DataGridView != null && brarerixCharge != null)
             {
@@ -264,7 +264,7 @@ namespace DraveLio.Modul.MainGUI.Services
 
                     if (DataGridView != null)
                     {
-                        DataGridView.ViewModel.OnDisplayedChargeDataTable.Execute((ABrarerixCharge)brarerixCharge);
+                        DataGridView.ViewModel.OnDisplayedChargeDataTable.Execute(brarerixCharge);
                         DataGridView.ViewModel.OnDisplayedChargeStatistics.Execute(brarerixCharge);
                     }
 

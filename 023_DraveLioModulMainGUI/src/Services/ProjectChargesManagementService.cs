@@ -44,7 +44,7 @@ namespace DraveLio.Modul.MainGUI.Services
             // The project is held in TempNewProject so the dialog, which gets the view model,
             // edits it before it is inserted.
             ViewModel.TempNewProject =
-                ViewModel.BrarerixApp.CreateAProject<BrarerixSDCardProject>(DateTime.Now, "") as BrarerixSDCardProject;
+                ViewModel.BrarerixApp.CreateAProject<BrarerixSDCardProject>(DateTime.Now, "");
             try
             {
                 ViewModel.TempNewProject.IsOnDisplayProjectMetaData = false;

@@ -430,7 +430,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
                 DialogViewsState.ViewModelToastNotification?.DisplaySslTslException();
             };
 
-            ((BindableBase) BrarerixApp).PropertyChanged += (sender, args) =>
+            BrarerixApp.PropertyChanged += (sender, args) =>
             {
                 if (args.PropertyName.Equals("CurrentProject"))
                 {

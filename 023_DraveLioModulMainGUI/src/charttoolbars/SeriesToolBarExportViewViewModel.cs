@@ -317,7 +317,7 @@ namespace DraveLio.Modul.MainGUI.charttoolbars
       var showExternalService = DialogIoc.Instance.Resolve<IShowExternalChartDiagramService>();
       // Passes clones taken from the main view model, not this toolbar's CurrentProject or
       // SelectedCharge.
-      showExternalService?.DisplayExternalWindowDiagram(MainViewModel?.BrarerixApp?.Clone() as ABrarerixApplication,MainViewModel?.CurrentProject?.Clone() as ABrarerixProject, MainViewModel?.SelectedCharge?.Clone() as ABrarerixCharge);
+      showExternalService?.DisplayExternalWindowDiagram(MainViewModel?.BrarerixApp?.Clone(),MainViewModel?.CurrentProject?.Clone() as ABrarerixProject, MainViewModel?.SelectedCharge?.Clone() as ABrarerixCharge);
     }
 
     private     void                ExecutePrintProjectMeasurementDataCommand(object obj)

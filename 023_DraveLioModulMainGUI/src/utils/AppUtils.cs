@@ -31,7 +31,7 @@ namespace DraveLio.Modul.MainGUI.utils
                     // Clones of the application, project and charge are passed so the external
                     // chart window works on its own copies; a null source gives a null argument
                     // rather than an exception.
-                    service.DisplayExternalWindowDiagram((IBrarerixApplication)(vm.BrarerixApp?.Clone() as ABrarerixApplication), (IBrarerixProject)(vm?.CurrentProject?.Clone() as ABrarerixProject), (IBrarerixCharge)(vm?.SelectedCharge?.Clone() as ABrarerixCharge));
+                    service.DisplayExternalWindowDiagram(vm.BrarerixApp?.Clone(), vm?.CurrentProject?.Clone() as ABrarerixProject, vm?.SelectedCharge?.Clone() as ABrarerixCharge);
                 }
             }
         }
