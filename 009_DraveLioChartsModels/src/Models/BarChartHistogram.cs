@@ -138,7 +138,7 @@ public class BarChartHistogram
       {
         var headerText = Resources.TextNoMeasurementDataFoundHeader;
         var title = Resources.TextNoMeasurementDataFoundTitle;
-        DialogViewsState.OpenAndShowSystemSimpleNotifyIcon("no_measurement_data", headerText, title, 5000);
+        DialogViewsState.OpenAndShowSystemSimpleNotifyIcon("no_measurement_data", headerText, title, AppDataContext.TOAST_DURATION_MS);
         return;
       }
 
@@ -219,7 +219,7 @@ public class BarChartHistogram
 
         if (hitstogramBinData.Count() > 0)
         {
-          mainchartArea.AxisX.Interval = (hitstogramBinData[0].XMiddle - mainchartArea.AxisX.Minimum) / 2;
+          mainchartArea.AxisX.Interval = (hitstogramBinData[0].XMiddle - xMin) / 2;
         }
       }
       mainchartArea.AxisX.IntervalAutoMode = IntervalAutoMode.FixedCount;

@@ -80,7 +80,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
         {
             // Fallback red is returned if colour generation throws; the exception is logged and
             // not rethrown.
-            System.Drawing.Color resultcolor = System.Drawing.Color.FromArgb((int)Alpha, 200, 00, 00);
+            System.Drawing.Color resultcolor = System.Drawing.Color.FromArgb(Alpha, 200, 00, 00);
             try
             {
                 resultcolor = GenerateNewColor(val);
@@ -96,7 +96,7 @@ namespace DraveLio.Extension.Utilities.ChartsModel
 
         public System.Drawing.Color GetColorForValue(double value, double minimumn, double maximum)
         {
-            System.Drawing.Color resultcolor = System.Drawing.Color.FromArgb((int)Alpha, 200, 00, 00);
+            System.Drawing.Color resultcolor = System.Drawing.Color.FromArgb(Alpha, 200, 00, 00);
             try
             {
                 resultcolor = GenerateNewColor(value, minimumn, maximum);
@@ -118,8 +118,16 @@ namespace DraveLio.Extension.Utilities.ChartsModel
                 return System.Drawing.Color.FromArgb(255, 255, 255, 255);
             }
 
-            var colormediea = GetColor(value);
-            return System.Drawing.Color.FromArgb((int)Alpha, colormediea.R, colormediea.G, colormediea.B);
+            byte previousAlpha = Alpha;
+            try
+            {
+                var colormediea = GetColor(value);
+                return System.Drawing.Color.FromArgb(Alpha, colormediea.R, colormediea.G, colormediea.B);
+            }
+            finally
+            {
+                Alpha = previousAlpha;
+            }
         }
 
         System.Drawing.Color GenerateNewColor(double value, double minimum, double maximum)
@@ -129,8 +137,16 @@ namespace DraveLio.Extension.Utilities.ChartsModel
                 return System.Drawing.Color.FromArgb(255, 255, 255, 255);
             }
 
-            var colormediea = GetColor(value, minimum, maximum);
-            return System.Drawing.Color.FromArgb((int)Alpha, colormediea.R, colormediea.G, colormediea.B);
+            byte previousAlpha = Alpha;
+            try
+            {
+                var colormediea = GetColor(value, minimum, maximum);
+                return System.Drawing.Color.FromArgb(Alpha, colormediea.R, colormediea.G, colormediea.B);
+            }
+            finally
+            {
+                Alpha = previousAlpha;
+            }
         }
 
         private Color GetColor(double measuredValue)
@@ -153,8 +169,8 @@ namespace DraveLio.Extension.Utilities.ChartsModel
             double ratvalue = (measuredValue - indexMinimum);
             double ratio = (double)(ratvalue / ratlenght);
 
-            // Values at or below the lower bound reset Alpha to 255; Alpha has a private setter,
-            // so this change stays on the instance for all later calls.
+            // Values at or below the lower bound reset Alpha to 255 for this call; the caller
+            // restores the previous Alpha afterwards.
             if (measuredValue <= indexMinimum)
             {
                 Alpha = 255;
@@ -301,11 +317,11 @@ namespace DraveLio.Extension.Utilities.ChartsModel
         {
             ColorsOfMap.AddRange(new System.Drawing.Color[]
             {
-                System.Drawing.Color.FromArgb((int)Alpha, 224, 0xE0, 0xE0),
-                System.Drawing.Color.FromArgb((int)Alpha, 0xB3, 0xB3, 0xFF),
-                System.Drawing.Color.FromArgb((int)Alpha, 00, 0xFF, 00),
-                System.Drawing.Color.FromArgb((int)Alpha, 0xFF, 0xFF, 00),
-                System.Drawing.Color.FromArgb((int)Alpha, 0xFF, 00, 00)
+                System.Drawing.Color.FromArgb(Alpha, 224, 0xE0, 0xE0),
+                System.Drawing.Color.FromArgb(Alpha, 0xB3, 0xB3, 0xFF),
+                System.Drawing.Color.FromArgb(Alpha, 00, 0xFF, 00),
+                System.Drawing.Color.FromArgb(Alpha, 0xFF, 0xFF, 00),
+                System.Drawing.Color.FromArgb(Alpha, 0xFF, 00, 00)
             });
         }
     }

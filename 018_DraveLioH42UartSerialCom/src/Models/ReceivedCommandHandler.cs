@@ -198,10 +198,10 @@ namespace DraveLio.H42UartSerialCom.MeasuremntParser
             var dataReceivedMeasurement = new H42Messdaten();
             // The "{...}" part carries the channel as "x:n". It is stored one higher, so ":0"
             // gives ChargeIndex 1.
-            var H4242 = UsbComUtils.GetTextFromStartAndEnd(ReceivedPayLoad, "{", "}");
+            var strChannelPart = UsbComUtils.GetTextFromStartAndEnd(ReceivedPayLoad, "{", "}");
 
-            H4242 = H4242.Replace("#", "");
-            string messagedatensend = H4242.Replace("#", "").Replace("{", "").Replace("}", "").Trim();
+            strChannelPart = strChannelPart.Replace("#", "");
+            string messagedatensend = strChannelPart.Replace("#", "").Replace("{", "").Replace("}", "").Trim();
             var strKanaleChannel = messagedatensend.Split(':');
 
             if (strKanaleChannel.Length >= 2)
@@ -211,7 +211,7 @@ namespace DraveLio.H42UartSerialCom.MeasuremntParser
             }
 
             // Strips the channel part, leaving ';'-separated JSON arrays such as "[235,201,7]".
-            string strMessdatenSendData = ReceivedPayLoad.Replace(H4242, "");
+            string strMessdatenSendData = ReceivedPayLoad.Replace(strChannelPart, "");
             strMessdatenSendData = strMessdatenSendData.Replace("#", "");
             var data = strMessdatenSendData.Split(';');
 
@@ -373,8 +373,8 @@ namespace DraveLio.H42UartSerialCom.MeasuremntParser
                     CommandSRecord sentCommand = SentActualCommand as CommandSRecord;
                     // The acknowledgement needs "OK", the device's count equal to what this side
                     // sent, and all config lines received. sentCommand must be a CommandSRecord,
-                    // or this throws.
-                    if ("OK".Equals(values[0]) && (recSentSRecord == sentCommand.CountSentSRecord)
+                    // or the reply is handled as an error.
+                    if (sentCommand != null && "OK".Equals(values[0]) && (recSentSRecord == sentCommand.CountSentSRecord)
                         && isSRecordConfigOk)
                     {
                         //We found SetSRecord Configuration ACK "OK" on the H42 Device
@@ -449,7 +449,7 @@ namespace DraveLio.H42UartSerialCom.MeasuremntParser
                 {
                     int recSentSRecord = int.Parse(values[1]);
                     CommandSRecord sentCommand = SentActualCommand as CommandSRecord;
-                    if ("OK".Equals(values[0]) && (recSentSRecord == sentCommand.CountSentSRecord))
+                    if (sentCommand != null && "OK".Equals(values[0]) && (recSentSRecord == sentCommand.CountSentSRecord))
                     {
                         ACKCmd = 0x06;
                         SentActualCommand?.SetIsCmdACKReceived(true);

@@ -52,7 +52,7 @@ namespace DraveLio.Interfaces.V1.UsbCom
             }
 
             //! remove doublon overgrip
-            string reg = @"\x02[^\x03]*\x03";
+            string reg = @"\x02[^\x02\x03]*\x03";
             // Use a deterministic comparer to keep the same result set
             var seen = new HashSet<string>(StringComparer.Ordinal);
             var results = new List<string>();
@@ -252,7 +252,7 @@ namespace DraveLio.Interfaces.V1.UsbCom
 
         /// <summary>
         /// Takes the first STX...ETX frame; if it holds several STX but only one ETX, takes the
-        /// frame from the last STX in the whole input instead.
+        /// frame from the last STX before that frame's ETX instead.
         /// </summary>
         private static CommandExtracted HandleGetTextStartAndEndTag(string incomingData)
         {
@@ -273,13 +273,13 @@ namespace DraveLio.Interfaces.V1.UsbCom
                 return cmd;
             }
 
-            int startIndex = incomingData.IndexOf(startDelimiter);
+            int startIndex = incomingData.IndexOf(startDelimiter, StringComparison.Ordinal);
             if (startIndex < 0)
             {
                 return cmd;
             }
 
-            int endIndex = incomingData.IndexOf(endDelimiter, startIndex);
+            int endIndex = incomingData.IndexOf(endDelimiter, startIndex, StringComparison.Ordinal);
             // An ETX that comes before the first STX is skipped because the search starts at
             // startIndex; if no ETX follows, Command stays empty.
             if (startIndex != -1 && endIndex != -1 && endIndex > startIndex)
@@ -298,15 +298,14 @@ namespace DraveLio.Interfaces.V1.UsbCom
 
             if (cmd.CountStartText > 1 && cmd.CountEndText == 1)
             {
-                // This uses the last STX in the whole input, which can lie after the first frame's
-                // ETX.
-                startIndex = incomingData.LastIndexOf(startDelimiter);
+                // This uses the last STX before the first frame's ETX.
+                startIndex = incomingData.LastIndexOf(startDelimiter, endIndex - 1, StringComparison.Ordinal);
                 if (startIndex < 0)
                 {
                     return cmd;
                 }
 
-                endIndex = incomingData.IndexOf(endDelimiter, startIndex);
+                endIndex = incomingData.IndexOf(endDelimiter, startIndex, StringComparison.Ordinal);
                 if (startIndex != -1 && endIndex != -1 && endIndex > startIndex)
                 {
                     // Add 1 to also include the end delimiter

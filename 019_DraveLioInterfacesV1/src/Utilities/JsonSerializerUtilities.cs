@@ -20,6 +20,18 @@ namespace DraveLio.Interfaces.V1.Utilities {
 	/// Description of JsonSerializerUtilities.
 	/// </summary>
 	public static class JsonSerializerUtilities {
+        // One shared Random: instances made in quick succession share their clock seed and give
+        // equal ids.
+        private static readonly Random s_random = new Random();
+
+        private static string NextRandomUuid()
+        {
+            lock (s_random)
+            {
+                return s_random.Next().ToString();
+            }
+        }
+
         #region project
 
         /// <summary>
@@ -66,7 +78,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
 
             using (MemoryStream ms = new MemoryStream()) {
                 serializer.WriteObject(ms, data);
-                return System.Text.Encoding.Default.GetString(ms.ToArray());
+                return System.Text.Encoding.UTF8.GetString(ms.ToArray());
             }
         }
 
@@ -111,7 +123,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
                 var fileExential = Path.GetExtension(projectFileName);
                 if (string.IsNullOrEmpty(jsonProject.uuid) && fileExential.ToLower().Equals(".prj")) {
                     // The new uuid is a non-negative random int written as decimal text.
-                    jsonProject.uuid = new Random().Next().ToString();
+                    jsonProject.uuid = NextRandomUuid();
                     var temp = JsonSerializerUtilities.SerializeJsonData<AJSONProject>(jsonProject);
                     // The file is replaced whole by the serialized project object.
                     if (File.Exists(projectFileName)) {
@@ -355,15 +367,23 @@ namespace DraveLio.Interfaces.V1.Utilities {
                     // case. Errors are logged, and the cleanup below still runs.
                     var isProjectOrMesFile = fileExential.ToLower().Equals(".mes") || fileExential.ToLower().Equals(".prj");
                     if (chargeConfig != null && string.IsNullOrEmpty(chargeConfig.uuid) && isProjectOrMesFile) {
-                        chargeConfig.uuid = new Random().Next().ToString();
+                        chargeConfig.uuid = NextRandomUuid();
                         var temp = JsonSerializerUtilities.SerializeJsonData<AJsonChargeConfig>(chargeConfig);
                         if (File.Exists(filename) && isProjectOrMesFile) {
+                            // Only the header is replaced; the data after it is kept.
+                            string fileContent = File.ReadAllText(filename);
+                            int headerEnd = fileContent.IndexOf("}");
+                            int firstLineEnd = fileContent.IndexOf('\n');
+                            string remainder = (fileContent.Contains("{") && headerEnd >= 0) ? fileContent.Substring(headerEnd + 1) : (firstLineEnd >= 0 ? fileContent.Substring(firstLineEnd) : "");
                             File.Delete(filename);
-                            File.WriteAllText(filename, temp);
+                            File.WriteAllText(filename, temp + remainder);
                         }
                     }
                 } catch (Exception exc) {
                     AppDataContext.LogBook.LogEntry("HelperGetJsonHeaderTyp(33X)", exc, "");
+                }
+                if (chargeConfig == null) {
+                    return pos;
                 }
                 // Rows and columns only apply in grid mode, so every other mode gets 0 for both.
                 if (chargeConfig.mode != (int)EMeasMode.MESSUNG_GRID) {
@@ -406,7 +426,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
 
             // GRAPH, SDCARD, EEPROM and H42 each map to their own config class. Any type not named
             // in this chain falls back to the SD card layout.
-            if (typeOfJson == EChargeConfigType.GRAPH_CONFIG) {
+            else if (typeOfJson == EChargeConfigType.GRAPH_CONFIG) {
                 chargeConfig = JsonSerializerUtilities.JSONDeserialize<JsonGraphChargeConfig>(strConfHeader);
             }
             else if (typeOfJson == EChargeConfigType.SDCARD_CONFIG) {
@@ -510,7 +530,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
             if (openedCurlyBrasescount > 1 && closedCurlyBrasescount > 1) {
                 var headerBeginn = inJsonObject.IndexOf("{");
                 var headerClosed = inJsonObject.IndexOf("}");
-                inJsonObject = inJsonObject.Substring(headerBeginn, headerClosed + 1);
+                inJsonObject = inJsonObject.Substring(headerBeginn, headerClosed - headerBeginn + 1);
             }
             return inJsonObject;
         }
@@ -548,7 +568,7 @@ namespace DraveLio.Interfaces.V1.Utilities {
             var openedBlockpont = jsonExisting.IndexOf("{");
             var closedBlocPoint = jsonExisting.IndexOf("}");
             if (closedBlocPoint > openedBlockpont && openedBlockpont >= 0 && closedBlocPoint >= 0) {
-                jsonExisting = jsonExisting.Substring(openedBlockpont, closedBlocPoint);
+                jsonExisting = jsonExisting.Substring(openedBlockpont, closedBlocPoint - openedBlockpont);
             }
             return jsonExisting;
         }

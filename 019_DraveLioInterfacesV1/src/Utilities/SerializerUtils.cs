@@ -19,6 +19,18 @@ namespace DraveLio.Interfaces.V1.Utilities
 {
     public static class SerializerUtils
     {
+        // One shared Random: instances made in quick succession share their clock seed and give
+        // equal ids.
+        private static readonly Random s_random = new Random();
+
+        private static string NextRandomUuid()
+        {
+            lock (s_random)
+            {
+                return s_random.Next().ToString();
+            }
+        }
+
 
         /// <summary>
         /// Two rows count as equal when every cell after the first matches in order, so the first
@@ -542,9 +554,9 @@ namespace DraveLio.Interfaces.V1.Utilities
             using (MemoryStream ms = new MemoryStream())
             {
                 serializer.WriteObject(ms, data);
-                // The bytes that DataContractJsonSerializer writes are UTF-8, but they are decoded
-                // with the system default code page, so non-ASCII text can come out changed.
-                return Encoding.Default.GetString(ms.ToArray());
+                // The bytes that DataContractJsonSerializer writes are UTF-8 and are decoded as
+                // UTF-8.
+                return Encoding.UTF8.GetString(ms.ToArray());
             }
         }
 
@@ -576,7 +588,7 @@ namespace DraveLio.Interfaces.V1.Utilities
                 {
                     // The new id is a random non-negative int as text, not a GUID, so uniqueness
                     // is not guaranteed; only ".prj" files are rewritten.
-                    jsonProject.uuid = new Random().Next().ToString();
+                    jsonProject.uuid = NextRandomUuid();
                     var serializedJson = SerializerUtils.JsonSerializer(jsonProject);
                     if (File.Exists(projectFileName))
                     {
@@ -644,6 +656,10 @@ namespace DraveLio.Interfaces.V1.Utilities
             if (!string.IsNullOrEmpty(strHeader))
             {
                 chargeConfig = ExtractJsonConfigData(typeOfJson, strHeader);
+                if (chargeConfig == null)
+                {
+                    return index;
+                }
                 try
                 {
                     string extension = Path.GetExtension(filename);
@@ -651,12 +667,17 @@ namespace DraveLio.Interfaces.V1.Utilities
                     if ((chargeConfig != null && string.IsNullOrEmpty(chargeConfig.uuid)) && isCompatibleToBeConvertedExtension)
                     {
                         //Add missing Guid to the system
-                        chargeConfig.uuid = new Random().Next().ToString();
+                        chargeConfig.uuid = NextRandomUuid();
                         string serializedJson = SerializerUtils.JsonSerializer(chargeConfig);
                         if (File.Exists(filename) && isCompatibleToBeConvertedExtension)
                         {
+                            // Only the header is replaced; the data after it is kept.
+                            string fileContent = File.ReadAllText(filename);
+                            int headerEnd = fileContent.IndexOf("}");
+                            int firstLineEnd = fileContent.IndexOf('\n');
+                            string remainder = (fileContent.Contains("{") && headerEnd >= 0) ? fileContent.Substring(headerEnd + 1) : (firstLineEnd >= 0 ? fileContent.Substring(firstLineEnd) : "");
                             File.Delete(filename);
-                            File.WriteAllText(filename, serializedJson);
+                            File.WriteAllText(filename, serializedJson + remainder);
                         }
                     }
                 }
@@ -699,9 +720,9 @@ namespace DraveLio.Interfaces.V1.Utilities
             int end = jsonExisting.IndexOf("}");
             if ((start < end) && (start >= 0) && (end >= 0))
             {
-                // The second Substring argument is a length, not an end index, so when start is
-                // above 0 the text taken runs past the first "}".
-                jsonExisting = jsonExisting.Substring(start, end);
+                // The second Substring argument is a length, so it is taken from start to the
+                // first "}".
+                jsonExisting = jsonExisting.Substring(start, end - start);
             }
             return jsonExisting;
         }

@@ -278,14 +278,21 @@ namespace DraveLio.Modul.MainGUI.Controller
                     {
                     };
 
-                    // These lookups run before the S3 service is resolved, so the upload service
-                    // is created after them.
-                    ErrorReporting.GetAccessKeys();
-                    ErrorReporting.GetClientSecrets();
-                    ErrorReporting.GetBucketName();
+                    try
+                    {
+                        // These lookups run before the S3 service is resolved, so the upload service
+                        // is created after them.
+                        ErrorReporting.GetAccessKeys();
+                        ErrorReporting.GetClientSecrets();
+                        ErrorReporting.GetBucketName();
 
-                    _amazonSevice = DialogIoc.Instance.Resolve<IAmazonS3ClientService>();
-                    await _amazonSevice.UploadLocalFileAndDeleteAfterSuccessToAmazonBucketAsync();
+                        _amazonSevice = DialogIoc.Instance.Resolve<IAmazonS3ClientService>();
+                        await _amazonSevice.UploadLocalFileAndDeleteAfterSuccessToAmazonBucketAsync();
+                    }
+                    catch (Exception ex2)
+                    {
+                        BrarerixLogger.LogBook.LogEntry("HelperFcnUpload(102)", ex2);
+                    }
                 };
 
                 _mTimerErrorReporting.Start();
@@ -326,7 +333,7 @@ namespace DraveLio.Modul.MainGUI.Controller
         private void m_TimerCleanUp_Tick(object sender, EventArgs e)
         {
             try
-            { DialogViewsState.SetControlEnableOrDisable((Control)DialogViewsState.CH17Views.TreeViewProjectsUI, true); }
+            { DialogViewsState.SetControlEnableOrDisable(DialogViewsState.CH17Views.TreeViewProjectsUI, true); }
             catch (Exception ex1)
             {
                 BrarerixLogger.LogBook.LogEntry("m_TimerCleanUp(2)", ex1);

@@ -485,7 +485,7 @@ namespace DraveLio.H42UartSerialCom.Services.MicroChip
                     // congregate all received commands
                     listOfReceivedLineCommands.ForEach(command =>
                     {
-                        _splittedReceivedCommand.Add(command);
+                        if (!_splittedReceivedCommand.Contains(command)) _splittedReceivedCommand.Add(command);
                     });
 
                     // Iterates over a copy because entries are removed from the list inside the
@@ -524,7 +524,7 @@ namespace DraveLio.H42UartSerialCom.Services.MicroChip
             catch (IOException ex)
             {
                 BrarerixLogger.LogBook.LogEntry("ioexception", ex);
-                Thread.CurrentThread.Abort();
+                throw;
             }
             catch (ObjectDisposedException ex)
             {
@@ -533,12 +533,12 @@ namespace DraveLio.H42UartSerialCom.Services.MicroChip
             catch (TimeoutException ex)
             {
                 BrarerixLogger.LogBook.LogEntry("timeoutexception", ex);
-                Thread.CurrentThread.Abort();
+                throw;
             }
             catch (Exception ex)
             {
                 BrarerixLogger.LogBook.LogEntry("disposedexception", ex);
-                Thread.CurrentThread.Abort();
+                throw;
             }
         }
 
