@@ -104,29 +104,37 @@ namespace DraveLio.Tests
             Assert.Equal(Tuple.Create(1, 2), loadedCharge.GetRasterRowAndColumn());
         }
 
+        // A CH17 workspace below root with project PROJEC01 holding charge CHARGE01 (its .MES config
+        // and CSV readings), loaded as the start's extractors load it (the loader upper-cases paths:
+        // an upper-case relative folder).
+        private static async Task<BrarerixCH17Application> LoadCh17WorkspaceAsync(string root, string chargeConfig, string chargeCsv)
+        {
+            var projects = Path.Combine(root, "APPSDB", "APP", "PROJECTS");
+            Directory.CreateDirectory(Path.Combine(projects, "CONF"));
+            Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CONF"));
+            Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CSV"));
+            File.WriteAllText(Path.Combine(projects, "CONF", "PROJEC01.PRJ"), "{\"GUID\":\"PROJEC01\",\"displayName\":\"Keller\",\"creationDate\":\"02.02.2026 10:11:12\",\"isLastSelected\":1,\"uuid\":\"P1\"}");
+            File.WriteAllText(Path.Combine(projects, "PROJEC01", "CONF", "CHARGE01.MES"), chargeConfig);
+            File.WriteAllText(Path.Combine(projects, "PROJEC01", "CSV", "CHARGE01.csv"), chargeCsv);
+            var app = new BrarerixCH17Application(root, Path.Combine(root, "APPSDB"));
+            var extractor = DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>();
+            await extractor.ExtractAllStandardProjectsMetaDataAsync<JSONSDCardProject, BrarerixSDCardProject>(app, app.BrarerixAppConfigData.MeasurementsProjectConfDirectory);
+            await extractor.ExtractAllStandardProjectsChargeConfMetaDataAsync(app);
+            app.SetShouldLoadRawCsvMessdaten(true);
+            await DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>().ExtractAllStandardProjectsChargeCsvMessDataAsync(app);
+            return app;
+        }
+
         // The report reads the charge's statistics table by position (material id, mean,
         // standard deviation, minimum, maximum, count, unit).
         [Fact]
         public async Task StatisticsSection_IsFedTheSelectedChargesStatistics()
         {
-            // A CH17 workspace with one charge of two values (the loader upper-cases paths: an
-            // upper-case relative folder).
+            // A CH17 workspace with one charge of two values.
             var root = "H005" + Guid.NewGuid().ToString("N").ToUpperInvariant();
             try
             {
-                var projects = Path.Combine(root, "APPSDB", "APP", "PROJECTS");
-                Directory.CreateDirectory(Path.Combine(projects, "CONF"));
-                Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CONF"));
-                Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CSV"));
-                File.WriteAllText(Path.Combine(projects, "CONF", "PROJEC01.PRJ"), "{\"GUID\":\"PROJEC01\",\"displayName\":\"Keller\",\"creationDate\":\"02.02.2026 10:11:12\",\"isLastSelected\":1,\"uuid\":\"P1\"}");
-                File.WriteAllText(Path.Combine(projects, "PROJEC01", "CONF", "CHARGE01.MES"), "{\"GUID\":\"CHARGE01\",\"displayName\":\"Wand\",\"uuid\":\"C1\",\"matIDL0\":101,\"matIDL1\":-32768,\"valNumL\":2,\"sensorIDL\":3}");
-                File.WriteAllText(Path.Combine(projects, "PROJEC01", "CSV", "CHARGE01.csv"), "02.02.2026_10:13:01;18.0;1.0;--?--;--?--\n02.02.2026_10:14:22;19.0;1.0;--?--;--?--\n");
-                var app = new BrarerixCH17Application(root, Path.Combine(root, "APPSDB"));
-                var extractor = DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>();
-                await extractor.ExtractAllStandardProjectsMetaDataAsync<JSONSDCardProject, BrarerixSDCardProject>(app, app.BrarerixAppConfigData.MeasurementsProjectConfDirectory);
-                await extractor.ExtractAllStandardProjectsChargeConfMetaDataAsync(app);
-                app.SetShouldLoadRawCsvMessdaten(true);
-                await DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>().ExtractAllStandardProjectsChargeCsvMessDataAsync(app);
+                var app = await LoadCh17WorkspaceAsync(root, "{\"GUID\":\"CHARGE01\",\"displayName\":\"Wand\",\"uuid\":\"C1\",\"matIDL0\":101,\"matIDL1\":-32768,\"valNumL\":2,\"sensorIDL\":3}", "02.02.2026_10:13:01;18.0;1.0;--?--;--?--\n02.02.2026_10:14:22;19.0;1.0;--?--;--?--\n");
                 app.CurrentProject = app.BrarerixProjects[0];
                 app.CurrentProject.SelectedCharge = (DraveLio.Model.ABrarerixCharge)app.CurrentProject.FindChargeByGuid("CHARGE01");
                 m_viewModel.With("BrarerixApp", app);
@@ -153,19 +161,7 @@ namespace DraveLio.Tests
             var root = "H005" + Guid.NewGuid().ToString("N").ToUpperInvariant();
             try
             {
-                var projects = Path.Combine(root, "APPSDB", "APP", "PROJECTS");
-                Directory.CreateDirectory(Path.Combine(projects, "CONF"));
-                Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CONF"));
-                Directory.CreateDirectory(Path.Combine(projects, "PROJEC01", "CSV"));
-                File.WriteAllText(Path.Combine(projects, "CONF", "PROJEC01.PRJ"), "{\"GUID\":\"PROJEC01\",\"displayName\":\"Keller\",\"creationDate\":\"02.02.2026 10:11:12\",\"isLastSelected\":1,\"uuid\":\"P1\"}");
-                File.WriteAllText(Path.Combine(projects, "PROJEC01", "CONF", "CHARGE01.MES"), "{\"GUID\":\"CHARGE01\",\"displayName\":\"Wand\",\"uuid\":\"C1\",\"mode\":1,\"columns\":2,\"rows\":2,\"matIDL0\":101,\"matIDL1\":-32768,\"valNumL\":3,\"sensorIDL\":3}");
-                File.WriteAllText(Path.Combine(projects, "PROJEC01", "CSV", "CHARGE01.csv"), "02.02.2026_10:13:01;18.0;1.0;--?--;--?--\n02.02.2026_10:14:22;19.0;1.0;--?--;--?--\n02.02.2026_10:15:40;20.0;1.0;--?--;--?--\n");
-                var app = new BrarerixCH17Application(root, Path.Combine(root, "APPSDB"));
-                var extractor = DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>();
-                await extractor.ExtractAllStandardProjectsMetaDataAsync<JSONSDCardProject, BrarerixSDCardProject>(app, app.BrarerixAppConfigData.MeasurementsProjectConfDirectory);
-                await extractor.ExtractAllStandardProjectsChargeConfMetaDataAsync(app);
-                app.SetShouldLoadRawCsvMessdaten(true);
-                await DialogIoc.Instance.Resolve<IProjectMessdatenExtractor>().ExtractAllStandardProjectsChargeCsvMessDataAsync(app);
+                var app = await LoadCh17WorkspaceAsync(root, "{\"GUID\":\"CHARGE01\",\"displayName\":\"Wand\",\"uuid\":\"C1\",\"mode\":1,\"columns\":2,\"rows\":2,\"matIDL0\":101,\"matIDL1\":-32768,\"valNumL\":3,\"sensorIDL\":3}", "02.02.2026_10:13:01;18.0;1.0;--?--;--?--\n02.02.2026_10:14:22;19.0;1.0;--?--;--?--\n02.02.2026_10:15:40;20.0;1.0;--?--;--?--\n");
 
                 var grid = new ReportRepository().ConvertGetChargeGridData(app.BrarerixProjects[0].FindChargeByGuid("CHARGE01")).First();
 
