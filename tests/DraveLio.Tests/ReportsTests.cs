@@ -104,6 +104,25 @@ namespace DraveLio.Tests
             Assert.Equal(Tuple.Create(1, 2), loadedCharge.GetRasterRowAndColumn());
         }
 
+        // A saved project names its own colour range and material types; a file naming another type is left out.
+        [Fact]
+        public void ReportProjectFile_NamingATypeTheProgramDoesNotWrite_IsNotLoaded()
+        {
+            var project = new ProjectReport("REPORT01", "Altbau Keller", "", "") { SelectedMaterial = new ReportMaterial { Id = 101 } };
+            project.AddValueBoundary(new ValuesBoundary { MaterialId = 101 });
+            project.SerializeProject();
+            File.WriteAllText(Path.Combine(AppDataContext.BrarerixApp.BrarerixAppConfigData.RalvoDorConfDirectory, "report02.json"),
+                "{\"Guid\":\"REPORT02\",\"SelectedMaterial\":{\"$type\":\"" + typeof(OtherMaterial).AssemblyQualifiedName + "\"}}");
+
+            var loaded = Assert.Single(new ReportRepository().DeserializeAllReportProjects());
+
+            Assert.Equal("REPORT01", loaded.Guid);
+            Assert.IsType<ReportMaterial>(loaded.SelectedMaterial);
+            Assert.IsType<ValuesBoundary>(Assert.Single(loaded.ValuesBoundaries));
+        }
+
+        public class OtherMaterial : ReportMaterial { }
+
         // A CH17 workspace below root with project PROJEC01 holding charge CHARGE01 (its .MES config
         // and CSV readings), loaded as the start's extractors load it (the loader upper-cases paths:
         // an upper-case relative folder).

@@ -7,9 +7,11 @@ using DraveLio.Model;
 using DraveLio.Model.MessDaten;
 using DraveLio.Reports.Models;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace DraveLio.Reports.Services
 {
@@ -74,7 +76,7 @@ namespace DraveLio.Reports.Services
         {
             List<IProjectReport> list = new List<IProjectReport>();
             var reportFiles = Directory.GetFiles(AppDataContext.BrarerixApp.BrarerixAppConfigData.RalvoDorConfDirectory, "*.json");
-            var settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
+            var settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto, SerializationBinder = new ReportProjectTypesBinder() };
             foreach (var file in reportFiles)
             {
                 try
@@ -95,6 +97,20 @@ namespace DraveLio.Reports.Services
                 }
             }
             return list;
+        }
+
+        /// <summary>
+        /// A report project file names only the types SerializeProject writes: its colour ranges and its selected material.
+        /// </summary>
+        private class ReportProjectTypesBinder : ISerializationBinder
+        {
+            private static readonly Type[] s_Types = { typeof(ValuesBoundary), typeof(ReportMaterial) };
+
+            public Type BindToType(string assemblyName, string typeName) =>
+                s_Types.FirstOrDefault(t => t.FullName == typeName && t.Assembly.GetName().Name == assemblyName);
+
+            public void BindToName(Type serializedType, out string assemblyName, out string typeName) =>
+                throw new NotSupportedException();
         }
         /// <summary>
         /// Geber new GUID für report
