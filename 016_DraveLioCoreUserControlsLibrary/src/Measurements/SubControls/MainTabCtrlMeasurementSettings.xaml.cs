@@ -8,6 +8,7 @@ using DraveLio.Model.Sensors;
 using DraveLio.UIs.Interfaces;
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -206,10 +207,9 @@ namespace DraveLio.Core.UserControls.Library.Measurements.SubControls
 
                     // Sensor list refreshed
                     viewModel.BrarerixApp!.ListofSensors.Clear();
-                    // Assigns the shared ListofSensorsConstruction instance rather than a copy, so
-                    // a later Clear() on ListofSensors, as in the wood branch, also empties the
-                    // construction list.
-                    viewModel.BrarerixApp.ListofSensors = viewModel.BrarerixApp.ListofSensorsConstruction;
+                    // Assigns a copy of ListofSensorsConstruction, so a later Clear() on
+                    // ListofSensors, as in the wood branch, leaves the construction list whole.
+                    viewModel.BrarerixApp.ListofSensors = new ObservableCollection<ASensor>(viewModel.BrarerixApp.ListofSensorsConstruction);
 
                     if (ti.IsSelected)
                     {
