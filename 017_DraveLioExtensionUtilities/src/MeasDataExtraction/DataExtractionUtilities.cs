@@ -393,15 +393,14 @@ namespace DraveLio.Extension.Utilities.MeasDataExtraction
         }
       }
 
-      // The first left-channel sensor goes on the left axis; if a right-channel sensor exists, it
-      // replaces it there and also takes the right axis.
+      // The first left-channel sensor goes on the left axis, the first right-channel sensor on the
+      // right axis.
       if (charge?.SensorListFirstMessKanal?.Count > 0)
       {
         charge.SetSensorOnLeftAxis(charge?.SensorListFirstMessKanal[0]);
       }
       if (charge?.SensorListSecondMessKanal?.Count > 0)
       {
-        charge.SetSensorOnLeftAxis(charge.SensorListSecondMessKanal[0]);
         charge.SetSensorOnRightAxis(charge.SensorListSecondMessKanal[0]);
       }
     }
