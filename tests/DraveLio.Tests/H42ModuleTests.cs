@@ -8,6 +8,7 @@ using DraveLio.H42.Modul.Modul;
 using DraveLio.H42UartSerialCom.Services;
 using DraveLio.Stubs.Olo;
 using FTD2XX_NET.Simulated;
+using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.H42;
 using DraveLio.Interfaces.V1.Ninjects;
@@ -111,6 +112,16 @@ namespace DraveLio.Tests
             var service = DialogIoc.Instance.ResolveByWorkSpaceId<IUsbBlueSeriesSerialDeviceService>();
             service.SerialPort.ScanAllSerialComportUsbDevicesAsync().Wait();
             return service;
+        }
+
+        // Only the meter's FTDI adapter is attached: the MicroChip scan after the FTDI one finds
+        // nothing and keeps the FTDI adapter found.
+        [Fact]
+        public void Scan_OnlyAnFtdiAdapter_StaysFoundAsFtdi()
+        {
+            var found = InStart(() => { FoundMeter(); return ((UsbState)DialogIoc.Instance.Resolve<IUsbState>()).SerialDeviceFound.ToString(); });
+
+            Assert.Equal("FTDI", found);
         }
 
         // 1/1 and 1/2 from the meter, saved through the module's IH42MessdatenService.

@@ -254,6 +254,9 @@ namespace DraveLio.H42UartSerialCom.Models
                 // The device type is set to HydrometteUsb before any device is found, so
                 // DeviceType and DisplayMessage report it during and after every scan.
                 DialogIoc.Instance.Resolve<IUsbState>().SetSerialDeviceType(EBrarerixDeviceType.HydrometteUsb);
+                // The found device type is cleared before both scans and set again by the scan
+                // that finds a port.
+                UsbState.SetFoundSerialDevice(ESerialDeviceType.None);
                 IsReadingSerialUsbProperties = true;
                 await ScanFdtiDevices();
                 // The MicroChip scan runs second. If both adapter types are present, its port and
@@ -275,9 +278,6 @@ namespace DraveLio.H42UartSerialCom.Models
             bool isFirmwareUpdaterRunning = AppDataContext.MainViewModel.IsFirmwareUpdatesRunning;
             if (isFirmwareUpdaterRunning) { return; }
 
-            // The found device type is cleared before this scan and set again only if a MicroChip
-            // port turns up.
-            UsbState.SetFoundSerialDevice(ESerialDeviceType.None);
             var devices = await _microChipDeviceHandler.ScanAllFtdiDevices();
             var firstDevice = devices.FirstOrDefault();
             string port = firstDevice?.ComPort;
