@@ -1,7 +1,7 @@
 namespace DraveLio.Interfaces.V1.Enums
 {
     /// <summary>
-    /// NO is 0, the value with no flag set. The other members take implicit values 1, 2 and 3.
+    /// NO is 0, the value with no flag set. The other members take the single flags 1, 2 and 4.
     /// </summary>
     [System.Flags]
     public enum EBackGroundTaskType
@@ -9,6 +9,6 @@ namespace DraveLio.Interfaces.V1.Enums
         NO,
         DEVICEPROPERTIESUPDATE,
         SERVICEFIRMAREUPDATE,
-        SERVICEFIRMWAREUPGRADE
+        SERVICEFIRMWAREUPGRADE = 4
     }
 }
