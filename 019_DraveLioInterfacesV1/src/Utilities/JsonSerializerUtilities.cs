@@ -370,13 +370,15 @@ namespace DraveLio.Interfaces.V1.Utilities {
                         chargeConfig.uuid = NextRandomUuid();
                         var temp = JsonSerializerUtilities.SerializeJsonData<AJsonChargeConfig>(chargeConfig);
                         if (File.Exists(filename) && isProjectOrMesFile) {
-                            // Only the header is replaced; the data after it is kept.
+                            // Only the header is replaced; the data after it is kept. The new text
+                            // is written beside the file first, so a failed write leaves the file as
+                            // it was.
                             string fileContent = File.ReadAllText(filename);
                             int headerEnd = fileContent.IndexOf("}");
                             int firstLineEnd = fileContent.IndexOf('\n');
                             string remainder = (fileContent.Contains("{") && headerEnd >= 0) ? fileContent.Substring(headerEnd + 1) : (firstLineEnd >= 0 ? fileContent.Substring(firstLineEnd) : "");
-                            File.Delete(filename);
-                            File.WriteAllText(filename, temp + remainder);
+                            File.WriteAllText(filename + ".tmp", temp + remainder);
+                            File.Replace(filename + ".tmp", filename, null);
                         }
                     }
                 } catch (Exception exc) {
