@@ -671,13 +671,15 @@ namespace DraveLio.Interfaces.V1.Utilities
                         string serializedJson = SerializerUtils.JsonSerializer(chargeConfig);
                         if (File.Exists(filename) && isCompatibleToBeConvertedExtension)
                         {
-                            // Only the header is replaced; the data after it is kept.
+                            // Only the header is replaced; the data after it is kept. The new text
+                            // is written beside the file first, so a failed write leaves the file as
+                            // it was.
                             string fileContent = File.ReadAllText(filename);
                             int headerEnd = fileContent.IndexOf("}");
                             int firstLineEnd = fileContent.IndexOf('\n');
                             string remainder = (fileContent.Contains("{") && headerEnd >= 0) ? fileContent.Substring(headerEnd + 1) : (firstLineEnd >= 0 ? fileContent.Substring(firstLineEnd) : "");
-                            File.Delete(filename);
-                            File.WriteAllText(filename, serializedJson + remainder);
+                            File.WriteAllText(filename + ".tmp", serializedJson + remainder);
+                            File.Replace(filename + ".tmp", filename, null);
                         }
                     }
                 }
