@@ -125,11 +125,14 @@ namespace DraveLio.Interfaces.V1.Utilities {
                     // The new uuid is a non-negative random int written as decimal text.
                     jsonProject.uuid = NextRandomUuid();
                     var temp = JsonSerializerUtilities.SerializeJsonData<AJSONProject>(jsonProject);
-                    // The file is replaced whole by the serialized project object.
+                    // The file is replaced whole by the serialized project object. The new text is
+                    // written beside the file first, so a failed write leaves the file as it was.
+                    File.WriteAllText(projectFileName + ".tmp", temp);
                     if (File.Exists(projectFileName)) {
-                        File.Delete(projectFileName);
+                        File.Replace(projectFileName + ".tmp", projectFileName, null);
+                    } else {
+                        File.Move(projectFileName + ".tmp", projectFileName);
                     }
-                    File.WriteAllText(projectFileName, temp);
 
                 }
             } catch (Exception exc) {
