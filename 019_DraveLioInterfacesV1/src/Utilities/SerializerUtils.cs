@@ -590,13 +590,18 @@ namespace DraveLio.Interfaces.V1.Utilities
                     // is not guaranteed; only ".prj" files are rewritten.
                     jsonProject.uuid = NextRandomUuid();
                     var serializedJson = SerializerUtils.JsonSerializer(jsonProject);
+                    // The whole file is replaced by the serialized project alone, so anything
+                    // after the JSON in the old file is lost. The new text is written beside the
+                    // file first, so a failed write leaves the file as it was.
+                    File.WriteAllText(projectFileName + ".tmp", serializedJson);
                     if (File.Exists(projectFileName))
                     {
-                        File.Delete(projectFileName);
+                        File.Replace(projectFileName + ".tmp", projectFileName, null);
                     }
-                    // The whole file is replaced by the serialized project alone, so anything
-                    // after the JSON in the old file is lost.
-                    File.WriteAllText(projectFileName, serializedJson);
+                    else
+                    {
+                        File.Move(projectFileName + ".tmp", projectFileName);
+                    }
                 }
             }
             catch (Exception exc)
