@@ -99,6 +99,33 @@ namespace DraveLio.Tests
             }
         }
 
+        // Two left and two right values: the right columns hold the right readings, not left slots.
+        [Fact]
+        public void EepromChargeWithRightValues_KeepsThemInTheRightColumns()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "h015-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(data, "sdcard"));
+            File.Copy(Path.Combine(m_meter.DataDirectory, "device.json"), Path.Combine(data, "device.json"));
+            File.WriteAllText(Path.Combine(data, "eeprom.json"), "{'projects':[{'GUID':'PROJEC00','index':1,'charges':[{'matIDL0':1,'matIDL1':1,"
+                + "'matIDR0':1,'matIDR1':1,'valNumL':2,'valNumR':2,'measurements':[{'datetime':'d','L':[11,12],'R':[21,22]}]}]}]}");
+            SimulatedDevices.DisconnectAll();
+            SimulatedDevices.Connect(Vid, Pid, data);
+            var importDirectory = "H015EEPROM" + Guid.NewGuid().ToString("N").ToUpperInvariant();
+            CommandFactoryGroup2.ImportDirectoryPath = importDirectory;
+            try
+            {
+                m_service.ImportAllEEPROMProjectsAndCharges(null, new DoWorkEventArgs(null));
+
+                var rows = File.ReadAllLines(Path.Combine(ResponseGroup4.MainDirectoryEEPROMImport, "PROJEC00", "CSV") + "\\CHARGE01.CSV");
+                Assert.Equal("d;11;12;--?--;21;22;--?--", rows.Last());
+            }
+            finally
+            {
+                if (Directory.Exists(importDirectory)) Directory.Delete(importDirectory, true);
+                Directory.Delete(data, true);
+            }
+        }
+
         [Fact]
         public void SdCard_IsExtractedIntoTheImportFolder()
         {

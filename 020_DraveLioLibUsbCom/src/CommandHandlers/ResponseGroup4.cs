@@ -603,10 +603,8 @@ namespace DraveLio.LibUsbCom.CommandHandlers
                             {
                                 try
                                 {
-                                    // Right values start right after the left ones. For example,
-                                    // with valNumL 2 the right values come from slots 2, 3 and so
-                                    // on, so they are not always idR0 to idR3.
-                                    string strValue = strArr[i + jsonConfig.valNumL];
+                                    // Right values are idR0 to idR3, in slots 4 to 7.
+                                    string strValue = strArr[i + 4];
                                     float value = float.NaN;
                                     bool res = float.TryParse(strValue, out value);
 
