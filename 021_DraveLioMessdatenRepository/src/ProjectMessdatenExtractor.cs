@@ -161,7 +161,7 @@ namespace DraveLio.Messdaten.Repository
                         var fileExist = File.Exists(measFile);
                         if (fileExist)
                             DialogIoc.Instance.Resolve<IChargeMessdatenExtractorService>()
-                                .ExtractChargeCSvMessdatenAsync(brarerixApp, brarerixApp.ShouldLoadRawCsvMessdaten, measFile, project);
+                                .ExtractChargeCSvMessdatenAsync(brarerixApp, brarerixApp.ShouldLoadRawCsvMessdaten, measFile, project).Wait();
                     }
                 brarerixApp.ActualProjectViewModus = EProjectViewModus.CsvMeasurementData;
             }
