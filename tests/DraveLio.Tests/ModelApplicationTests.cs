@@ -5,6 +5,7 @@ using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.H42;
 using DraveLio.Model;
 using DraveLio.Model.App;
+using DraveLio.Model.MessDaten;
 using DraveLio.Model.Projects;
 using DraveLio.Model.Sensors;
 using Xunit;
@@ -86,6 +87,18 @@ namespace DraveLio.Tests
             Assert.True(File.Exists(Path.Combine(projects, "CONF", "PROJEC01.PRJ")));
             Assert.False(Directory.Exists(Path.Combine(projects, "PROJEC02")));
             Assert.False(File.Exists(Path.Combine(projects, "CONF", "PROJEC02.PRJ")));
+        }
+
+        [Fact]
+        public void ChargeConfigCopyHasItsOwnSelectedMaterials()
+        {
+            var data = new ChargeConfData();
+            data.ListeOfSelectedAdditionalBrarerixMaterials.Add(BrarerixHolzListe.GetMaterialObjectByMaterialId(1704));
+
+            var copy = (ChargeConfData)data.Clone();
+            copy.ListeOfSelectedAdditionalBrarerixMaterials.Clear();
+
+            Assert.Single(data.ListeOfSelectedAdditionalBrarerixMaterials);
         }
 
         [Fact]

@@ -194,6 +194,7 @@ namespace DraveLio.Model.MessDaten
 
             charge02.startDateTime = charge01.startDateTime;
             charge02.StartDateTime = charge01.StartDateTime;
+            charge02.ListeOfSelectedAdditionalBrarerixMaterials = new ObservableCollection<IBrarerixMaterial>();
             if (charge01.ListeOfSelectedAdditionalBrarerixMaterials != null)
             {
                 foreach (var material in charge01.ListeOfSelectedAdditionalBrarerixMaterials)
