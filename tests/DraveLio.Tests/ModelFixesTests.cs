@@ -10,6 +10,7 @@ using DraveLio.Model.App;
 using DraveLio.Model.Devices;
 using DraveLio.Model.MessDaten;
 using DraveLio.Model.Projects;
+using DraveLio.Model.Sensors;
 using Xunit;
 
 namespace DraveLio.Tests
@@ -42,6 +43,17 @@ namespace DraveLio.Tests
             Assert.Equal("1234", ch17Copy.CurrentDeviceUsedForSolution.DeviceSerialNumber);
             Assert.Single(ch17Copy.BrarerixProjects);
             Assert.Single(blueCopy.BrarerixProjects);
+        }
+
+        [Fact]
+        public void AirFlowSensorCopyHasItsOwnPressureCompensation()
+        {
+            var sensor = new SensorAirFlow { PressureCompensation = new ManualCompensationPressure { Value = 950 } };
+
+            var copy = (SensorAirFlow)sensor.Clone();
+            ((ManualCompensationPressure)copy.PressureCompensation).Value = 1013;
+
+            Assert.Equal(950, ((ManualCompensationPressure)sensor.PressureCompensation).Value);
         }
 
         // A charge read from its .MES file shows its name and sensors; its CSV data then offers

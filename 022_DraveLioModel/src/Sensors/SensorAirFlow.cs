@@ -111,9 +111,6 @@ namespace DraveLio.Model.Sensors
 				ser.WriteObject(ms, sensorSource);
 				ms.Position = 0;
 				SensorAirFlow sensorAirFlow=(SensorAirFlow) ser.ReadObject(ms);
-				// The pressure compensation is assigned from this instance after reading, so the
-				// copy refers to the same compensation object and not to a separate copy of it.
-				sensorAirFlow.PressureCompensation=this.PressureCompensation;
 				return sensorAirFlow;
 			}
 		}
