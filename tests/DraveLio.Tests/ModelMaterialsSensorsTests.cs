@@ -117,6 +117,20 @@ namespace DraveLio.Tests
         }
 
         [Fact]
+        public async Task RecalculatingAClimateRow_ReplacesBothEarlierColumnsOfTheMaterial()
+        {
+            var table = ClimateTable(20f, 50f);
+            table.Columns.Add("matIDLA21704", typeof(float)).Caption = "Dew point [1704] (°C)";
+            table.Columns.Add("matIDRA21704", typeof(float)).Caption = "Dew point [1704] (°C)";
+            var charge = ChargeWithAdditionalMaterials(table, 1704);
+
+            await DataSensorConverterUtilities.FillDataTableWithRelatedMeasurementDataAsync(new BrarerixGraphProject(TestApp.Settings.Object, "GRAPH"), charge, false);
+
+            Assert.Equal(4, table.Columns.Count);
+            Assert.Equal(9.3f, (float)table.Rows[0][3], 2);
+        }
+
+        [Fact]
         public async Task UnzipOfAnArchivedWorkspace_CopiesItsBackupFoldersIntoTheCurrentWorkspace()
         {
             TestApp.Ensure();

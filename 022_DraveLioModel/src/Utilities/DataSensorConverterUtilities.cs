@@ -700,10 +700,9 @@ namespace DraveLio.Model.Utilities
                     }
                 }
 
-                foreach (var item in columnIndex)
+                foreach (var item in Enumerable.Reverse(columnIndex))
                 {
-                    // Removes in ascending order, so each removal shifts later columns left and
-                    // the remaining saved indexes then point one place further along.
+                    // Removes in descending order, so no removal shifts a saved index still to come.
                     datatableCharge.Columns.RemoveAt(item);
                 }
             }
