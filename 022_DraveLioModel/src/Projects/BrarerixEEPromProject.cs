@@ -90,7 +90,7 @@ namespace DraveLio.Model.Projects
 
         /// <summary>
         /// Gives the number of batches still allowed, counting across all EEPROM projects. For
-        /// example, a limit of 10 with 4 existing batches gives 7. Any error gives 0.
+        /// example, a limit of 10 with 4 existing batches gives 6. Any error gives 0.
         /// </summary>
         public override int MaximumChargeCount
         {
@@ -101,7 +101,7 @@ namespace DraveLio.Model.Projects
                 {
                     Int32 maxChargesCount = (int)EConstants.MAX_CHARGES_COUNT_EEPROM;
                     Int32 curChargesCount = AppDataContext.BrarerixApp.GetCountAllEEPromCharges();
-                    maxChargesPerProject = maxChargesCount - curChargesCount + 1;
+                    maxChargesPerProject = maxChargesCount - curChargesCount;
 
                     if(maxChargesPerProject < 0)
                         maxChargesPerProject = 0;
