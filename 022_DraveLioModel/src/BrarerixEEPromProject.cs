@@ -41,9 +41,9 @@ namespace DraveLio.Model
                 {
                     int maxCount = BrarerixCH17Application.MAX_PROJECT_FOLDER_EEPROM_CHARGES;
                     int countVorhandenCharges = AppDataContext.BrarerixApp.GetCountAllEEPromCharges();
-                    // Remaining room plus one; for example 20 max and 18 present charges gives 3.
+                    // Remaining room; for example 20 max and 18 present charges gives 2.
                     // Negative results are clamped to 0.
-                    maxCountProject = maxCount - countVorhandenCharges + 1;
+                    maxCountProject = maxCount - countVorhandenCharges;
                     if (maxCountProject < 0)
                         maxCountProject = 0;
                 }
