@@ -382,12 +382,12 @@ namespace DraveLio.Modul.MainGUI.Services
 
             try
             {
-                // Every .xml file in EEPROM\CONF is removed whatever project is passed in, not
-                // just the files of this project.
+                // Only this project's .xml file in EEPROM\CONF is removed; the other projects'
+                // files there stay.
                 var eepromDir = Path.Combine(MainViewModel.BrarerixAppConfigData.AppSolutionMetaData, "EEPROM", "CONF");
                 if (Directory.Exists(eepromDir))
                 {
-                    var eepromDeviceXmlProjectFiles = Directory.GetFiles(eepromDir, "*.xml");
+                    var eepromDeviceXmlProjectFiles = Directory.GetFiles(eepromDir, projectItem.GUID + ".xml");
                     foreach (var f in eepromDeviceXmlProjectFiles)
                     {
                         if (File.Exists(f))
