@@ -10,9 +10,11 @@ using DraveLio.Interfaces.V1.BrarerixDevice;
 using DraveLio.Interfaces.V1.Enums;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.Services;
+using DraveLio.Model;
 using DraveLio.Model.App;
 using DraveLio.Model.Devices;
 using DraveLio.Repository.Modules;
+using DraveLio.Repository.V1;
 using Xunit;
 
 namespace DraveLio.Tests
@@ -101,6 +103,18 @@ namespace DraveLio.Tests
 
             Assert.ThrowsAny<Exception>(() => Serializer.DeSerializeCurrentSelectedDevices(app));
             Assert.Null(Devices.Values["CurrentSelectedDeviceItem"]);
+        }
+
+        // A project's user settings mapped to their stored form and back keep the attached files.
+        [Fact]
+        public void ProjectUserSetting_KeepsAttachedFilesThroughStoredForm()
+        {
+            var setting = new ProjectUserSetting();
+            setting.OtherData.ListBrarerixDateien.Add(new Datei(@"C:\Fotos\wand.jpg"));
+
+            var readBack = GsProjectUserSetting.mapBrarerixChargeReverse(GsProjectUserSetting.mapBrarerixCharge(setting));
+
+            Assert.Equal(new[] { @"C:\Fotos\wand.jpg" }, readBack.OtherData.ListBrarerixDateien.Select(d => d.FileFullName));
         }
     }
 }

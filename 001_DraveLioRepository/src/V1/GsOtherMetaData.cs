@@ -64,6 +64,12 @@ namespace DraveLio.Repository.V1 {
                 LocationLastItem = input.LocationLastItem
             };
 
+            if (input.ListBrarerixDateien != null) {
+                foreach (var it in input.ListBrarerixDateien) {
+                    result.ListBrarerixDateien.Add(AGsDatei.mapDateiObject(it));
+                }
+            }
+
             return result;
         }
     }
