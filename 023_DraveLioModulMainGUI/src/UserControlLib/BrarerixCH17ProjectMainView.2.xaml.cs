@@ -474,7 +474,7 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
             // Only one expansion is handled at a time. Expanded events arriving while the view
             // model is still awaiting are dropped, and the flag is cleared once the await
-            // finishes.
+            // finishes or fails (the failure is logged).
             if (isExpandedTaskStarted)
             {
                 return;
@@ -482,7 +482,14 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
 
             isExpandedTaskStarted = true;
             DialogViewsState.EnableRadBusyIndicator();
-            await VMProjectMainUI.OnExecuteHandleTreeViewExpanded(sender);
+            try
+            {
+                await VMProjectMainUI.OnExecuteHandleTreeViewExpanded(sender);
+            }
+            catch (Exception me)
+            {
+                BrarerixLogger.LogBook.LogEntry("OnExpanded(1)", me);
+            }
 
 
             // The tab-controls event is published only after the Loaded sequence has finished, so
