@@ -400,14 +400,21 @@ namespace DraveLio.Modul.MainGUI.UserControlLib
             }
 
             // Further expansions are ignored while one expand is still being handled. The flag is
-            // cleared only after the awaited call returns.
+            // cleared only after the awaited call returns or fails (the failure is logged).
             if (this._isExpandedTaskStarted)
             {
                 return;
             }
             this._isExpandedTaskStarted = true;
             DialogViewsState.EnableRadBusyIndicator();
-            await this.VmProjectMainUi.OnExecuteHandleTreeViewExpanded(sender);
+            try
+            {
+                await this.VmProjectMainUi.OnExecuteHandleTreeViewExpanded(sender);
+            }
+            catch (Exception ex)
+            {
+                BrarerixLogger.LogBook.LogEntry("OnExpanded(1)", ex);
+            }
 
             // The tab-controls event is published only after the Loaded sequence has finished.
             if (this._mIsUserControlLoaded)
