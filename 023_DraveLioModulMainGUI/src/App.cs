@@ -350,11 +350,11 @@ public partial class App : Application
         {
             // In the CRQS viewer workspace the archive backup and settings models are not created,
             // but the main window controller is still set below.
-            if (ViewModel.CurrentWorkspaceView == EDialogWorkspace.CrqsViewerView)
-                return;
-
-            ViewModel.ArchiveBackupModel = new ArchiveBackupListUtils(ViewModel);
-            ViewModel.VmAppSettings = new ViewModelAppSettings(ViewModel);
+            if (ViewModel.CurrentWorkspaceView != EDialogWorkspace.CrqsViewerView)
+            {
+                ViewModel.ArchiveBackupModel = new ArchiveBackupListUtils(ViewModel);
+                ViewModel.VmAppSettings = new ViewModelAppSettings(ViewModel);
+            }
         }
         catch (Exception e)
         {
