@@ -117,7 +117,7 @@ namespace DraveLio.Tests
             var loaded = Assert.Single(new ReportRepository().DeserializeAllReportProjects());
 
             Assert.Equal("REPORT01", loaded.Guid);
-            Assert.IsType<ReportMaterial>(loaded.SelectedMaterial);
+            Assert.Equal(101, Assert.IsType<ReportMaterial>(loaded.SelectedMaterial).Id);
             Assert.IsType<ValuesBoundary>(Assert.Single(loaded.ValuesBoundaries));
         }
 

@@ -1,18 +1,20 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using System.Runtime.Serialization;
 
 namespace DraveLio.Interfaces.V1.ViewModels
 {
     /// <summary>
     /// Base of the view models and model objects: raises PropertyChanged when a property is set
     /// to another value. It holds no state of its own, so derived data contracts serialize as
-    /// before.
+    /// before; it is marked serializable rather than a data contract, so JSON writes every public
+    /// member of a derived class that is not a data contract.
     /// </summary>
-    [DataContract]
+    [Serializable]
     public abstract class BindableBase : INotifyPropertyChanged
     {
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
