@@ -125,11 +125,14 @@ namespace DraveLio.Interfaces.V1.Utilities {
                     // The new uuid is a non-negative random int written as decimal text.
                     jsonProject.uuid = NextRandomUuid();
                     var temp = JsonSerializerUtilities.SerializeJsonData<AJSONProject>(jsonProject);
-                    // The file is replaced whole by the serialized project object.
+                    // The file is replaced whole by the serialized project object. The new text is
+                    // written beside the file first, so a failed write leaves the file as it was.
+                    File.WriteAllText(projectFileName + ".tmp", temp);
                     if (File.Exists(projectFileName)) {
-                        File.Delete(projectFileName);
+                        File.Replace(projectFileName + ".tmp", projectFileName, null);
+                    } else {
+                        File.Move(projectFileName + ".tmp", projectFileName);
                     }
-                    File.WriteAllText(projectFileName, temp);
 
                 }
             } catch (Exception exc) {
@@ -370,13 +373,15 @@ namespace DraveLio.Interfaces.V1.Utilities {
                         chargeConfig.uuid = NextRandomUuid();
                         var temp = JsonSerializerUtilities.SerializeJsonData<AJsonChargeConfig>(chargeConfig);
                         if (File.Exists(filename) && isProjectOrMesFile) {
-                            // Only the header is replaced; the data after it is kept.
+                            // Only the header is replaced; the data after it is kept. The new text
+                            // is written beside the file first, so a failed write leaves the file as
+                            // it was.
                             string fileContent = File.ReadAllText(filename);
                             int headerEnd = fileContent.IndexOf("}");
                             int firstLineEnd = fileContent.IndexOf('\n');
                             string remainder = (fileContent.Contains("{") && headerEnd >= 0) ? fileContent.Substring(headerEnd + 1) : (firstLineEnd >= 0 ? fileContent.Substring(firstLineEnd) : "");
-                            File.Delete(filename);
-                            File.WriteAllText(filename, temp + remainder);
+                            File.WriteAllText(filename + ".tmp", temp + remainder);
+                            File.Replace(filename + ".tmp", filename, null);
                         }
                     }
                 } catch (Exception exc) {

@@ -590,13 +590,18 @@ namespace DraveLio.Interfaces.V1.Utilities
                     // is not guaranteed; only ".prj" files are rewritten.
                     jsonProject.uuid = NextRandomUuid();
                     var serializedJson = SerializerUtils.JsonSerializer(jsonProject);
+                    // The whole file is replaced by the serialized project alone, so anything
+                    // after the JSON in the old file is lost. The new text is written beside the
+                    // file first, so a failed write leaves the file as it was.
+                    File.WriteAllText(projectFileName + ".tmp", serializedJson);
                     if (File.Exists(projectFileName))
                     {
-                        File.Delete(projectFileName);
+                        File.Replace(projectFileName + ".tmp", projectFileName, null);
                     }
-                    // The whole file is replaced by the serialized project alone, so anything
-                    // after the JSON in the old file is lost.
-                    File.WriteAllText(projectFileName, serializedJson);
+                    else
+                    {
+                        File.Move(projectFileName + ".tmp", projectFileName);
+                    }
                 }
             }
             catch (Exception exc)
@@ -671,13 +676,15 @@ namespace DraveLio.Interfaces.V1.Utilities
                         string serializedJson = SerializerUtils.JsonSerializer(chargeConfig);
                         if (File.Exists(filename) && isCompatibleToBeConvertedExtension)
                         {
-                            // Only the header is replaced; the data after it is kept.
+                            // Only the header is replaced; the data after it is kept. The new text
+                            // is written beside the file first, so a failed write leaves the file as
+                            // it was.
                             string fileContent = File.ReadAllText(filename);
                             int headerEnd = fileContent.IndexOf("}");
                             int firstLineEnd = fileContent.IndexOf('\n');
                             string remainder = (fileContent.Contains("{") && headerEnd >= 0) ? fileContent.Substring(headerEnd + 1) : (firstLineEnd >= 0 ? fileContent.Substring(firstLineEnd) : "");
-                            File.Delete(filename);
-                            File.WriteAllText(filename, serializedJson + remainder);
+                            File.WriteAllText(filename + ".tmp", serializedJson + remainder);
+                            File.Replace(filename + ".tmp", filename, null);
                         }
                     }
                 }
