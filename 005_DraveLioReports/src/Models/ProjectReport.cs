@@ -23,7 +23,6 @@ namespace DraveLio.Reports.Models
     /// Stored as &lt;guid&gt;.json in the report configuration directory; its charges and images
     /// in the folder of the same name.
     /// </summary>
-    [JsonObject(MemberSerialization.OptOut)]
     public class ProjectReport : BindableBase, IProjectReport
     {
         private const int SnapshotDelayMilliseconds = 500;

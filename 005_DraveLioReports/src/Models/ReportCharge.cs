@@ -21,7 +21,6 @@ namespace DraveLio.Reports.Models
     /// (<see cref="ListGridMessdaten"/>), the row and column descriptions, and the images added to
     /// it. Stored as &lt;Guid&gt;.json in the project's configuration directory.
     /// </summary>
-    [JsonObject(MemberSerialization.OptOut)]
     public class ReportCharge : BindableBase, IReportCharge
     {
         private bool m_IsSelected;
