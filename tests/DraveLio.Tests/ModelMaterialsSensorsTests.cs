@@ -172,6 +172,19 @@ namespace DraveLio.Tests
             Assert.Single(logBook.GetAllAbsFileNameLogPages(directory, ELogErrorFileType.PELNONO_DEVICE));
         }
 
+        // A reading whose material the device table does not know keeps its own material id.
+        [Fact]
+        public void BlueSeriesReadingOfAnUnknownMaterial_IsSavedWithItsOwnMaterialId()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "DraveLio-Blue-" + Guid.NewGuid().ToString("N"));
+            var data = new DraveLio.Interfaces.V1.H42.BlMessdaten { ChargeIndex = 1 };
+            data.AddSensorData(new DraveLio.Interfaces.V1.H42.BlSensorData { MaterialId = 77, Humidity = 15f, Temperature = 20f });
+
+            new BrarerixBLEApplication(root, root).CreateProject("PROJEC01").SaveChargeMessdaten(data, "1234");
+
+            Assert.EndsWith(";77;1234;", File.ReadAllLines(Path.Combine(root, @"BL-E\PROJECTS", "PROJEC01", "CSV", "CHARGE01.CSV"))[1]);
+        }
+
         private static DataTable ClimateTable(float temperature, float humidity)
         {
             TestApp.Ensure();

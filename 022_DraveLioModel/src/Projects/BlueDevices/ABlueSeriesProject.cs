@@ -64,7 +64,7 @@ namespace DraveLio.Model.Projects.BlueDevices
 
         /// <summary>
         /// Returns null for a null sensor. Tries an exact match on material and sensor id, then
-        /// material id alone, then a material list entry whose index equals the sensor id; null if
+        /// material id alone, then a material list entry whose index equals the material id; null if
         /// all three fail.
         /// </summary>
         public MaterialIdMapping GetLookUpDataTable(BlSensorBase sensor)
@@ -89,7 +89,7 @@ namespace DraveLio.Model.Projects.BlueDevices
                 return res;
             }
 
-            var temporaryMaterial = BrarerixHolzListe.ListeBrarerixMaterial.ToList().FirstOrDefault(x => x.BrarerixMatIdx == sensor.SensorId);
+            var temporaryMaterial = BrarerixHolzListe.ListeBrarerixMaterial.ToList().FirstOrDefault(x => x.BrarerixMatIdx == sensor.MaterialId);
 
             if (temporaryMaterial != null)
             {
