@@ -116,5 +116,16 @@ namespace DraveLio.Tests
 
             Assert.Equal(new[] { @"C:\Fotos\wand.jpg" }, readBack.OtherData.ListBrarerixDateien.Select(d => d.FileFullName));
         }
+
+        // A charge's measurement data in its stored form keeps both channel sensors.
+        [Fact]
+        public void ChargeData_KeepsItsChannelSensorsInStoredForm()
+        {
+            var data = new DraveLio.Model.MessDaten.ChargeGridData(null, new DraveLio.Model.Sensors.SensorMoistureWood(), new DraveLio.Model.Sensors.SensorPT100(), DateTime.Now);
+
+            var stored = AGsAbstractChargeData.mapModelObject(data);
+
+            Assert.Equal(new[] { "SensorMoistureWood", "SensorPT100" }, new[] { stored.SensorFirstMessKanal?.SensorType, stored.SensorSecondMessKanal?.SensorType });
+        }
     }
 }

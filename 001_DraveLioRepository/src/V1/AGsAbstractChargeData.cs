@@ -38,6 +38,11 @@ namespace DraveLio.Repository.V1 {
                 result.BrarerixType = nameof(GsChargeConfData);
             }
 
+            if (result != null) {
+                result.SensorFirstMessKanal = AGsSensor.mapToModel(chargeData.SensorFirstMessKanal);
+                result.SensorSecondMessKanal = AGsSensor.mapToModel(chargeData.SensorSecondMessKanal);
+            }
+
             return result;
         }
 
