@@ -452,7 +452,7 @@ namespace DraveLio.Modul.MainGUI.AppsSettings
                 var result = DraveLio.UIs.Interfaces.MsgBoxUI.MessageBoxExit.ShowWarning(Resources.TextMessageBoxChangingLanguage
                     , DialogViewsState.MainWindow, message
                     , "", MessageBoxImage.Exclamation, true);
-                var appLanguagesId = ViewModel.CurrentAppLanguage.LanguageID;
+                var appLanguagesId = ViewModel.CurrentAppLanguage?.LanguageID;
                 // Only OK commits the change. On any other answer the entry is kept, the language
                 // stays as it is, and no restart happens.
                 if (result == MessageBoxResult.OK)
