@@ -149,8 +149,8 @@ namespace DraveLio.Modul.MainGUI.Commands
                     }
                     
                     // The new charge is already in the list at this point, so a count of up to 20
-                    // includes it. A 21st charge shows the limit warning and gets no saved config,
-                    // but it stays in the project list.
+                    // includes it. A 21st charge shows the limit warning and leaves the project
+                    // again, without copies; the earlier charge is selected as on cancel.
                     if (prjCurrent.Charges.Count <= 20)
                     {
                         SaveChargeConfigData(prjCurrent, charge, MainViewModel.BrarerixApp.BrarerixAppConfigData);
@@ -161,6 +161,9 @@ namespace DraveLio.Modul.MainGUI.Commands
                         string strMsgDescription = DraveLio.Core.Resources.Resources.TextChargeCountReachedDescription;
                         MessageBoxExit.ShowWarning(
                                 strMsgHeader, DialogViewsState.MainWindow, strMsgDescription, "", MessageBoxImage.Warning);
+                        RemoveTheChargeFromListe(prjCurrent, charge);
+                        prjCurrent.MessReiheFactor = 1;
+                        charge = oldCharge;
                     }
 
                     // EEPROM projects get this extra save whenever the application-wide EEPROM
