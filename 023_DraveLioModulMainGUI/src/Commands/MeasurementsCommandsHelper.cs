@@ -125,8 +125,8 @@ namespace DraveLio.Modul.MainGUI.Commands
                         (charge.SensorSecondMessKanal as SensorResistanceWood)?.InitDefaultManualTemperatureCompensation();
                     }
                     // The charge was already added to the project before the dialog opened, so
-                    // this count includes it. Above 20 its configuration is not saved and a
-                    // warning is shown, but the charge stays in the list.
+                    // this count includes it. Above 20 a warning is shown and the charge leaves
+                    // the project again, without copies; the earlier charge is selected again.
                     if (projectCurrent.Charges.Count <= 20)
                     {
                         SaveChargeConfigData(projectCurrent, charge, MainViewModel.BrarerixApp.BrarerixAppConfigData);
@@ -137,6 +137,9 @@ namespace DraveLio.Modul.MainGUI.Commands
                         var msgBody = Resources.TextChargeCountReachedDescription;
                         MessageBoxExit.ShowWarning(msgHeader, DialogViewsState.MainWindow, msgBody, "",
                             MessageBoxImage.Warning, false);
+                        RemoveTheChargeFromListe(projectCurrent, charge);
+                        projectCurrent.MessReiheFactor = 1;
+                        charge = selectedBackupCharge;
                     }
 
                     // EEPROM projects get a second, application-wide check. The configuration is
