@@ -34,6 +34,7 @@ namespace DraveLio.Auth.AwsCognito.Services
 		private string m_ImagePathLogIn;
 		private bool m_IsUserLogIn;
 		private string m_LogInDescription;
+		private string m_refreshToken;
 
 		private string _clientId = "YOUR_CLIENT_ID";
         private string _clientSecret = "YOUR_CLIENT_SECRET";
@@ -241,9 +242,10 @@ namespace DraveLio.Auth.AwsCognito.Services
 
         public async Task<AuthToken> RefreshAuthAsync(string userName)
         {
-            // Only the user object is set up here; authRequest carries the REFRESH_TOKEN flow type
-            // and nothing more.
+            // The refresh flow needs a session holding the refresh token of the last sign-in;
+            // authRequest carries the REFRESH_TOKEN flow type and nothing more.
             var (user, authRequest) = InitUserRequest(userName);
+            user.SessionTokens = new CognitoUserSession(null, null, m_refreshToken, DateTime.Now, DateTime.Now.AddHours(1));
             var authResponse = await user.StartWithRefreshTokenAuthAsync(authRequest);
             var result = new AuthToken
             {
@@ -344,6 +346,7 @@ namespace DraveLio.Auth.AwsCognito.Services
 				ExpiresIn = signInResponse.AuthenticationResult.ExpiresIn,
 				TokenType = signInResponse.AuthenticationResult.TokenType
 			};
+			m_refreshToken = result.RefreshToken;
 
 			return result;
 		}
@@ -354,6 +357,7 @@ namespace DraveLio.Auth.AwsCognito.Services
             // its UserName may be empty.
             var (user, _) = InitUserRequest(CurrentUser.UserName);
             user.SignOut();
+            m_refreshToken = null;
 
             // Writing an empty Account clears the stored credentials, and the next CurrentUser
             // read loads that empty account.

@@ -89,6 +89,19 @@ namespace DraveLio.Tests
         }
 
         [Fact]
+        public async Task SignedInUser_GetsNewTokensByRefresh()
+        {
+            var service = NewService();
+            var email = await SignUpAndConfirmAsync(service, "Passw0rd!");
+            var signIn = await service.SignInWithEmailAndPasswordAsync(email, "Passw0rd!");
+
+            var refreshed = await service.RefreshAuthAsync(email);
+
+            Assert.NotNull(refreshed.AccessToken);
+            Assert.NotEqual(signIn.AccessToken, refreshed.AccessToken);
+        }
+
+        [Fact]
         public void AccountFile_KeepsThePasswordEncryptedAndReadsItBack()
         {
             var config = new TempConfig();
