@@ -2,6 +2,10 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using DraveLio.Aws.Core;
+using DraveLio.Communication.OneDriveCom;
+using DraveLio.Interfaces.V1;
+using DraveLio.Interfaces.V1.Model;
+using Microsoft.OneDrive.Sdk;
 using DraveLio.Stubs.S3;
 using Xunit;
 
@@ -98,6 +102,20 @@ namespace DraveLio.Tests
             await service.DownloadLogActionsObjectAsync(monthStart);
 
             Assert.True(File.Exists(Path.Combine(archives, key)));
+        }
+
+        [Fact]
+        public async Task OneDriveSolutions_AreListedAgainAfterACancel()
+        {
+            OneDriveClient.LocalDriveFolder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(OneDriveClient.LocalDriveFolder, "DraveLioDataRepository"));
+            var settings = new Fake<IAppDBSettings>().With("TempDirectory", NewFolder());
+            var model = new OneDriveAuthenticationModel(new Fake<IBrarerixApplication>().With("BrarerixAppConfigData", settings.Object).Object);
+            await model.GetAllOneDriveSolution();
+
+            model.CancelLongRunningTask();
+
+            Assert.Empty(await model.GetAllOneDriveSolution());
         }
     }
 }

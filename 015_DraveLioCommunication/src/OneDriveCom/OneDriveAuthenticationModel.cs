@@ -265,6 +265,8 @@ namespace DraveLio.Communication.OneDriveCom
 
                 #endregion GetMainRootItemOneDrive
             }
+
+            OneDriveObject.TokenSource = m_TokenSource;
         }
 
         public async Task UploadLocalSolutionDataToOneDriveAsync( )
@@ -289,11 +291,12 @@ namespace DraveLio.Communication.OneDriveCom
 
         public void CancelLongRunningTask()
         {
-            // The token source is created once and never replaced in this class, so after a cancel
-            // it stays cancelled for the helper it was handed to.
+            // The running task keeps the cancelled source; the next upload, listing or download
+            // hands the helper the new one.
             if (m_TokenSource != null)
             {
                 m_TokenSource.Cancel();
+                m_TokenSource = new CancellationTokenSource();
             }
         }
 
@@ -686,6 +689,7 @@ namespace DraveLio.Communication.OneDriveCom
         public async Task DownloadOneDriveItemsLocallyAsync(AJsonSolutionOneDrive folderOneDrive)
         {
             int counter = 0;
+            OneDriveObject.TokenSource = m_TokenSource;
 
             this.BrarerixApp.IsProgressBarVisible = true;
             Item itemFolder = folderOneDrive.OneDriveRootFolder;

@@ -17,7 +17,7 @@ namespace DraveLio.Communication.OneDriveCom
         public CancellationTokenSource TokenSource
         {
             get { return m_TokenSource; }
-            private set { m_TokenSource = value; }
+            set { m_TokenSource = value; }
         }
 
         private CancellationTokenSource m_TokenSource;
