@@ -500,12 +500,10 @@ namespace DraveLio.Charts.Core.Utilities.views
             ClearAllLineSeries();
 
             SetDefaultLocationOfCurrentMessreihen(SelectedCharge);
-            // Called before the null check further down, so a null SelectedCharge throws here
-            // rather than returning.
-            SelectedCharge.InitializeStandardMessReihenColors();
+            SelectedCharge?.InitializeStandardMessReihenColors();
 
             // Set the main chart title.
-            if (string.IsNullOrEmpty(SelectedCharge?.ChartAxisModel?.MainTitleChartArea))
+            if (SelectedCharge != null && string.IsNullOrEmpty(SelectedCharge.ChartAxisModel?.MainTitleChartArea))
                 SelectedCharge.ChartAxisModel.MainTitleChartArea = MainViewModel?.CurrentProject?.CustomNameSelectedProject ?? "";
 
             if (SelectedCharge == null)
