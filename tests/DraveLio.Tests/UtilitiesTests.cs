@@ -12,6 +12,7 @@ using DraveLio.Model.App;
 using DraveLio.Model.Projects;
 using DraveLio.Interfaces.V1.Ninjects;
 using DraveLio.Interfaces.V1.ViewModels;
+using DraveLio.Interfaces.V1.Utilities;
 using Xunit;
 
 namespace DraveLio.Tests
@@ -46,6 +47,12 @@ namespace DraveLio.Tests
             Assert.Equal(new[] { "right", "left" }, s_selected);
         }
     
+        [Fact]
+        public void StandardDeviation_OfARangeAfterTheFirstValueDividesByItsLength()
+        {
+            Assert.Equal(1.0, new List<double> { 9, 2, 4 }.StandardDeviation(1, 3));
+        }
+
         [Fact]
         public void ChargeCsvExtraction_GivesEachLeftSensorItsTimedValues()
         {

@@ -73,8 +73,8 @@ namespace DraveLio.Interfaces.V1.Utilities
         }
 
         /// <summary>
-        /// Divides by n, the population variance, for a range starting at 0, but by n - 1 when
-        /// start &gt; 0; for example, values 2 and 4 with mean 3 give 2/2 = 1.
+        /// Divides by n, the population variance, for any range; for example, values 2 and 4 with
+        /// mean 3 give 2/2 = 1.
         /// </summary>
         public static double Variance(this List<double> values, double mean, int start, int end)
         {
@@ -84,10 +84,6 @@ namespace DraveLio.Interfaces.V1.Utilities
                 result += Math.Pow(values[i] - mean, 2.0);
             }
             int n = end - start;
-            if (start > 0)
-            {
-                n -= 1;
-            }
 
             /// To get the variance, you simply divide the sum of squares by the population size.
             return result / n;
