@@ -13,6 +13,7 @@ using DraveLio.UIs.Interfaces.Controls;
 using DraveLio.UIs.Interfaces.Services;
 using System;
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -505,10 +506,10 @@ DependencyProperty.Register("WidthSubItem", typeof(double), typeof(ProjectConten
             if (app?.IsSolutionEmpty() == false)
             {
                 var projects = app.BrarerixProjects;
-                // Runs only when the app exists and the solution is not empty. The first project
-                // is always the one made selected, and then the charge is set on
+                // Runs only when the app exists and the solution is not empty. The project that
+                // holds the charge is made selected, and then the charge is set on
                 // app.CurrentProject.
-                app.SetProjectAsSelected(projects[0]);
+                app.SetProjectAsSelected(projects.First(project => project.Charges.Contains(charge)));
                 app.CurrentProject.SetCurrentChargeAsSelected(charge);
             }
         }
