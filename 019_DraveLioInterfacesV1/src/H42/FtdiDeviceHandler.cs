@@ -159,14 +159,14 @@ namespace DraveLio.Interfaces.V1.H42
 
 
         /// <summary>
-        /// Opens, reads and closes per call; the read status is dropped and only Close's status is
-        /// returned.
+        /// Opens, reads and closes per call; a failed read's status is returned, else Close's.
         /// </summary>
         public FTDI.FT_STATUS Read(out string dataBuffer , uint numBytesToRead , ref uint numBytesRead)
         {
             OpenBySerialNumber();
-            UsbDevice.Read(out dataBuffer , numBytesToRead , ref numBytesRead);
-            return Close();
+            var status = UsbDevice.Read(out dataBuffer , numBytesToRead , ref numBytesRead);
+            var closeStatus = Close();
+            return status != FTDI.FT_STATUS.FT_OK ? status : closeStatus;
         }
 
         /// <summary>
@@ -202,8 +202,9 @@ namespace DraveLio.Interfaces.V1.H42
         public FTDI.FT_STATUS Write(string dataBuffer , uint numBytesToWrite , ref uint numBytesWritten)
         {
             OpenBySerialNumber();
-            UsbDevice.Write(dataBuffer , numBytesToWrite , ref numBytesWritten);
-            return Close();
+            var status = UsbDevice.Write(dataBuffer , numBytesToWrite , ref numBytesWritten);
+            var closeStatus = Close();
+            return status != FTDI.FT_STATUS.FT_OK ? status : closeStatus;
         }
 
         private void AddDevice(BrarerixFdtiDevice device)
