@@ -101,13 +101,14 @@ namespace DraveLio.Interfaces.V1.H42
         }
         
         /// <summary>
-        /// The status of the COM port query is dropped; only the status of Close is returned.
+        /// A failed COM port query's status is returned, else Close's.
         /// </summary>
         public FTDI.FT_STATUS GetCOMPort(out string comPortName)
         {
             OpenBySerialNumber();
-            UsbDevice.GetCOMPort(out comPortName);
-            return Close();
+            var status = UsbDevice.GetCOMPort(out comPortName);
+            var closeStatus = Close();
+            return status != FTDI.FT_STATUS.FT_OK ? status : closeStatus;
         }
         
 
