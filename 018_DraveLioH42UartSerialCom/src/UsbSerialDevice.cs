@@ -153,7 +153,8 @@ namespace DraveLio.H42UartSerialCom
 
         /// <summary>
         /// Makes up to four attempts with one second between them, and logs each failure with its
-        /// attempt number. It stops at the first attempt that completes.
+        /// attempt number. It stops at the first attempt that completes; when all four fail, the
+        /// last failure is thrown.
         /// </summary>
         public void SendCommandToH42Device(List<IRecordCmd> commandsList, int maximumStep = 0)
         {
@@ -179,6 +180,7 @@ namespace DraveLio.H42UartSerialCom
                     Thread.Sleep(1000);
                     LogBook.LogEntry("SendCommandToH42Device_" + time, exc);
                     time++;
+                    if (time == NUMBER_TIME_RETRY) { throw; }
                     continue;
                 }
             }

@@ -10,6 +10,7 @@ using DraveLio.H42UartSerialCom.MeasuremntParser;
 using DraveLio.H42UartSerialCom.Models;
 using DraveLio.H42UartSerialCom.Services;
 using DraveLio.H42UartSerialCom.Services.Ftdi;
+using DraveLio.Interfaces.V1;
 using DraveLio.Interfaces.V1.ComUSB;
 using DraveLio.Interfaces.V1.Extensions;
 using DraveLio.Interfaces.V1.H42;
@@ -162,6 +163,14 @@ namespace DraveLio.Tests
             Assert.False(commands[0].IsCmdACKReceived);
             Assert.Empty(await s_service.SerialPort.FdtiSerialDeviceHandler.ScanAllFtdiDevices());
             Assert.False(s_service.SerialPort.IsFdtiUsbSerialConnected);
+        }
+
+        [Fact]
+        public void SendCommandToH42Device_ThrowsWhenAllFourAttemptsFail()
+        {
+            ((Fake<IBrarerixApplication>)RemotingServices.GetRealProxy(AppDataContext.BrarerixApp)).With("ProgressBar", new DraveLio.Model.Com.ProgressBar());
+
+            Assert.Throws<ArgumentNullException>(() => new UsbSerialDevice().SendCommandToH42Device(null, 1));
         }
 
         private static List<ReceivedCommandHandler> Exchange(List<IRecordCmd> commands) => H42Exchange.Run(s_service, commands);
