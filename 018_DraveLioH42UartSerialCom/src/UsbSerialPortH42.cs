@@ -110,7 +110,7 @@ namespace DraveLio.H42UartSerialCom
 		{
 			int times = 0;
 			// Makes up to four attempts, waiting one second after each exception; the loop stops
-			// after the first attempt that completes without throwing.
+			// after the first attempt that completes without throwing, and the fourth failure is thrown.
 			while (times < 4)
 			{
 				try
@@ -122,6 +122,7 @@ namespace DraveLio.H42UartSerialCom
 				{
 					Thread.Sleep(1000);
 					AppDataContext.LogBook.LogEntry("SendCommandToH42Device_" + times, ex, "");
+					if (times == 3) { throw; }
 				}
 				times++;
 			}
