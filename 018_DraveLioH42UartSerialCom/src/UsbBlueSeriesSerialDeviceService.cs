@@ -158,6 +158,7 @@ namespace DraveLio.H42UartSerialCom
                     Thread.Sleep(1000);
                     AppDataContext.LogBook.LogEntry($"SendCommandToH42Device_{count}", e);
                     count++;
+                    if (count == 4) { throw; }
                     continue;
                 }
             }
