@@ -14,7 +14,8 @@ namespace DraveLio.Interfaces.V1.Settings
         #region properties
 
         public override string AppCurrentFileObject { get { return "B3_WorkspaceStates.json"; } }
-        public override string APPP_DIRECTORY { get { return "B3"; } }
+        public override string APP_DIRECTORY { get { return "B3"; } }
+        public override string AppSettingsFile { get { return "B3-DialogProSetting.xml"; } }
         public override string ARCHIVES_DIRECTORY { get { return "archives-B3"; } }
         public override string APP_BACKUP_ORDNER { get { return "Backup-B3"; } }
         #endregion
