@@ -22,7 +22,8 @@ namespace DraveLio.Interfaces.V1.Settings
         /// The workspace state is kept as JSON, one file per device family.
         /// </summary>
         public override string AppCurrentFileObject { get { return "CH17_WorkspaceStates.json"; } }
-        public override string APPP_DIRECTORY { get { return "App"; } }
+        public override string APP_DIRECTORY { get { return "App"; } }
+        public override string AppSettingsFile { get { return "CH17-DialogProSetting.xml"; } }
         public override string ARCHIVES_DIRECTORY { get { return "archives-CH17"; } }
         public override string APP_BACKUP_ORDNER { get { return "Backup-CH17"; } }
 		#endregion
